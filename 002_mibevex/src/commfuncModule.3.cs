@@ -4,7 +4,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace mibevex
 {
-    internal sealed partial class commfuncModule
+    internal partial class commfuncModule
     {
         private static double latePointCoordinate(AutoCAD.AcadEntity cadEnt, string propertyName, int index)
         {
@@ -166,9 +166,8 @@ namespace mibevex
                     AutoCAD.AcadHatch hatchEnt = (AutoCAD.AcadHatch)modelSpace.Item(index);
                     object minBox = minPoint;
                     object maxBox = maxPoint;
-                    // GetBoundingBox takes its outputs as object references, so the arrays are
-                    // passed as objects and cast back afterwards.
-                    hatchEnt.GetBoundingBox(ref minBox, ref maxBox);
+                    // GetBoundingBox takes its outputs as objects, cast back afterwards.
+                    hatchEnt.GetBoundingBox(out minBox, out maxBox);
                     maxPoint = (double[])maxBox;
                     minPoint = (double[])minBox;
                     circlePoint[0] = (minPoint[0] + maxPoint[0]) * 0.5;

@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace mibevex
 {
-    sealed internal partial class commfuncModule
+    internal partial class commfuncModule
     {
         static public void clear_explode(AutoCAD.AcadDocument cadDoc)
         {

@@ -33,8 +33,6 @@ namespace mibevex
 			}
 		}
 
-		internal virtual MenuItem MenuItem26 { get; set; }
-
 		public void calWeight()
 		{
             // Weight of a solid block: width × length × height × density, then divided by 1000
@@ -109,8 +107,6 @@ namespace mibevex
 			base.Dispose(disposing);
 		}
 
-		internal virtual GroupBox GroupBox1 { get; set; }
-
 		private TextBox _weightTextBox;
 
 		/// <summary>
@@ -131,8 +127,6 @@ namespace mibevex
 					_weightTextBox.KeyUp += handler;
 			}
 		}
-		
-		internal virtual Label Label5 { get; set; }
 
 		private Button _Button1;
 
@@ -171,8 +165,6 @@ namespace mibevex
 					_pTextBox.KeyUp += handler;
 			}
 		}
-		
-		internal virtual Label Label4 { get; set; }
 
 		private TextBox _hTextBox;
 
@@ -190,8 +182,6 @@ namespace mibevex
 					_hTextBox.KeyUp += handler;
 			}
 		}
-		
-		internal virtual Label Label3 { get; set; }
 
 		private TextBox _wTextBox;
 
@@ -209,8 +199,6 @@ namespace mibevex
 					_wTextBox.KeyUp += handler;
 			}
 		}
-		
-		internal virtual Label Label2 { get; set; }
 
 		private TextBox _lTextBox;
 
@@ -228,17 +216,6 @@ namespace mibevex
 					_lTextBox.KeyUp += handler;
 			}
 		}
-		
-		internal virtual Label Label1 { get; set; }
-        internal virtual FolderBrowserDialog FolderBrowserDialog1 { get; set; }
-		
-		internal virtual StatusBar StatusBar1 { get; set; }
-        internal virtual OpenFileDialog OpenFileDialog1 { get; set; }
-        internal virtual SaveFileDialog SaveFileDialog1 { get; set; }
-		
-		internal virtual MainMenu MainMenu1 { get; set; }
-		
-		internal virtual MenuItem fileMenuItem { get; set; }
 
 
 		private MenuItem _deltmpMenu;
@@ -259,15 +236,6 @@ namespace mibevex
 		}
 
 
-		internal virtual ProgressBar PgressBar { get; set; }
-		
-		internal virtual StatusBarPanel StatusBarPanel1 { get; set; }
-		
-		internal virtual StatusBarPanel StatusBarPanel2 { get; set; }
-		
-		internal virtual MenuItem expendMenuItem { get; set; }
-
-
 		private MenuItem _yuantaiMenu;
 
 		internal virtual MenuItem yuantaiMenu
@@ -284,46 +252,6 @@ namespace mibevex
 					_yuantaiMenu.Click += handler;
 			}
 		}
-
-
-		private MenuItem _convCADMenuItem;
-
-		internal virtual MenuItem convCADMenuItem
-		{
-			get { return _convCADMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = convCADMenuItem_Click;
-				if (_convCADMenuItem != null)
-					_convCADMenuItem.Click -= handler;
-				_convCADMenuItem = value;
-				if (_convCADMenuItem != null)
-					_convCADMenuItem.Click += handler;
-			}
-		}
-
-
-		internal virtual MenuItem metalMenuItem { get; set; }
-
-		private MenuItem _transpgMenuItem;
-
-		internal virtual MenuItem transpgMenuItem
-		{
-			get { return _transpgMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = transpgMenuItem_Click;
-				if (_transpgMenuItem != null)
-					_transpgMenuItem.Click -= handler;
-				_transpgMenuItem = value;
-				if (_transpgMenuItem != null)
-					_transpgMenuItem.Click += handler;
-			}
-		}
-
-		internal virtual MenuItem aboutMenuItem { get; set; }
 
 
 		private MenuItem _authorMenuItem;
@@ -376,27 +304,6 @@ namespace mibevex
 				_remnantMenuItem = value;
 				if (_remnantMenuItem != null)
 					_remnantMenuItem.Click += handler;
-			}
-		}
-
-
-		internal virtual MenuItem partMenuItem { get; set; }
-
-
-		private MenuItem _countsMenuItem;
-
-		internal virtual MenuItem countsMenuItem
-		{
-			get { return _countsMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = countsMenuItem_Click;
-				if (_countsMenuItem != null)
-					_countsMenuItem.Click -= handler;
-				_countsMenuItem = value;
-				if (_countsMenuItem != null)
-					_countsMenuItem.Click += handler;
 			}
 		}
 
@@ -472,29 +379,6 @@ namespace mibevex
 			}
 		}
 
-		internal virtual MenuItem MenuItem3 { get; set; }
-
-
-		private MenuItem _MetalsBookMenuItem;
-
-		internal virtual MenuItem MetalsBookMenuItem
-		{
-			get { return _MetalsBookMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = MetalsBookMenuItem_Click;
-				if (_MetalsBookMenuItem != null)
-					_MetalsBookMenuItem.Click -= handler;
-				_MetalsBookMenuItem = value;
-				if (_MetalsBookMenuItem != null)
-					_MetalsBookMenuItem.Click += handler;
-			}
-		}
-
-
-		internal virtual MenuItem MenuItem4 { get; set; }
-
 
 		private MenuItem _MetalratioMenuItem;
 
@@ -532,109 +416,7 @@ namespace mibevex
 		}
 
 
-		internal virtual MenuItem MenuItem2 { get; set; }
-
-
 		internal virtual MenuItem dwg2dxfMenuItem { get; set; }
-
-
-		private MenuItem _opencadMenuItem;
-
-		internal virtual MenuItem opencadMenuItem
-		{
-			get { return _opencadMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = opencadMenuItem_Click;
-				if (_opencadMenuItem != null)
-					_opencadMenuItem.Click -= handler;
-				_opencadMenuItem = value;
-				if (_opencadMenuItem != null)
-					_opencadMenuItem.Click += handler;
-			}
-		}
-
-
-		private MenuItem _savedxfMenuItem;
-
-		internal virtual MenuItem savedxfMenuItem
-		{
-			get { return _savedxfMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = savedxfMenuItem_Click;
-				if (_savedxfMenuItem != null)
-					_savedxfMenuItem.Click -= handler;
-				_savedxfMenuItem = value;
-				if (_savedxfMenuItem != null)
-					_savedxfMenuItem.Click += handler;
-			}
-		}
-
-
-		private MenuItem _dwgs2dxfsMenuItem;
-
-		internal virtual MenuItem dwgs2dxfsMenuItem
-		{
-			get { return _dwgs2dxfsMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = dwgs2dxfsMenuItem_Click;
-				if (_dwgs2dxfsMenuItem != null)
-					_dwgs2dxfsMenuItem.Click -= handler;
-				_dwgs2dxfsMenuItem = value;
-				if (_dwgs2dxfsMenuItem != null)
-					_dwgs2dxfsMenuItem.Click += handler;
-			}
-		}
-
-
-		internal virtual MenuItem MenuItem5 { get; set; }
-
-
-		private MenuItem _partcountsMenuItem;
-
-		internal virtual MenuItem partcountsMenuItem
-		{
-			get { return _partcountsMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = partcountsMenuItem_Click;
-				if (_partcountsMenuItem != null)
-					_partcountsMenuItem.Click -= handler;
-				_partcountsMenuItem = value;
-				if (_partcountsMenuItem != null)
-					_partcountsMenuItem.Click += handler;
-			}
-		}
-
-
-		internal virtual MenuItem MenuItem6 { get; set; }
-
-		
-		internal virtual GroupBox GroupBox2 { get; set; }
-
-
-		private Button _Button2;
-
-		internal virtual Button Button2
-		{
-			get { return _Button2; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = Button2_Click;
-				if (_Button2 != null)
-					_Button2.Click -= handler;
-				_Button2 = value;
-				if (_Button2 != null)
-					_Button2.Click += handler;
-			}
-		}
 
 
 		private TextBox _INDTextBox;
@@ -659,9 +441,6 @@ namespace mibevex
 		}
 
 
-		internal virtual Label Label6 { get; set; }
-
-
 		private TextBox _outDTextBox;
 
 		/// <summary>
@@ -682,9 +461,6 @@ namespace mibevex
 					_outDTextBox.KeyUp += handler;
 			}
 		}
-
-
-		internal virtual Label Label7 { get; set; }
 
 
 		private TextBox _rateTextBox;
@@ -708,67 +484,7 @@ namespace mibevex
 		}
 
 
-		internal virtual Label Label8 { get; set; }
-
-
-		internal virtual MenuItem MenuItem9 { get; set; }
-
-
-		private MenuItem _partsPlanMenuItem;
-
-		internal virtual MenuItem partsPlanMenuItem
-		{
-			get { return _partsPlanMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = partsPlanMenuItem_Click;
-				if (_partsPlanMenuItem != null)
-					_partsPlanMenuItem.Click -= handler;
-				_partsPlanMenuItem = value;
-				if (_partsPlanMenuItem != null)
-					_partsPlanMenuItem.Click += handler;
-			}
-		}
-
-
-		private MenuItem _modinameMenuItem;
-
-		internal virtual MenuItem modinameMenuItem
-		{
-			get { return _modinameMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = modinameMenuItem_Click;
-				if (_modinameMenuItem != null)
-					_modinameMenuItem.Click -= handler;
-				_modinameMenuItem = value;
-				if (_modinameMenuItem != null)
-					_modinameMenuItem.Click += handler;
-			}
-		}
-
-
 		internal virtual MenuItem datumMenuItem { get; set; }
-
-
-		private MenuItem _datumsMenuItem;
-
-		internal virtual MenuItem datumsMenuItem
-		{
-			get { return _datumsMenuItem; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			set
-			{
-				EventHandler handler = datumsMenuItem_Click;
-				if (_datumsMenuItem != null)
-					_datumsMenuItem.Click -= handler;
-				_datumsMenuItem = value;
-				if (_datumsMenuItem != null)
-					_datumsMenuItem.Click += handler;
-			}
-		}
 
 
 		private MenuItem _returnMenuItem;

@@ -241,7 +241,7 @@ namespace mibevex
 
 		private void findmetalMenuItem_Click(System.Object sender, System.EventArgs e)
 		{
-            System.Windows.Forms.Form findmetal = new findConditionForm();
+            System.Windows.Forms.Form findmetal = new remnantForm();
             findmetal.ShowDialog();
             findmetal.Dispose();
 		}

@@ -413,28 +413,6 @@ namespace mibevex
 			this._MenuItem25 = value;
 		}
 	}
-	private MenuItem _dwgs2pdfs;
-	internal virtual MenuItem dwgs2pdfs
-	{
-		get
-		{
-			return this._dwgs2pdfs;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler obj = new EventHandler(this.dwgs2pdfs_Click);
-			if (this._dwgs2pdfs != null)
-			{
-				this._dwgs2pdfs.Click -= obj;
-			}
-			this._dwgs2pdfs = value;
-			if (this._dwgs2pdfs != null)
-			{
-				this._dwgs2pdfs.Click += obj;
-			}
-		}
-	}
 	private MenuItem _MenuItem26;
 	internal virtual MenuItem MenuItem26
 	{
@@ -472,21 +450,6 @@ namespace mibevex
 		}
 	}
 
-	private TextBox _weightTextBox;
-
-	internal virtual TextBox weightTextBox
-	{
-		get
-		{
-			return this._weightTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._weightTextBox = value;
-		}
-	}
-
 	private Label _Label5;
 
 	internal virtual Label Label5
@@ -499,47 +462,6 @@ namespace mibevex
 		set
 		{
 			this._Label5 = value;
-		}
-	}
-
-	private Button _Button1;
-
-	internal virtual Button Button1
-	{
-		get
-		{
-			return this._Button1;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			// Button1_Click follows the same rule as the menu items: replacing Button1 moves the
-			// subscription, and it is never doubled.
-			EventHandler obj = new EventHandler(this.Button1_Click);
-			if (this._Button1 != null)
-			{
-				this._Button1.Click -= obj;
-			}
-			this._Button1 = value;
-			if (this._Button1 != null)
-			{
-				this._Button1.Click += obj;
-			}
-		}
-	}
-
-	private TextBox _pTextBox;
-
-	internal virtual TextBox pTextBox
-	{
-		get
-		{
-			return this._pTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._pTextBox = value;
 		}
 	}
 
@@ -558,21 +480,6 @@ namespace mibevex
 		}
 	}
 
-	private TextBox _hTextBox;
-
-	internal virtual TextBox hTextBox
-	{
-		get
-		{
-			return this._hTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._hTextBox = value;
-		}
-	}
-
 	private Label _Label3;
 
 	internal virtual Label Label3
@@ -588,21 +495,6 @@ namespace mibevex
 		}
 	}
 
-	private TextBox _wTextBox;
-
-	internal virtual TextBox wTextBox
-	{
-		get
-		{
-			return this._wTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._wTextBox = value;
-		}
-	}
-
 	private Label _Label2;
 
 	internal virtual Label Label2
@@ -615,21 +507,6 @@ namespace mibevex
 		set
 		{
 			this._Label2 = value;
-		}
-	}
-
-	private TextBox _lTextBox;
-
-	internal virtual TextBox lTextBox
-	{
-		get
-		{
-			return this._lTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._lTextBox = value;
 		}
 	}
 
@@ -738,21 +615,6 @@ namespace mibevex
 		}
 	}
 
-	private MenuItem _deltmpMenu;
-
-	internal virtual MenuItem deltmpMenu
-	{
-		get
-		{
-			return this._deltmpMenu;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._deltmpMenu = value;
-		}
-	}
-
 	private ProgressBar _PgressBar;
 
 	internal virtual ProgressBar PgressBar
@@ -810,21 +672,6 @@ namespace mibevex
 		set
 		{
 			this._expendMenuItem = value;
-		}
-	}
-
-	private MenuItem _yuantaiMenu;
-
-	internal virtual MenuItem yuantaiMenu
-	{
-		get
-		{
-			return this._yuantaiMenu;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._yuantaiMenu = value;
 		}
 	}
 
@@ -906,51 +753,6 @@ namespace mibevex
 		}
 	}
 
-	private MenuItem _authorMenuItem;
-
-	internal virtual MenuItem authorMenuItem
-	{
-		get
-		{
-			return this._authorMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._authorMenuItem = value;
-		}
-	}
-
-	private MenuItem _fellowMenuItem;
-
-	internal virtual MenuItem fellowMenuItem
-	{
-		get
-		{
-			return this._fellowMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._fellowMenuItem = value;
-		}
-	}
-
-	private MenuItem _remnantMenuItem;
-
-	internal virtual MenuItem remnantMenuItem
-	{
-		get
-		{
-			return this._remnantMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._remnantMenuItem = value;
-		}
-	}
-
 	private MenuItem _partMenuItem;
 
 	internal virtual MenuItem partMenuItem
@@ -987,66 +789,6 @@ namespace mibevex
 			{
 				this._countsMenuItem.Click += obj;
 			}
-		}
-	}
-
-	private MenuItem _productsMenuItem;
-
-	internal virtual MenuItem productsMenuItem
-	{
-		get
-		{
-			return this._productsMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._productsMenuItem = value;
-		}
-	}
-
-	private MenuItem _flangeMenuItem;
-
-	internal virtual MenuItem flangeMenuItem
-	{
-		get
-		{
-			return this._flangeMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._flangeMenuItem = value;
-		}
-	}
-
-	private MenuItem _batchmodiMenuItem;
-
-	internal virtual MenuItem batchmodiMenuItem
-	{
-		get
-		{
-			return this._batchmodiMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._batchmodiMenuItem = value;
-		}
-	}
-
-	private MenuItem _rectcontiMenuItem;
-
-	internal virtual MenuItem rectcontiMenuItem
-	{
-		get
-		{
-			return this._rectcontiMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._rectcontiMenuItem = value;
 		}
 	}
 
@@ -1104,36 +846,6 @@ namespace mibevex
 		}
 	}
 
-	private MenuItem _MetalratioMenuItem;
-
-	internal virtual MenuItem MetalratioMenuItem
-	{
-		get
-		{
-			return this._MetalratioMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._MetalratioMenuItem = value;
-		}
-	}
-
-	private PictureBox _PictureBox1;
-
-	internal virtual System.Windows.Forms.PictureBox PictureBox1
-	{
-		get
-		{
-			return this._PictureBox1;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._PictureBox1 = value;
-		}
-	}
-
 	private MenuItem _MenuItem2;
 
 	internal virtual MenuItem MenuItem2
@@ -1146,30 +858,6 @@ namespace mibevex
 		set
 		{
 			this._MenuItem2 = value;
-		}
-	}
-
-	private MenuItem _dwg2dxfMenuItem;
-
-	internal virtual MenuItem dwg2dxfMenuItem
-	{
-		get
-		{
-			return this._dwg2dxfMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler obj = new EventHandler(this.dwg2dxfMenuItem_Click);
-			if (this._dwg2dxfMenuItem != null)
-			{
-				this._dwg2dxfMenuItem.Click -= obj;
-			}
-			this._dwg2dxfMenuItem = value;
-			if (this._dwg2dxfMenuItem != null)
-			{
-				this._dwg2dxfMenuItem.Click += obj;
-			}
 		}
 	}
 
@@ -1340,21 +1028,6 @@ namespace mibevex
 		}
 	}
 
-	private TextBox _INDTextBox;
-
-	internal virtual TextBox INDTextBox
-	{
-		get
-		{
-			return this._INDTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._INDTextBox = value;
-		}
-	}
-
 	private Label _Label6;
 
 	internal virtual Label Label6
@@ -1370,21 +1043,6 @@ namespace mibevex
 		}
 	}
 
-	private TextBox _outDTextBox;
-
-	internal virtual TextBox outDTextBox
-	{
-		get
-		{
-			return this._outDTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._outDTextBox = value;
-		}
-	}
-
 	private Label _Label7;
 
 	internal virtual Label Label7
@@ -1397,21 +1055,6 @@ namespace mibevex
 		set
 		{
 			this._Label7 = value;
-		}
-	}
-
-	private TextBox _rateTextBox;
-
-	internal virtual TextBox rateTextBox
-	{
-		get
-		{
-			return this._rateTextBox;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._rateTextBox = value;
 		}
 	}
 
@@ -1493,30 +1136,6 @@ namespace mibevex
 		}
 	}
 
-	private MenuItem _datumMenuItem;
-
-	internal virtual MenuItem datumMenuItem
-	{
-		get
-		{
-			return this._datumMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler obj = new EventHandler(this.datumMenuItem_Click);
-			if (this._datumMenuItem != null)
-			{
-				this._datumMenuItem.Click -= obj;
-			}
-			this._datumMenuItem = value;
-			if (this._datumMenuItem != null)
-			{
-				this._datumMenuItem.Click += obj;
-			}
-		}
-	}
-
 	private MenuItem _datumsMenuItem;
 
 	internal virtual MenuItem datumsMenuItem
@@ -1541,59 +1160,9 @@ namespace mibevex
 		}
 	}
 
-	private MenuItem _returnMenuItem;
-
-	internal virtual MenuItem returnMenuItem
-	{
-		get
-		{
-			return this._returnMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._returnMenuItem = value;
-		}
-	}
-
 	private MenuItem _MenuItem1;
 
-	internal virtual MenuItem MenuItem1
-	{
-		get
-		{
-			return this._MenuItem1;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._MenuItem1 = value;
-		}
-	}
-
 	private MenuItem _newplanMenuItem;
-
-	internal virtual MenuItem newplanMenuItem
-	{
-		get
-		{
-			return this._newplanMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler obj = new EventHandler(this.newplanMenuItem_Click);
-			if (this._newplanMenuItem != null)
-			{
-				this._newplanMenuItem.Click -= obj;
-			}
-			this._newplanMenuItem = value;
-			if (this._newplanMenuItem != null)
-			{
-				this._newplanMenuItem.Click += obj;
-			}
-		}
-	}
 
 	private MenuItem _forMenuItem;
 
@@ -1635,19 +1204,6 @@ namespace mibevex
 	}
 
 	private MenuItem _converfirstcheckMenuItem;
-
-	internal virtual MenuItem converfirstcheckMenuItem
-	{
-		get
-		{
-			return this._converfirstcheckMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._converfirstcheckMenuItem = value;
-		}
-	}
 
 	private MenuItem _printfirstcheckMenuItem;
 
@@ -1699,42 +1255,7 @@ namespace mibevex
 
 	private MenuItem _DrawslistMenuItem;
 
-	internal virtual MenuItem DrawslistMenuItem
-	{
-		get
-		{
-			return this._DrawslistMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler obj = new EventHandler(this.DrawslistMenuItem_Click);
-			if (this._DrawslistMenuItem != null)
-			{
-				this._DrawslistMenuItem.Click -= obj;
-			}
-			this._DrawslistMenuItem = value;
-			if (this._DrawslistMenuItem != null)
-			{
-				this._DrawslistMenuItem.Click += obj;
-			}
-		}
-	}
-
 	private MenuItem _infoDrawsMenuItem;
-
-	internal virtual MenuItem infoDrawsMenuItem
-	{
-		get
-		{
-			return this._infoDrawsMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._infoDrawsMenuItem = value;
-		}
-	}
 
 	private MenuItem _noinfoDrawsMenuItem;
 
@@ -1853,19 +1374,6 @@ namespace mibevex
 	/// </summary>
 	private NotifyIcon _NotifyIcon1;
 
-	internal virtual NotifyIcon NotifyIcon1
-	{
-		get
-		{
-			return this._NotifyIcon1;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._NotifyIcon1 = value;
-		}
-	}
-
 	private MenuItem _ftpuploadMenuItem;
 
 	internal virtual MenuItem ftpuploadMenuItem
@@ -1906,19 +1414,6 @@ namespace mibevex
 	}
 
 	private MenuItem _convBTcheckdrawMenuItem;
-
-	internal virtual MenuItem convBTcheckdrawMenuItem
-	{
-		get
-		{
-			return this._convBTcheckdrawMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._convBTcheckdrawMenuItem = value;
-		}
-	}
 
 	private MenuItem _MenuItem13;
 
@@ -2178,28 +1673,6 @@ namespace mibevex
 
 	private MenuItem _drawTraMenuItem;
 
-	internal virtual MenuItem drawTraMenuItem
-	{
-		get
-		{
-			return this._drawTraMenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler obj = new EventHandler(this.drawTraMenuItem_Click);
-			if (this._drawTraMenuItem != null)
-			{
-				this._drawTraMenuItem.Click -= obj;
-			}
-			this._drawTraMenuItem = value;
-			if (this._drawTraMenuItem != null)
-			{
-				this._drawTraMenuItem.Click += obj;
-			}
-		}
-	}
-
 	private MenuItem _reHatchCirMenuItem;
 
 	internal virtual MenuItem reHatchCirMenuItem
@@ -2274,28 +1747,6 @@ namespace mibevex
 	}
 
 	private MenuItem _cirSaw2MenuItem;
-
-	internal virtual MenuItem cirSaw2MenuItem
-	{
-		get
-		{
-			return this._cirSaw2MenuItem;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler obj = new EventHandler(this.circleSaw2MenuItem_Click);
-			if (this._cirSaw2MenuItem != null)
-			{
-				this._cirSaw2MenuItem.Click -= obj;
-			}
-			this._cirSaw2MenuItem = value;
-			if (this._cirSaw2MenuItem != null)
-			{
-				this._cirSaw2MenuItem.Click += obj;
-			}
-		}
-	}
 
 	private MenuItem _clearlinesMenuItem;
 
@@ -2487,19 +1938,6 @@ namespace mibevex
 	}
 
 	private Label _lLabel;
-
-	internal virtual System.Windows.Forms.Label lLabel
-	{
-		get
-		{
-			return this._lLabel;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			this._lLabel = value;
-		}
-	}
 
 	private MenuItem _addPrenameMenuItem;
 

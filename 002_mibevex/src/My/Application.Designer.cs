@@ -400,28 +400,6 @@ namespace mibevex.My
             }
             public global::mibevex.fellowForm m_fellowForm;
 
-            public global::mibevex.findConditionForm findConditionForm
-            {
-                [global::System.Diagnostics.DebuggerHidden()]
-                get
-                {
-                    m_findConditionForm = Create__Instance__(m_findConditionForm);
-                    return m_findConditionForm;
-                }
-                [global::System.Diagnostics.DebuggerHidden()]
-                set
-                {
-                    if ((value != m_findConditionForm))
-                    {
-                        if ((value != null))
-                        {
-                            throw new global::System.ArgumentException("Property can only be set to Nothing");
-                        }
-                        this.Dispose__Instance__(ref m_findConditionForm);
-                    }
-                }
-            }
-            public global::mibevex.findConditionForm m_findConditionForm;
 
             public global::mibevex.flangeForm flangeForm
             {
@@ -699,28 +677,6 @@ namespace mibevex.My
             }
             public global::mibevex.partsPlanForm m_partsPlanForm;
 
-            public global::mibevex.platesForm platesForm
-            {
-                [global::System.Diagnostics.DebuggerHidden()]
-                get
-                {
-                    m_platesForm = Create__Instance__(m_platesForm);
-                    return m_platesForm;
-                }
-                [global::System.Diagnostics.DebuggerHidden()]
-                set
-                {
-                    if ((value != m_platesForm))
-                    {
-                        if ((value != null))
-                        {
-                            throw new global::System.ArgumentException("Property can only be set to Nothing");
-                        }
-                        this.Dispose__Instance__(ref m_platesForm);
-                    }
-                }
-            }
-            public global::mibevex.platesForm m_platesForm;
 
             public global::mibevex.PrecisionForm PrecisionForm
             {
@@ -975,28 +931,6 @@ namespace mibevex.My
             }
             public global::mibevex.uploadparts m_uploadparts;
 
-            public global::mibevex.selsanoForm selsanoForm
-            {
-                [global::System.Diagnostics.DebuggerHidden()]
-                get
-                {
-                    m_selsanoForm = Create__Instance__(m_selsanoForm);
-                    return m_selsanoForm;
-                }
-                [global::System.Diagnostics.DebuggerHidden()]
-                set
-                {
-                    if ((value != m_selsanoForm))
-                    {
-                        if ((value != null))
-                        {
-                            throw new global::System.ArgumentException("Property can only be set to Nothing");
-                        }
-                        this.Dispose__Instance__(ref m_selsanoForm);
-                    }
-                }
-            }
-            public global::mibevex.selsanoForm m_selsanoForm;
         }
 
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
