@@ -8,6 +8,28 @@ namespace AxBRAVAACXLib
 
     public partial class AxBravaACXView : AxHost
     {
+        // Handler fields of the events below that have explicit add and remove accessors.
+        private _IBravaACXViewEvents_LinkLaunchRequestedEventHandler a;
+        private _IBravaACXViewEvents_MarkupPropertyRequestedEventHandler b;
+        private _IBravaACXViewEvents_ViewMouseEventEventHandler c;
+        private _IBravaACXViewEvents_FileIsPasswordProtectedEventHandler d;
+        private EventHandler f;
+        private _IBravaACXViewEvents_MarkupEntityMouseEventEventHandler g;
+        private _IBravaACXViewEvents_RedactionReasonRequestedEventHandler h;
+        private _IBravaACXViewEvents_NotifyButtonPressedEventHandler i;
+        private EventHandler j;
+        private _IBravaACXViewEvents_MarkupStampEntityLoadFailureEventHandler k;
+        private _IBravaACXViewEvents_MarkupStampEntityLoadSuccessEventHandler l;
+        private EventHandler m;
+        private _IBravaACXViewEvents_MarkupStampTemplateClosedEventHandler n;
+        private _IBravaACXViewEvents_MarkupStampTemplateSavedEventHandler o;
+        private _IBravaACXViewEvents_MarkupStampTemplateLoadFailureEventHandler p;
+        private _IBravaACXViewEvents_MarkupStampTemplateLoadSuccessEventHandler q;
+        private EventHandler r;
+        private EventHandler s;
+        private EventHandler t;
+        private EventHandler u;
+
         /// <summary>
         /// This accessor and every other add and remove in this class carry
         /// MethodImplOptions.Synchronized. On an instance member that locks on this, the control

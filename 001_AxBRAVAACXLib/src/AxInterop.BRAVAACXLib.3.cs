@@ -572,33 +572,33 @@ namespace AxBRAVAACXLib
             // The event field is read twice, in the check and in the call. If the last handler is
             // removed between the two reads on another thread, the call can throw; handlers are
             // expected to change on the UI thread.
-            if ((this.LinkLaunchRequested != null))
+            if ((this.a != null))
             {
-                this.LinkLaunchRequested(sender, e);
+                this.a(sender, e);
             }
         }
 
         internal void RaiseOnMarkupPropertyRequested(object sender, _IBravaACXViewEvents_MarkupPropertyRequestedEvent e)
         {
-            if ((this.MarkupPropertyRequested != null))
+            if ((this.b != null))
             {
-                this.MarkupPropertyRequested(sender, e);
+                this.b(sender, e);
             }
         }
 
         internal void RaiseOnViewMouseEvent(object sender, _IBravaACXViewEvents_ViewMouseEventEvent e)
         {
-            if ((this.ViewMouseEvent != null))
+            if ((this.c != null))
             {
-                this.ViewMouseEvent(sender, e);
+                this.c(sender, e);
             }
         }
 
         internal void RaiseOnFileIsPasswordProtected(object sender, _IBravaACXViewEvents_FileIsPasswordProtectedEvent e)
         {
-            if ((this.FileIsPasswordProtected != null))
+            if ((this.d != null))
             {
-                this.FileIsPasswordProtected(sender, e);
+                this.d(sender, e);
             }
         }
 
@@ -608,33 +608,33 @@ namespace AxBRAVAACXLib
         /// </summary>
         internal void RaiseOnRequestMarkupConsolidation(object sender, System.EventArgs e)
         {
-            if ((this.RequestMarkupConsolidation != null))
+            if ((this.f != null))
             {
-                this.RequestMarkupConsolidation(sender, e);
+                this.f(sender, e);
             }
         }
 
         internal void RaiseOnMarkupEntityMouseEvent(object sender, _IBravaACXViewEvents_MarkupEntityMouseEventEvent e)
         {
-            if ((this.MarkupEntityMouseEvent != null))
+            if ((this.g != null))
             {
-                this.MarkupEntityMouseEvent(sender, e);
+                this.g(sender, e);
             }
         }
 
         internal void RaiseOnRedactionReasonRequested(object sender, _IBravaACXViewEvents_RedactionReasonRequestedEvent e)
         {
-            if ((this.RedactionReasonRequested != null))
+            if ((this.h != null))
             {
-                this.RedactionReasonRequested(sender, e);
+                this.h(sender, e);
             }
         }
 
         internal void RaiseOnNotifyButtonPressed(object sender, _IBravaACXViewEvents_NotifyButtonPressedEvent e)
         {
-            if ((this.NotifyButtonPressed != null))
+            if ((this.i != null))
             {
-                this.NotifyButtonPressed(sender, e);
+                this.i(sender, e);
             }
         }
 
@@ -644,97 +644,97 @@ namespace AxBRAVAACXLib
         /// </summary>
         internal void RaiseOnRequestMarkupStampEntityFilename(object sender, System.EventArgs e)
         {
-            if ((this.RequestMarkupStampEntityFilename != null))
+            if ((this.j != null))
             {
-                this.RequestMarkupStampEntityFilename(sender, e);
+                this.j(sender, e);
             }
         }
 
         internal void RaiseOnMarkupStampEntityLoadFailure(object sender, _IBravaACXViewEvents_MarkupStampEntityLoadFailureEvent e)
         {
-            if ((this.MarkupStampEntityLoadFailure != null))
+            if ((this.k != null))
             {
-                this.MarkupStampEntityLoadFailure(sender, e);
+                this.k(sender, e);
             }
         }
 
         internal void RaiseOnMarkupStampEntityLoadSuccess(object sender, _IBravaACXViewEvents_MarkupStampEntityLoadSuccessEvent e)
         {
-            if ((this.MarkupStampEntityLoadSuccess != null))
+            if ((this.l != null))
             {
-                this.MarkupStampEntityLoadSuccess(sender, e);
+                this.l(sender, e);
             }
         }
 
         internal void RaiseOnMarkupStampTemplateCreated(object sender, System.EventArgs e)
         {
-            if ((this.MarkupStampTemplateCreated != null))
+            if ((this.m != null))
             {
-                this.MarkupStampTemplateCreated(sender, e);
+                this.m(sender, e);
             }
         }
 
         internal void RaiseOnMarkupStampTemplateClosed(object sender, _IBravaACXViewEvents_MarkupStampTemplateClosedEvent e)
         {
-            if ((this.MarkupStampTemplateClosed != null))
+            if ((this.n != null))
             {
-                this.MarkupStampTemplateClosed(sender, e);
+                this.n(sender, e);
             }
         }
 
         internal void RaiseOnMarkupStampTemplateSaved(object sender, _IBravaACXViewEvents_MarkupStampTemplateSavedEvent e)
         {
-            if ((this.MarkupStampTemplateSaved != null))
+            if ((this.o != null))
             {
-                this.MarkupStampTemplateSaved(sender, e);
+                this.o(sender, e);
             }
         }
 
         internal void RaiseOnMarkupStampTemplateLoadFailure(object sender, _IBravaACXViewEvents_MarkupStampTemplateLoadFailureEvent e)
         {
-            if ((this.MarkupStampTemplateLoadFailure != null))
+            if ((this.p != null))
             {
-                this.MarkupStampTemplateLoadFailure(sender, e);
+                this.p(sender, e);
             }
         }
 
         internal void RaiseOnMarkupStampTemplateLoadSuccess(object sender, _IBravaACXViewEvents_MarkupStampTemplateLoadSuccessEvent e)
         {
-            if ((this.MarkupStampTemplateLoadSuccess != null))
+            if ((this.q != null))
             {
-                this.MarkupStampTemplateLoadSuccess(sender, e);
+                this.q(sender, e);
             }
         }
 
         internal void RaiseOnRequestCloseMarkupStampTemplate(object sender, System.EventArgs e)
         {
-            if ((this.RequestCloseMarkupStampTemplate != null))
+            if ((this.r != null))
             {
-                this.RequestCloseMarkupStampTemplate(sender, e);
+                this.r(sender, e);
             }
         }
 
         internal void RaiseOnRequestSaveAsMarkupStampTemplate(object sender, System.EventArgs e)
         {
-            if ((this.RequestSaveAsMarkupStampTemplate != null))
+            if ((this.s != null))
             {
-                this.RequestSaveAsMarkupStampTemplate(sender, e);
+                this.s(sender, e);
             }
         }
 
         internal void RaiseOnRequestSaveMarkupStampTemplate(object sender, System.EventArgs e)
         {
-            if ((this.RequestSaveMarkupStampTemplate != null))
+            if ((this.t != null))
             {
-                this.RequestSaveMarkupStampTemplate(sender, e);
+                this.t(sender, e);
             }
         }
 
         internal void RaiseOnRequestOpenMarkupStampTemplate(object sender, System.EventArgs e)
         {
-            if ((this.RequestOpenMarkupStampTemplate != null))
+            if ((this.u != null))
             {
-                this.RequestOpenMarkupStampTemplate(sender, e);
+                this.u(sender, e);
             }
         }
 

@@ -9,8 +9,8 @@ public partial class AxBravaACXView
   /// </summary>
   internal void RaiseOnRequestMarkupFileReview(object sender, System.EventArgs e)
   {
-    if (cj != null) {
-      this.cj(sender, e);
+    if (RequestMarkupFileReview != null) {
+      this.RequestMarkupFileReview(sender, e);
     }
   }
 
@@ -20,8 +20,8 @@ public partial class AxBravaACXView
   /// </summary>
   internal void RaiseOnFileLoadFailure(object sender, _IBravaACXViewEvents_FileLoadFailureEvent e)
   {
-    if (ck != null) {
-      this.ck(sender, e);
+    if (FileLoadFailure != null) {
+      this.FileLoadFailure(sender, e);
     }
   }
 
@@ -30,8 +30,8 @@ public partial class AxBravaACXView
   /// </summary>
   internal void RaiseOnCalibrationCompleteEvent(object sender, System.EventArgs e)
   {
-    if (cl != null) {
-      this.cl(sender, e);
+    if (CalibrationCompleteEvent != null) {
+      this.CalibrationCompleteEvent(sender, e);
     }
   }
 
@@ -41,8 +41,8 @@ public partial class AxBravaACXView
   /// </summary>
   internal void RaiseOnCDLEvent(object sender, _IBravaACXViewEvents_CDLEventEvent e)
   {
-    if (cm != null) {
-      this.cm(sender, e);
+    if (CDLEvent != null) {
+      this.CDLEvent(sender, e);
     }
   }
 
@@ -51,8 +51,8 @@ public partial class AxBravaACXView
   /// </summary>
   internal void RaiseOnFileClosed(object sender, System.EventArgs e)
   {
-    if (cn != null) {
-      this.cn(sender, e);
+    if (FileClosed != null) {
+      this.FileClosed(sender, e);
     }
   }
 
@@ -61,8 +61,8 @@ public partial class AxBravaACXView
   /// </summary>
   internal void RaiseOnFileLoaded(object sender, _IBravaACXViewEvents_FileLoadedEvent e)
   {
-    if (co != null) {
-      this.co(sender, e);
+    if (FileLoaded != null) {
+      this.FileLoaded(sender, e);
     }
   }
 }

@@ -4,33 +4,43 @@ namespace AxBRAVAACXLib {
     [System.ComponentModel.DesignTimeVisibleAttribute(true)]
     public partial class AxBravaACXView : System.Windows.Forms.AxHost {
         
+        private BRAVAACXLib.IBravaACXView ocx;
+        
+        private AxBravaACXViewEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxBravaACXView() : 
+                base("1be73243-a85f-4385-939d-14d4845a286a") {
+        }
+        
         /// <summary>
         /// Event fields are left uninitialised; a handler is only invoked when one has been
         /// attached, so an unsubscribed event is simply dropped.
         /// </summary>
         public event System.EventHandler RequestNewMarkupStampTemplate;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ChangemarkExecutedEventHandler ChangemarkExecuted;
+        public event _IBravaACXViewEvents_ChangemarkExecutedEventHandler ChangemarkExecuted;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_InternalBookmarkSelectedEventHandler InternalBookmarkSelected;
+        public event _IBravaACXViewEvents_InternalBookmarkSelectedEventHandler InternalBookmarkSelected;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MetadataEntityHoveredEventHandler MetadataEntityHovered;
+        public event _IBravaACXViewEvents_MetadataEntityHoveredEventHandler MetadataEntityHovered;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MetadataEntitySelectedEventHandler MetadataEntitySelected;
+        public event _IBravaACXViewEvents_MetadataEntitySelectedEventHandler MetadataEntitySelected;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ExportDWFSuccessEventHandler ExportDWFSuccess;
+        public event _IBravaACXViewEvents_ExportDWFSuccessEventHandler ExportDWFSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ExportDWFFailureEventHandler ExportDWFFailure;
+        public event _IBravaACXViewEvents_ExportDWFFailureEventHandler ExportDWFFailure;
         
         public event System.EventHandler RequestExportDWFFilename;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ExportTiffSuccessEventHandler ExportTiffSuccess;
+        public event _IBravaACXViewEvents_ExportTiffSuccessEventHandler ExportTiffSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ExportTiffFailureEventHandler ExportTiffFailure;
+        public event _IBravaACXViewEvents_ExportTiffFailureEventHandler ExportTiffFailure;
         
         public event System.EventHandler RequestExportTiffFilename;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_PrintJobCompleteEventHandler PrintJobComplete;
+        public event _IBravaACXViewEvents_PrintJobCompleteEventHandler PrintJobComplete;
         
         /// <summary>
         /// The Event suffix on this name and on MarkupEditLoadedEvent and CalibrationCompleteEvent
@@ -42,43 +52,43 @@ namespace AxBRAVAACXLib {
         
         public event System.EventHandler AfterCopy;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_BeforePasteEventHandler BeforePaste;
+        public event _IBravaACXViewEvents_BeforePasteEventHandler BeforePaste;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_BeforeCopyEventHandler BeforeCopy;
+        public event _IBravaACXViewEvents_BeforeCopyEventHandler BeforeCopy;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_RequestExportCSFFilenameEventHandler RequestExportCSFFilename;
+        public event _IBravaACXViewEvents_RequestExportCSFFilenameEventHandler RequestExportCSFFilename;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ControlInitializedEventHandler ControlInitialized;
+        public event _IBravaACXViewEvents_ControlInitializedEventHandler ControlInitialized;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_RequestInfoMessageDisplayEventHandler RequestInfoMessageDisplay;
+        public event _IBravaACXViewEvents_RequestInfoMessageDisplayEventHandler RequestInfoMessageDisplay;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_RasterMarkupLoadSuccessEventHandler RasterMarkupLoadSuccess;
+        public event _IBravaACXViewEvents_RasterMarkupLoadSuccessEventHandler RasterMarkupLoadSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_RasterMarkupLoadFailureEventHandler RasterMarkupLoadFailure;
+        public event _IBravaACXViewEvents_RasterMarkupLoadFailureEventHandler RasterMarkupLoadFailure;
         
         public event System.EventHandler RequestRasterMarkupFilename;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ExportPDFSuccessEventHandler ExportPDFSuccess;
+        public event _IBravaACXViewEvents_ExportPDFSuccessEventHandler ExportPDFSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ExportPDFFailureEventHandler ExportPDFFailure;
+        public event _IBravaACXViewEvents_ExportPDFFailureEventHandler ExportPDFFailure;
         
         public event System.EventHandler RequestExportPDFFilename;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_CompareFileClosedEventHandler CompareFileClosed;
+        public event _IBravaACXViewEvents_CompareFileClosedEventHandler CompareFileClosed;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_CompareFileLoadFailureEventHandler CompareFileLoadFailure;
+        public event _IBravaACXViewEvents_CompareFileLoadFailureEventHandler CompareFileLoadFailure;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_CompareFileLoadSuccessEventHandler CompareFileLoadSuccess;
+        public event _IBravaACXViewEvents_CompareFileLoadSuccessEventHandler CompareFileLoadSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_DownloadOriginalSuccessEventHandler DownloadOriginalSuccess;
+        public event _IBravaACXViewEvents_DownloadOriginalSuccessEventHandler DownloadOriginalSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_DownloadOriginalFailureEventHandler DownloadOriginalFailure;
+        public event _IBravaACXViewEvents_DownloadOriginalFailureEventHandler DownloadOriginalFailure;
         
         public event System.EventHandler RequestLocalFilenameForDownloadOriginal;
         
         public event System.EventHandler RequestRedactionScript;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_ResolveISOBannerStringEventHandler ResolveISOBannerString;
+        public event _IBravaACXViewEvents_ResolveISOBannerStringEventHandler ResolveISOBannerString;
         
         public event System.EventHandler RequestCloseMarkupReview;
         
@@ -90,39 +100,39 @@ namespace AxBRAVAACXLib {
         
         public event System.EventHandler LayersChanged;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MarkupEntityModifiedEventHandler MarkupEntityModified;
+        public event _IBravaACXViewEvents_MarkupEntityModifiedEventHandler MarkupEntityModified;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MarkupEditSavedEventHandler MarkupEditSaved;
+        public event _IBravaACXViewEvents_MarkupEditSavedEventHandler MarkupEditSaved;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_BDTXMouseMoveEventHandler BDTXMouseMove;
+        public event _IBravaACXViewEvents_BDTXMouseMoveEventHandler BDTXMouseMove;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_BDTXMouseUpEventHandler BDTXMouseUp;
+        public event _IBravaACXViewEvents_BDTXMouseUpEventHandler BDTXMouseUp;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_BDTXMouseDownEventHandler BDTXMouseDown;
+        public event _IBravaACXViewEvents_BDTXMouseDownEventHandler BDTXMouseDown;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_PublishSuccessEventHandler PublishSuccess;
+        public event _IBravaACXViewEvents_PublishSuccessEventHandler PublishSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_PublishFailureEventHandler PublishFailure;
+        public event _IBravaACXViewEvents_PublishFailureEventHandler PublishFailure;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_RequestSaveViewAsEventHandler RequestSaveViewAs;
+        public event _IBravaACXViewEvents_RequestSaveViewAsEventHandler RequestSaveViewAs;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_SaveViewAsSuccessEventHandler SaveViewAsSuccess;
+        public event _IBravaACXViewEvents_SaveViewAsSuccessEventHandler SaveViewAsSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_SaveViewAsFailureEventHandler SaveViewAsFailure;
+        public event _IBravaACXViewEvents_SaveViewAsFailureEventHandler SaveViewAsFailure;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_BurnInSuccessEventHandler BurnInSuccess;
+        public event _IBravaACXViewEvents_BurnInSuccessEventHandler BurnInSuccess;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_BurnInFailureEventHandler BurnInFailure;
+        public event _IBravaACXViewEvents_BurnInFailureEventHandler BurnInFailure;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MarkupLoadFailureEventHandler MarkupLoadFailure;
+        public event _IBravaACXViewEvents_MarkupLoadFailureEventHandler MarkupLoadFailure;
         
         public event System.EventHandler RequestMarkupSaveAsDXF;
         
         public event System.EventHandler RequestMarkupSaveAs;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MarkupEditClosedEventHandler MarkupEditClosed;
+        public event _IBravaACXViewEvents_MarkupEditClosedEventHandler MarkupEditClosed;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MarkupEditLoadedEventHandler MarkupEditLoadedEvent;
+        public event _IBravaACXViewEvents_MarkupEditLoadedEventHandler MarkupEditLoadedEvent;
         
         public event System.EventHandler MarkupEditCreated;
         
@@ -130,19 +140,19 @@ namespace AxBRAVAACXLib {
         
         public event System.EventHandler RequestOpenFileGUI;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MarkupReviewClosedEventHandler MarkupReviewClosed;
+        public event _IBravaACXViewEvents_MarkupReviewClosedEventHandler MarkupReviewClosed;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_MarkupReviewLoadedEventHandler MarkupReviewLoaded;
+        public event _IBravaACXViewEvents_MarkupReviewLoadedEventHandler MarkupReviewLoaded;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_DisplayHelpEventHandler DisplayHelp;
+        public event _IBravaACXViewEvents_DisplayHelpEventHandler DisplayHelp;
         
         public event System.EventHandler RequestMarkupFileReview;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_FileLoadFailureEventHandler FileLoadFailure;
+        public event _IBravaACXViewEvents_FileLoadFailureEventHandler FileLoadFailure;
         
         public event System.EventHandler CalibrationCompleteEvent;
         
-        public event BRAVAACXLib._IBravaACXViewEvents_CDLEventEventHandler CDLEvent;
+        public event _IBravaACXViewEvents_CDLEventEventHandler CDLEvent;
         
         public event System.EventHandler FileClosed;
         
@@ -150,7 +160,7 @@ namespace AxBRAVAACXLib {
         /// FileLoaded is the default event from the class attribute, so it is the one the Windows
         /// Forms designer wires up when the control is double-clicked.
         /// </summary>
-        public event BRAVAACXLib._IBravaACXViewEvents_FileLoadedEventHandler FileLoaded;
+        public event _IBravaACXViewEvents_FileLoadedEventHandler FileLoaded;
         
         /// <summary>
         /// Converts a device (screen) point into the viewer's world coordinates, so a mouse
