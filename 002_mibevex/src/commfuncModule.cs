@@ -95,10 +95,10 @@ namespace mibevex
         public const int WM_CLOSE = 0x10;
 
         [DllImport("user32", EntryPoint="FindWindowA", CharSet=CharSet.Ansi, ExactSpelling=true, SetLastError=true)]
-        public extern static int FindWindow([MarshalAs(UnmanagedType.VBByRefStr)]ref string lpClassName, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lpWindowName);
+        public extern static int FindWindow(string lpClassName, string lpWindowName);
 
         [DllImport("user32", EntryPoint = "FindWindowExA", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
-        public extern static int FindWindowEx(int hWnd1, int hwnd2, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lpsz1, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lpsz2);
+        public extern static int FindWindowEx(int hWnd1, int hwnd2, string lpsz1, string lpsz2);
 
         [DllImport("user32", EntryPoint = "SendMessageA", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
         public extern static int SendMessageStr(int hWnd, int wMsg, int wParam, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lParam);
@@ -196,7 +196,7 @@ namespace mibevex
             for (i = 0; i <= j; i++)
             {
                 System.Threading.Thread.Sleep(200);
-                tempHwnd = FindWindow(ref className, ref wndName);
+                tempHwnd = FindWindow(className, wndName);
                 if (tempHwnd > 0)
                 {
                     break;
@@ -226,7 +226,7 @@ namespace mibevex
                 k = (int)Math.Round(delayTime / 200d);
                 for (j = 0; j <= k; j++)
                 {
-                    tempHwnd = FindWindowEx(lastHwnd, 0, ref classNames[i], ref wndNames[i]);
+                    tempHwnd = FindWindowEx(lastHwnd, 0, classNames[i], wndNames[i]);
                     if (tempHwnd > 0)
                     {
                         lastHwnd = tempHwnd;
@@ -266,7 +266,7 @@ namespace mibevex
             {
                 for (k = 0; k <= (int)Math.Round(delayTime / 200d); k++)
                 {
-                    tempHwnd = FindWindowEx(parentHwnd, lastHwnd, ref className, ref wndName);
+                    tempHwnd = FindWindowEx(parentHwnd, lastHwnd, className, wndName);
                     if (tempHwnd > 0)
                     {
                         lastHwnd = tempHwnd;
