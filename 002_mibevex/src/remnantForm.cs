@@ -507,6 +507,7 @@ namespace mibevex
 		private void numFind()
 		{
 			int row;
+			int i = 2;
 			short column;
 			string number;
 			string s;
@@ -554,14 +555,14 @@ namespace mibevex
 				number = Conversions.ToString(commfuncModule.xlSheet.Cells[row, column].value);
 				if (number == null)
 					number = "";
-				// Every match pastes into row 3 of the result sheet, so when several rows share a
-				// number only the last one remains.
+				// Matches paste into rows 3, 4 and so on of the result sheet, so every row sharing
+				// the number is kept.
 				if (metalnumTextBox.Text.Trim().Equals(number.Trim())) {
 					commfuncModule.xlSheet.Activate();
 					commfuncModule.xlSheet.Rows[row].select();
 					commfuncModule.xlSheet.Rows[row].copy();
 					commfuncModule.xlResultSheet.Activate();
-					commfuncModule.xlResultSheet.Rows[3].select();
+					commfuncModule.xlResultSheet.Rows[++i].select();
 					commfuncModule.xlResultSheet.Paste();
 				}
 			}

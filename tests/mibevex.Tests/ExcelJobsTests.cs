@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using mibevex;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+// The workbook jobs (Excel stand-in), each started from mainForm's menu handler as the click would.
+public class ExcelJobsTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "xljobs-" + Guid.NewGuid().ToString("N"));
+    readonly string config;
+
+    public ExcelJobsTests()
+    {
+        Directory.CreateDirectory(dir);
+        config = commfuncModule.configFileName;
+        commfuncModule.configFileName = Path.Combine(dir, "steel.xml");
+        commfuncModule.xlBook = null;
+        commfuncModule.queryState = "";
+    }
+
+    public void Dispose() => commfuncModule.configFileName = config;
+
+    void Config(params string[] pairs)
+    {
+        var x = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<data xmlns=\"路径\">";
+        for (int i = 0; i < pairs.Length; i += 2)
+            x += "<" + pairs[i] + ">" + pairs[i + 1] + "</" + pairs[i] + ">";
+        File.WriteAllText(commfuncModule.configFileName, x + "</data>");
+    }
+
+    static object[] R(params object[] cells) => cells;
+
+    // Writes a workbook (.xls or .xlsx by name); rows from row 1, null = empty row or cell.
+    string Book(string name, params (string sheet, object[][] rows)[] sheets)
+    {
+        IWorkbook wb = name.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
+        foreach (var s in sheets)
+        {
+            ISheet sh = wb.CreateSheet(s.sheet);
+            for (int r = 0; r < s.rows.Length; r++)
+                for (int c = 0; s.rows[r] != null && c < s.rows[r].Length; c++)
+                {
+                    ICell cell = (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c);
+                    if (s.rows[r][c] is string t) cell.SetCellValue(t);
+                    else if (s.rows[r][c] != null) cell.SetCellValue(Convert.ToDouble(s.rows[r][c]));
+                }
+        }
+        string path = Path.Combine(dir, name);
+        using (var fs = File.Create(path)) wb.Write(fs);
+        return path;
+    }
+
+    static void Call(object o, string handler)
+    {
+        try { o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty }); }
+        catch (TargetInvocationException e) { throw e.InnerException; }
+    }
+
+    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+
+    // Opens the job from mainForm's menu handler; when its dialog shows, runs act on it and closes it.
+    static void Job<T>(string menuHandler, Action<T> act) where T : Form
+    {
+        Exception err = null;
+        var main = new mainForm();
+        var t = new Timer { Interval = 100 };
+        t.Tick += (s, e) =>
+        {
+            var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+            if (f == null) return;
+            t.Stop();
+            try { act(f); } catch (Exception x) { err = x; }
+            f.Close();
+        };
+        t.Start();
+        Call(main, menuHandler);
+        t.Dispose();
+        main.Dispose();
+        if (err != null) throw err;
+    }
+
+    // Answers the next file dialog with path, as typing it and pressing Open would.
+    static void AnswerFileDialog(string path)
+    {
+        var t = new Timer { Interval = 100 };
+        t.Tick += (s, e) =>
+        {
+            var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().FullName.EndsWith("DialogForm") && x.Visible);
+            if (f == null) return;
+            t.Stop();
+            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            All(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+        };
+        t.Start();
+    }
+
+    static object Cell(string address) => commfuncModule.xlResultSheet.Range[address].Value;
+
+    // The metal workbook: raw plates (title row 1, header row 2; 3 grade, 4 thickness, 9 user) and offcuts
+    // (header row 1; 1 number, 2 thickness, 4 grade, 5 weight, 7 user).
+    string MetalBook() => Book("metal.xls",
+        ("原材料", new[] {
+            R("原材料库存"),
+            R("编号", "炉号", "材质", "厚度", "宽", "长", "重量", "位置", "使用人"),
+            R("M1", "P-7", "Q235", 20, 2000, 6000),
+            R("M2", "P-8", "Q345", 20, 2000, 6000),
+            R("M3", "P-7", "Q235B", 19.6, 1500, 6000),
+            R("M4", "P-9", "Q235", 21, 2000, 6000),
+            R("M5", "P-10", "Q235", 20, 2000, 6000, null, null, "张三"),
+            null,
+            R("M6", "P-11", "Q235", 20, 2000, 6000) }),
+        ("余料", new[] {
+            R("编号", "厚度", "尺寸", "材质", "重量", "位置", "使用人", "备注"),
+            R("Y-1-1", 20, "800x600", "Q235", 500),
+            R("Y-1-2", 20, "700x600", "Q235", 480),
+            R("Y-1-3", 20, "300x300", "Q235", 200),
+            R("Y-1-4", 20, "900x600", "Q235", 700, null, "李四") }));
+
+    static void Find(remnantForm f, string thickness, string grade, string option, string number, string weight = "100")
+    {
+        f.metalnumTextBox.Text = number;
+        f.hComboBox.Text = thickness;
+        f.metalComboBox.Text = grade;
+        f.optionComboBox.Text = option;
+        f.weightComboBox.Text = weight;
+        Call(f, "findBtn_Click");
+    }
+
+    [Fact]
+    public void MetalSearchCopiesFreePlatesOfThicknessAndGradeUpToFirstBlankRow()
+    {
+        Config("metalFile", MetalBook());
+        Job<remnantForm>("findmetalMenuItem_Click", f => Find(f, "20", "Q235", "原材料查询", ""));
+        Assert.Equal("原材料查询结果", commfuncModule.xlResultSheet.Name);
+        Assert.Equal("使用人", Cell("I1"));
+        // 19.6 lies within half a unit, Q235B contains Q235; Q345, 21, a plate in use and M6 past the gap are left out.
+        Assert.Equal(new object[] { "M1", "M3", null }, new[] { Cell("A2"), Cell("A3"), Cell("A4") });
+    }
+
+    [Fact]
+    public void NumberSearchReusesResultSheetAndKeepsEveryMatch()
+    {
+        Config("metalFile", MetalBook());
+        Job<remnantForm>("findmetalMenuItem_Click", f =>
+        {
+            Find(f, "20", "Q235", "原材料查询", "");
+            Find(f, "", "Q235", "原材料查询", "P-7");
+        });
+        // The search result sheet is renamed and cleared; both plates numbered P-7 are listed under row 1.
+        Assert.Equal("编号查询结果", commfuncModule.xlResultSheet.Name);
+        Assert.Equal(new object[] { "原材料库存", null, "M1", "M3", null }, new[] { Cell("A1"), Cell("A2"), Cell("A3"), Cell("A4"), Cell("A5") });
+    }
+
+    [Fact]
+    public void RemnantSearchKeepsHeavyEnoughOffcutsAndMarksHeavyOnes()
+    {
+        Config("metalFile", MetalBook());
+        Job<remnantForm>("remnantMenuItem_Click", f => Find(f, "20", "其他", "余料查询", "", "300"));
+        Assert.Equal(new object[] { "Y-1-1", "Y-1-2", null }, new[] { Cell("A2"), Cell("A3"), Cell("A4") });
+        string saved = Path.Combine(dir, "result.xls");
+        commfuncModule.xlResultSheet.SaveAs(saved);
+        using (var fs = File.OpenRead(saved))
+        {
+            ISheet sh = new HSSFWorkbook(fs).GetSheet("余料查询结果");
+            // 500 > 24 × 20 is marked in column 8; 480 is not.
+            Assert.Equal(FillPattern.SolidForeground, sh.GetRow(1).GetCell(7).CellStyle.FillPattern);
+            Assert.Equal(FillPattern.NoFill, sh.GetRow(2).GetCell(7)?.CellStyle.FillPattern ?? FillPattern.NoFill);
+        }
+    }
+
+    [Fact]
+    public void InfoWorkbookSheetsBecomeTheModels()
+    {
+        Config("infopath", Book("info.xls", ("JX-100", new[] { R("a") }), ("JX-200", new[] { R("b") })));
+        var models = new List<string>();
+        Job<DrawsForm>("infoDrawsMenuItem_Click_1", f =>
+        {
+            Call(f, "initBtn_Click");
+            models.AddRange(f.modelComboBox.Items.Cast<string>());
+        });
+        Assert.Equal(new[] { "JX-100", "JX-200" }, models);
+    }
+
+    [Fact]
+    public void PartsPlanWritesQuantitiesBigEndianUpToTotalRow()
+    {
+        string parts = Path.Combine(dir, "parts"), save = Path.Combine(dir, "out");
+        Directory.CreateDirectory(parts);
+        foreach (string p in new[] { "P100", "P200", "P300" })
+            File.WriteAllBytes(Path.Combine(parts, p + ".pt"), new byte[160]);
+        string plan = Book("plan.xls", ("计划", new[] {
+            R("工件计划"), R("序号", "图号", "数量"), R(1, "P100", 5), R(null, "小计"), R(2, "P200", 2.5), R(null, "合计"), R(3, "P300", 9) }));
+        Config("partpath", parts, "savepath", save);
+        Job<partsPlanForm>("partsPlanMenuItem_Click", f =>
+        {
+            f.planExlTextBox.Text = plan;
+            Call(f, "modifyBtn_Click");
+        });
+        byte[] Quantity(string p) => File.ReadAllBytes(Path.Combine(save, p + ".pt")).Skip(144).Take(8).ToArray();
+        Assert.Equal(Enumerable.Reverse(BitConverter.GetBytes(5.0)), Quantity("P100"));
+        Assert.Equal(Enumerable.Reverse(BitConverter.GetBytes(2.5)), Quantity("P200"));
+        Assert.False(File.Exists(Path.Combine(save, "P300.pt")));
+    }
+
+    [Fact]
+    public void ListPrintReadsPartsOfTheListUpToTotal()
+    {
+        string list = Book("list.xlsx", ("明细", new[] {
+            R("明细表"),
+            R("序号", "图号", "图名", "数量", "单重", "总重", "切割长", "总长", "材质", "厚度"),
+            R(1, "D1", "底板", 3, null, null, null, null, "Q235", 10),
+            R(null, "小计"),
+            R(2, "D2", "筋板", 1, null, null, null, null, "Q345", 8),
+            R(null, "总计"),
+            R(3, "D3", "盖板", 4, null, null, null, null, "Q235", 6) }));
+        var items = new List<string>();
+        Job<listprintForm>("listprintMenuItem_Click", f =>
+        {
+            AnswerFileDialog(list);
+            Call(f, "listfilebroswerBtn_Click");
+            items.AddRange(f.drawnameCheckedListBox.Items.Cast<string>());
+        });
+        Assert.Equal(new[] { "   3:D1:Q235:底板:10", "   1:D2:Q345:筋板:8" }, items);
+    }
+}
