@@ -10,6 +10,9 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
 
+// Windows Forms under Mono is not safe for forms made on several threads at once (GDI+ crashes): the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The workbook jobs (Excel stand-in), each started from mainForm's menu handler as the click would.
 public class ExcelJobsTests : IDisposable
 {
@@ -228,5 +231,97 @@ public class ExcelJobsTests : IDisposable
             items.AddRange(f.drawnameCheckedListBox.Items.Cast<string>());
         });
         Assert.Equal(new[] { "   3:D1:Q235:底板:10", "   1:D2:Q345:筋板:8" }, items);
+    }
+
+    [Fact]
+    public void QuotationCountTakesDatedListsAndCountsPartsAndNests()
+    {
+        string lists = Path.Combine(dir, "lists"), day = commfuncModule.FormatDate2Six(DateTime.Today);
+        Directory.CreateDirectory(Path.Combine(lists, "10mm"));
+        var head = new[] { R("报价单"), R("序号", "图号", "数量") };
+        Book(Path.Combine("lists", "报价" + day + "a.xls"), ("报价", head.Concat(new[] { R(1, "D1"), R(2, "D2"), R(null, "小计"), R(3, "D3"), R(null, "合计"), R(4, "D4") }).ToArray()));
+        Book(Path.Combine("lists", "报价" + day + "b.xlsx"), ("报价", head.Concat(new[] { R(1, "E1"), R(null, "小计") }).ToArray()));
+        Book(Path.Combine("lists", "旧报价.xls"), ("报价", head.Concat(new[] { R(1, "F1") }).ToArray()));
+        Book(Path.Combine("lists", "10mm", "报价" + day + "c.xls"), ("报价", head.Concat(new[] { R(1, "G1") }).ToArray()));
+        Config("listpath1", lists);
+        // The lists are collected in a fixed Windows folder: Mono lists and tests the folder by its literal name
+        // and writes files through the backslash-mapped path, so the two names are one folder here.
+        string here = Directory.GetCurrentDirectory(), literal = here + @"/C:\Documents and Settings\user\桌面\报价数据\", mapped = here + "/C:/Documents and Settings/user/桌面/报价数据";
+        Directory.CreateDirectory(mapped);
+        System.Diagnostics.Process.Start("ln", "-sfn \"" + mapped + "\" \"" + literal + "\\\"").WaitForExit();
+        string[] totals = null;
+        Job<scoreForm>("scoreMenuItem_Click", f =>
+        {
+            f.pgCheckBox.Checked = false;
+            Call(f, "totalBtn_Click");
+            totals = new[] { f.totalListTextBox.Text, f.parttotalTextBox.Text, f.nesttotalTextBox.Text };
+        });
+        // Two lists carry today's date outside an "mm" folder: D1 D2 D3 and E1 are parts, each 小计 a nest, D4 lies past 合计.
+        Assert.Equal(new[] { "2", "4", "2" }, totals);
+    }
+
+    [Fact]
+    public void UploadPartsPostsEachPartRowOfThePlan()
+    {
+        string client = "客户" + Guid.NewGuid().ToString("N").Substring(0, 6), drawings = Path.Combine(dir, "10mm");
+        Directory.CreateDirectory(drawings);
+        File.WriteAllText(Path.Combine(drawings, "U1.dwg"), "");
+        File.WriteAllText(Path.Combine(drawings, "U2.dwg"), "");
+        string plan = Book("upload.xls", ("明细", new[] {
+            R("明细表"),
+            R("序号", "图号", "图名", "数量", "单重", "总重", "切割长", "总长", "材质", "厚度", "面积", "备注"),
+            R(1, "U1", "底板", 2, null, null, 12.5, null, "Q235", 8, 0.5, "急"),
+            R(null, "小计"),
+            R(2, "U2", "筋板", 1, null, null, 3, null, "Q345", 6, 0.25),
+            R(null, "合计"),
+            R(3, "U3", "盖板", 1, null, null, 3, null, "Q345", 6, 0.25) }));
+        Config("serverip", "127.0.0.1", "drawpath", drawings);
+        Job<uploadparts>("ftpuploadMenuItem_Click", f =>
+        {
+            f.clientsComboBox.Text = client;
+            f.uploaddrawCheckBox.Checked = false;
+            f.planExlTextBox.Text = plan;
+            Call(f, "uploadBtn_Click");
+        });
+        string state = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("MIBEVEX_OA_DATA") ?? "/tmp/mibevex-oa", "state.json"));
+        var posted = System.Text.RegularExpressions.Regex.Matches(state, "\"drawnum\": \"(U\\d)\",\\s*\"drawname\": \"([^\"]*)\",\\s*\"cutlength\": \"([^\"]*)\",\\s*\"material\": \"([^\"]*)\",\\s*\"height\": \"([^\"]*)\",\\s*\"area\": \"([^\"]*)\",\\s*\"client\": \"" + client + "\",\\s*\"oaname\": \"[^\"]+\",\\s*\"demo\": \"([^\"]*)\"")
+            .Cast<System.Text.RegularExpressions.Match>().Select(m => string.Join("|", m.Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).Select(g => g.Value))).ToArray();
+        Assert.Equal(new[] { "U1|底板|12.5|Q235|8|0.5|急", "U2|筋板|3|Q345|6|0.25|" }, posted);
+    }
+
+    [Fact]
+    public void PartListCountsBlocksWithTheirDrawingNumbers()
+    {
+        var cad = new AutoCAD.AcadApplicationClass();
+        string Drawing(string name, params string[] texts)
+        {
+            var d = cad.Documents.Add();
+            for (int i = 0; i < texts.Length; i++)
+                d.ModelSpace.AddText(texts[i], new double[] { 0, 10 * i, 0 }, 5);
+            string path = Path.Combine(dir, name + ".dwg");
+            d.SaveAs(path);
+            d.Close(false);
+            return path;
+        }
+        string b1 = Drawing("B1", "SL 101", "底板"), b2 = Drawing("B2", "J0-7");
+        var doc = cad.Documents.Add();
+        doc.ModelSpace.InsertBlock(new double[] { 0, 0, 0 }, b1, 1, 1, 1, 0);
+        doc.ModelSpace.InsertBlock(new double[] { 100, 0, 0 }, b1, 1, 1, 1, 0);
+        doc.ModelSpace.InsertBlock(new double[] { 200, 0, 0 }, b2, 1, 1, 1, 0);
+        doc.ModelSpace.AddText("板号3 数切2", new double[] { 0, -50, 0 }, 5);
+        string sheet = Path.Combine(dir, "ship.dwg");
+        doc.SaveAs(sheet);
+        doc.Close(false);
+        var main = new mainForm();
+        AnswerFileDialog(sheet);
+        Call(main, "getPartListMenuItem_Click");
+        main.Dispose();
+        using (var fs = File.OpenRead(sheet + ".xls"))
+        {
+            ISheet sh = new HSSFWorkbook(fs).GetSheetAt(0);
+            string Row(int r) => string.Join("|", Enumerable.Range(0, 3).Select(c => sh.GetRow(r)?.GetCell(c)?.ToString() ?? ""));
+            // Blocks are read from the last one drawn: B2 once, B1 twice, each with the SL/J0/P0 text of its block.
+            Assert.Equal(new[] { "板号3 数切2||", "块号|数量|图号", "B2|1|J0-7", "B1|2|SL101" }, Enumerable.Range(1, 4).Select(Row));
+        }
     }
 }
