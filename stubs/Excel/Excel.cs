@@ -88,10 +88,10 @@ namespace Microsoft.Office.Interop.Excel
 		public dynamic Selection { get; internal set; }
 	}
 
-	public class Workbooks : XlObject, IEnumerable
+	public class Workbooks : XlObject
 	{
 		readonly ApplicationClass app;
-		internal readonly List<Workbook> Open_ = new List<Workbook>();
+		internal readonly List<Workbook> Books = new List<Workbook>();
 		internal Workbooks(ApplicationClass app) { this.app = app; }
 
 		/// <summary>Opens an .xls or .xlsx file (the format is read from the file).</summary>
@@ -101,7 +101,7 @@ namespace Microsoft.Office.Interop.Excel
 			using (FileStream fs = File.OpenRead(Filename))
 				book = WorkbookFactory.Create(fs);
 			Workbook wb = new Workbook(app, book, Path.GetFullPath(Filename));
-			Open_.Add(wb);
+			Books.Add(wb);
 			return wb;
 		}
 
@@ -112,11 +112,9 @@ namespace Microsoft.Office.Interop.Excel
 			for (int i = 1; i <= 3; i++)
 				book.CreateSheet("Sheet" + i);
 			Workbook wb = new Workbook(app, book, null);
-			Open_.Add(wb);
+			Books.Add(wb);
 			return wb;
 		}
-
-		public IEnumerator GetEnumerator() => Open_.GetEnumerator();
 	}
 
 	public interface _Workbook
@@ -146,7 +144,7 @@ namespace Microsoft.Office.Interop.Excel
 		{
 			if (SaveChanges is bool save && save)
 				SaveAs(Filename as string ?? FullName);
-			App.Workbooks.Open_.Remove(this);
+			App.Workbooks.Books.Remove(this);
 		}
 
 		/// <summary>Writes the workbook in its own format (that of the file it came from; .xls for a new one).</summary>
@@ -221,10 +219,8 @@ namespace Microsoft.Office.Interop.Excel
 			}
 		}
 
-		public int Count => wb.Book.NumberOfSheets;
-
 		/// <summary>A new sheet before the active one; it becomes the active sheet.</summary>
-		public dynamic Add(object Before = null, object After = null, object Count = null, object Type = null)
+		public dynamic Add()
 		{
 			IWorkbook b = wb.Book;
 			int active = b.ActiveSheetIndex;
@@ -286,10 +282,10 @@ namespace Microsoft.Office.Interop.Excel
 		}
 
 		/// <summary>Pastes the range last copied at the selection (or at A1 when the selection is on another sheet).</summary>
-		public void Paste(object Destination = null, object Link = null)
+		public void Paste()
 		{
 			Range src = Wb.App.Clipboard;
-			Range at = (Destination as Range) ?? (Wb.App.Selection as Range);
+			Range at = Wb.App.Selection as Range;
 			if (src == null)
 				return;
 			int dr = at != null && at.Ws.Sheet == Sheet ? at.R1 : 1;
@@ -372,11 +368,6 @@ namespace Microsoft.Office.Interop.Excel
 		ISheet Sheet => Ws.Sheet;
 		IWorkbook Book => Ws.Wb.Book;
 
-		public Application Application => Ws.Wb.App;
-		public Worksheet Worksheet => Ws;
-		public int Row => R1;
-		public int Column => C1;
-
 		/// <summary>Cells[row, column] within the block; Rows[i] and Columns[j] give one row or column of it.</summary>
 		public dynamic this[object RowIndex, object ColumnIndex = null]
 		{
@@ -449,8 +440,6 @@ namespace Microsoft.Office.Interop.Excel
 			foreach (ICell cell in EachCell(true).ToList())
 				cell.CellStyle = wb.Derive(cell.CellStyle, change, apply(cell.CellStyle));
 		}
-
-		ICellStyle FirstStyle => GetCell(R1, C1, false)?.CellStyle ?? Sheet.GetRow(R1 - 1)?.RowStyle ?? Book.GetCellStyleAt(0);
 
 		internal static object Read(ICell cell)
 		{
@@ -531,7 +520,6 @@ namespace Microsoft.Office.Interop.Excel
 
 		public object NumberFormatLocal
 		{
-			get { return FirstStyle.GetDataFormatString(); }
 			set {
 				short f = Book.CreateDataFormat().GetFormat(Convert.ToString(value));
 				Restyle("format" + f, s => s0 => s0.DataFormat = f);
@@ -540,7 +528,6 @@ namespace Microsoft.Office.Interop.Excel
 
 		public object HorizontalAlignment
 		{
-			get { return FirstStyle.Alignment; }
 			set {
 				int v = Convert.ToInt32(value);
 				NPOI.SS.UserModel.HorizontalAlignment a = v == -4108 ? NPOI.SS.UserModel.HorizontalAlignment.Center : v == -4131 ? NPOI.SS.UserModel.HorizontalAlignment.Left : v == -4152 ? NPOI.SS.UserModel.HorizontalAlignment.Right : NPOI.SS.UserModel.HorizontalAlignment.General;
@@ -550,7 +537,6 @@ namespace Microsoft.Office.Interop.Excel
 
 		public object VerticalAlignment
 		{
-			get { return FirstStyle.VerticalAlignment; }
 			set {
 				int v = Convert.ToInt32(value);
 				NPOI.SS.UserModel.VerticalAlignment a = v == -4108 ? NPOI.SS.UserModel.VerticalAlignment.Center : v == -4160 ? NPOI.SS.UserModel.VerticalAlignment.Top : NPOI.SS.UserModel.VerticalAlignment.Bottom;
@@ -560,7 +546,6 @@ namespace Microsoft.Office.Interop.Excel
 
 		public object MergeCells
 		{
-			get { return Sheet.MergedRegions.Any(m => m.FirstRow == R1 - 1 && m.FirstColumn == C1 - 1); }
 			set {
 				for (int i = Sheet.NumMergedRegions - 1; i >= 0; i--) {
 					CellRangeAddress m = Sheet.GetMergedRegion(i);
@@ -586,7 +571,6 @@ namespace Microsoft.Office.Interop.Excel
 		public Interior Interior => new Interior(this);
 
 		internal void SetBold(bool bold) => Restyle("bold" + bold, s => s0 => s0.SetFont(Ws.Wb.BoldFont(s, bold)));
-		internal bool Bold => Book.GetFontAt(FirstStyle.FontIndex).IsBold;
 
 		/// <summary>Fill pattern by number (0 none, 1 solid, ...).</summary>
 		internal void SetPattern(int p) => Restyle("pattern" + p, s => s0 => s0.FillPattern = p < 0 ? FillPattern.NoFill : (FillPattern)p);
@@ -612,7 +596,7 @@ namespace Microsoft.Office.Interop.Excel
 
 		/// <summary>Inserts as many whole rows as the block has above it; the rows below move down and
 		/// the new rows take the formats of the row above.</summary>
-		public void Insert(object Shift = null, object CopyOrigin = null)
+		public void Insert()
 		{
 			int n = R2 - R1 + 1;
 			if (R1 - 1 <= Sheet.LastRowNum)
@@ -631,7 +615,7 @@ namespace Microsoft.Office.Interop.Excel
 		}
 
 		/// <summary>Deletes the block's whole rows; the rows below move up.</summary>
-		public void Delete(object Shift = null)
+		public void Delete()
 		{
 			int last = Sheet.LastRowNum;
 			for (int r = R1; r <= Math.Min(R2, last + 1); r++) {
@@ -789,10 +773,7 @@ namespace Microsoft.Office.Interop.Excel
 		readonly Range range;
 		internal Font(Range range) { this.range = range; }
 
-		public object Bold {
-			get { return range.Bold; }
-			set { range.SetBold(Convert.ToBoolean(value)); }
-		}
+		public object Bold { set { range.SetBold(Convert.ToBoolean(value)); } }
 	}
 
 	public class Interior : XlObject
