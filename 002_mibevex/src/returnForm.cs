@@ -816,12 +816,12 @@ namespace mibevex
 				// from the previous row. This removes duplicates only because the list is in 借用人
 				// order, as in the initial SELECT. For example, rows A, A, B, A would give A, B,
 				// A.
-				string borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[1, 3]));
+				string borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[0, 3]));
 				this.querynameComboBox.Items.Add(borrower);
 				// lastRow is the highest row index in the ledger table. With 5 rows the loop runs
-				// i = 2..4.
+				// i = 1..4.
 				int lastRow = checked(this.DataSet21.流水帐.Rows.Count - 1);
-				int i = 2;
+				int i = 1;
 				while (i <= lastRow)
 				{
 					if (Operators.CompareString(borrower, Strings.Trim(Conversions.ToString(this.borrowerDG[i, 3])), false) != 0)
@@ -896,10 +896,10 @@ namespace mibevex
 		{
 			this.querynameComboBox.Items.Clear();
 			this.querynameComboBox.Items.Add("All");
-			string borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[1, 3]));
+			string borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[0, 3]));
 			this.querynameComboBox.Items.Add(borrower);
 			int lastRow = checked(this.DataSet21.流水帐.Rows.Count - 1);
-			int i = 2;
+			int i = 1;
 			while (i <= lastRow)
 			{
 				if (Operators.CompareString(borrower, Strings.Trim(Conversions.ToString(this.borrowerDG[i, 3])), false) != 0)

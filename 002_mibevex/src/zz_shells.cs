@@ -11,8 +11,6 @@ namespace mibevex
  public class cirSaw2Form : System.Windows.Forms.Form {}
  public class cirPloyForm : System.Windows.Forms.Form {}
  public class PrecisionForm : System.Windows.Forms.Form {}
- public class DataSet1 : System.Data.DataSet { public System.Data.DataTable 入库表 => Tables[0]; }
- public class DataSet2 : System.Data.DataSet { public System.Data.DataTable 流水帐 => Tables[0]; }
  public static class ftpModule { public static bool Logined(string s, string f) => false; public static string UploadFile(string a, string b, bool c) => ""; }
  public class yuantaiForm : System.Windows.Forms.Form {}
 }
