@@ -52,7 +52,7 @@ namespace mibevex
 				{
 					end_t = -end_t;
 				}
-				wideangle = Math.Abs(e.EndParameter - e.StartParameter);
+				wideangle = e.EndParameter > e.StartParameter ? e.EndParameter - e.StartParameter : e.EndParameter - e.StartParameter + 2 * Math.PI;
 				// Step count grows with sweep and radius: a full turn (2*pi) with MajorRadius 40
 				// gives round(10) = 10, then 2*(10+1) = 22 segments.
 				stepnums = (int)Math.Round(wideangle * (6.0 + e.MajorRadius / 10.0) / 2.0 / 3.141592653589793d);

@@ -275,8 +275,8 @@ namespace mibevex
                             {                       // >=180度的圆弧无法计算中点，故分成两个子弧段！
                                 lines[counts].a = convAngleA(cadArc.EndAngle);
                                 lines[counts].ad = -cadArc.TotalAngle / 2.0;
-                                lines[counts].x2 = calArcX(((double[])cadArc.Center)[0], ((double[])cadArc.Center)[1], lines[counts].x1, lines[counts].y1, cadArc.TotalAngle / 2.0);
-                                lines[counts].y2 = calArcY(((double[])cadArc.Center)[0], ((double[])cadArc.Center)[1], lines[counts].x1, lines[counts].y1, cadArc.TotalAngle / 2.0);
+                                lines[counts].x2 = calArcX(((double[])cadArc.Center)[0], ((double[])cadArc.Center)[1], lines[counts].x1, lines[counts].y1, -cadArc.TotalAngle / 2.0);
+                                lines[counts].y2 = calArcY(((double[])cadArc.Center)[0], ((double[])cadArc.Center)[1], lines[counts].x1, lines[counts].y1, -cadArc.TotalAngle / 2.0);
 
                                 // 以下是第2段圆弧
                                 counts = counts + 1;

@@ -201,8 +201,7 @@ namespace mibevex
 				bool functionReturnValue = false;
 				AutoCAD.AcadArc Arc;
 
-				// Circles go through the same StartPoint/EndPoint late-bound lookup as lines.
-				if ((Operators.CompareString(cadEnt.ObjectName, "AcDbLine", false) == 0) | (Operators.CompareString(cadEnt.ObjectName, "AcDbCircle", false) == 0))
+				if (Operators.CompareString(cadEnt.ObjectName, "AcDbLine", false) == 0)
 				{
 					if ((isEqual(Conversions.ToDouble(NewLateBinding.LateIndexGet(point, new object[] { 0 }, null)), Conversions.ToDouble(NewLateBinding.LateIndexGet(point, new object[] { 1 }, null)), Conversions.ToDouble(NewLateBinding.LateGet(cadEnt, null, "StartPoint", new object[] { 0 }, null, null, null)), Conversions.ToDouble(NewLateBinding.LateGet(cadEnt, null, "StartPoint", new object[] { 1 }, null, null, null)))) | (isEqual(Conversions.ToDouble(NewLateBinding.LateIndexGet(point, new object[] { 0 }, null)), Conversions.ToDouble(NewLateBinding.LateIndexGet(point, new object[] { 1 }, null)), Conversions.ToDouble(NewLateBinding.LateGet(cadEnt, null, "EndPoint", new object[] { 0 }, null, null, null)), Conversions.ToDouble(NewLateBinding.LateGet(cadEnt, null, "EndPoint", new object[] { 1 }, null, null, null)))))
 					{

@@ -41,6 +41,7 @@ namespace AutoCAD
             Documents = new AcadDocuments(this);
             Preferences = new AcadPreferences();
             Documents.Add();   // the host starts with an empty drawing
+            Screen.Show(this);
         }
 
         public AcadDocuments Documents { get; private set; }
@@ -58,6 +59,61 @@ namespace AutoCAD
             ActiveDocument.View = v;
         }
         public void Quit() { foreach (var d in Documents.List.ToList()) d.Close(false); }
+    }
+
+    // Paths as a Windows program takes them: backslashes separate folders.
+    internal static class Files
+    {
+        public static string Full(string path) { return Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar)); }
+    }
+
+    // The host's window: while the program waits for the user, each drawing open in a visible host is shown as a
+    // DXF file of the same name (its view in the first comment) in the folder ACAD_SCREEN_DIR names (default:
+    // acad-screen in the temp folder); a closed drawing leaves the screen.
+    internal static class Screen
+    {
+        static readonly List<WeakReference> apps = new List<WeakReference>();
+        static readonly Dictionary<string, string> shown = new Dictionary<string, string>();
+        static DateTime last;
+
+        public static string Folder { get { return Environment.GetEnvironmentVariable("ACAD_SCREEN_DIR") ?? Path.Combine(Path.GetTempPath(), "acad-screen"); } }
+
+        public static void Show(AcadApplicationClass app)
+        {
+            lock (apps)
+            {
+                if (apps.Count == 0) System.Windows.Forms.Application.Idle += (s, e) => Refresh(false);
+                apps.Add(new WeakReference(app));
+            }
+        }
+
+        public static void Refresh(bool now)
+        {
+            if (!now && (DateTime.Now - last).TotalMilliseconds < 500) return;
+            last = DateTime.Now;
+            foreach (var w in apps.ToList())
+            {
+                var app = w.Target as AcadApplicationClass;
+                if (app == null || !app.Visible) continue;
+                foreach (var d in app.Documents.List.ToList())
+                {
+                    var v = d.View ?? d.Extents();
+                    var text = Dxf.Text(d, new[] { "view=" + (v.Empty ? "empty" : string.Join(",", new[] { v.X0, v.Y0, v.X1, v.Y1 }.Select(Geo.F))) }, null);
+                    var file = Path.Combine(Folder, d.Name);
+                    string old;
+                    if (shown.TryGetValue(file, out old) && old == text) continue;
+                    Directory.CreateDirectory(Folder);
+                    File.WriteAllText(file, text);
+                    shown[file] = text;
+                }
+            }
+        }
+
+        public static void Closed(AcadDocument d)
+        {
+            var file = Path.Combine(Folder, d.Name);
+            if (shown.Remove(file)) File.Delete(file);
+        }
     }
 
     public class AcadPreferences
@@ -85,13 +141,13 @@ namespace AutoCAD
         {
             var d = new AcadDocument(app) { FullName = Path.Combine(Directory.GetCurrentDirectory(), "Drawing" + (++untitled) + ".dwg") };
             var t = TemplateName as string;
-            if (!string.IsNullOrEmpty(t) && File.Exists(t)) Dxf.Read(d, t);
+            if (!string.IsNullOrEmpty(t) && File.Exists(Files.Full(t))) Dxf.Read(d, Files.Full(t));
             return Activate(d);
         }
 
         public AcadDocument Open(string Name, object ReadOnly = null, object Password = null)
         {
-            var full = Path.GetFullPath(Name);
+            var full = Files.Full(Name);
             if (!File.Exists(full)) throw new FileNotFoundException("drawing not found", full);
             var d = new AcadDocument(app) { FullName = full };
             Dxf.Read(d, full);
@@ -177,7 +233,7 @@ namespace AutoCAD
         public void SaveAs(string FullFileName, object SaveAsType = null, object SecurityParams = null)
         {
             var ext = SaveAsType is AcSaveAsType t && t == AcSaveAsType.ac2004_dxf ? ".dxf" : ".dwg";
-            var full = System.IO.Path.GetFullPath(FullFileName);
+            var full = Files.Full(FullFileName);
             if (!full.EndsWith(ext, StringComparison.OrdinalIgnoreCase)) full += ext;
             Dxf.Write(this, full);
             FullName = full;
@@ -187,6 +243,7 @@ namespace AutoCAD
         {
             if (SaveChanges is bool b && b) { if (FileName is string f) SaveAs(f); else Save(); }
             Application.Documents.List.Remove(this);
+            Screen.Closed(this);
             if (Application.ActiveDocument == this) Application.ActiveDocument = Application.Documents.List.LastOrDefault();
         }
     }
@@ -221,7 +278,7 @@ namespace AutoCAD
         // Regions from the closed loops the given curves make: each loop of joined ends becomes one region.
         public object AddRegion(object ObjectList)
         {
-            var curves = ((Array)ObjectList).Cast<object>().OfType<AcadEntity>().Where(e => e.Prims().Count > 0).ToList();
+            var curves = ((Array)ObjectList).Cast<object>().Where(o => o is AcadLine || o is AcadArc || o is AcadCircle || o is AcadEllipse || o is AcadLWPolyline).Cast<AcadEntity>().ToList();
             var made = new List<object>();
             foreach (var loop in Shape.Loops(curves))
             {
@@ -260,7 +317,7 @@ namespace AutoCAD
         // A drawing file read as a block definition: its model space entities, its own blocks and layers come along.
         internal void FromFile(string name, string path)
         {
-            var src = new AcadDocument(doc.Application) { FullName = System.IO.Path.GetFullPath(path) };
+            var src = new AcadDocument(doc.Application) { FullName = Files.Full(path) };
             Dxf.Read(src, src.FullName);
             foreach (var l in src.Layers.List) doc.Layers.Add(l.Name).colorIndex = l.colorIndex;
             foreach (var b in src.Blocks.List.Skip(1)) if (Find(b.Name) == null) Copy(b, b.Name);

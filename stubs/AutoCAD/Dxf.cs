@@ -12,7 +12,7 @@ namespace AutoCAD
     {
         class Pair { public int C; public string V; public double D { get { return double.Parse(V.Trim(), Geo.Inv); } } public int I { get { return (int)Math.Round(D); } } }
 
-        static string Text(string s) { return Regex.Replace(s, @"\\U\+([0-9A-Fa-f]{4})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString()); }
+        static string Unescape(string s) { return Regex.Replace(s, @"\\U\+([0-9A-Fa-f]{4})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString()); }
 
         static List<Pair> Pairs(string path)
         {
@@ -25,7 +25,7 @@ namespace AutoCAD
             {
                 int c;
                 if (!int.TryParse(lines[i].Trim(), out c)) throw new InvalidDataException(path + " is not an ASCII DXF drawing (line " + (i + 1) + ")");
-                r.Add(new Pair { C = c, V = Text(lines[i + 1]) });
+                r.Add(new Pair { C = c, V = Unescape(lines[i + 1]) });
             }
             if (r.Count == 0) throw new InvalidDataException(path + " holds no drawing");
             return r;
@@ -277,6 +277,11 @@ namespace AutoCAD
         // The file holds only ASCII: other characters are written as \U+XXXX. head lines become 999 comments.
         public static void Write(AcadDocument doc, string path, IEnumerable<string> head = null, Func<AcadEntity, bool> keep = null)
         {
+            File.WriteAllText(path, Text(doc, head, keep), Encoding.ASCII);
+        }
+
+        public static string Text(AcadDocument doc, IEnumerable<string> head, Func<AcadEntity, bool> keep)
+        {
             var w = new W();
             foreach (var h in head ?? Enumerable.Empty<string>()) w.P(999, h);
             var shown = doc.ModelSpace.Items.Where(keep ?? (e => true)).ToList();
@@ -306,7 +311,7 @@ namespace AutoCAD
             foreach (var e in shown) Entity(w, e);
             w.P(0, "ENDSEC");
             w.P(0, "EOF");
-            File.WriteAllText(path, w.Sb.ToString(), Encoding.ASCII);
+            return w.Sb.ToString();
         }
 
         static void Entity(W w, AcadEntity e)
