@@ -73,7 +73,7 @@ namespace AutoCAD
     internal static class Screen
     {
         static readonly List<WeakReference> apps = new List<WeakReference>();
-        static readonly Dictionary<string, string> shown = new Dictionary<string, string>();
+        static readonly Dictionary<AcadDocument, string[]> shown = new Dictionary<AcadDocument, string[]>();   // file, text
         static DateTime last;
 
         public static string Folder { get { return Environment.GetEnvironmentVariable("ACAD_SCREEN_DIR") ?? Path.Combine(Path.GetTempPath(), "acad-screen"); } }
@@ -82,7 +82,9 @@ namespace AutoCAD
         {
             lock (apps)
             {
-                if (apps.Count == 0) System.Windows.Forms.Application.Idle += (s, e) => Refresh(false);
+                // Without a display there is no screen to show on.
+                try { if (apps.Count == 0) System.Windows.Forms.Application.Idle += (s, e) => Refresh(false); }
+                catch (TypeInitializationException) { }
                 apps.Add(new WeakReference(app));
             }
         }
@@ -100,19 +102,20 @@ namespace AutoCAD
                     var v = d.View ?? d.Extents();
                     var text = Dxf.Text(d, new[] { "view=" + (v.Empty ? "empty" : string.Join(",", new[] { v.X0, v.Y0, v.X1, v.Y1 }.Select(Geo.F))) }, null);
                     var file = Path.Combine(Folder, d.Name);
-                    string old;
-                    if (shown.TryGetValue(file, out old) && old == text) continue;
+                    string[] old;
+                    if (shown.TryGetValue(d, out old) && old[0] == file && old[1] == text) continue;
+                    if (old != null && old[0] != file) File.Delete(old[0]);
                     Directory.CreateDirectory(Folder);
                     File.WriteAllText(file, text);
-                    shown[file] = text;
+                    shown[d] = new[] { file, text };
                 }
             }
         }
 
         public static void Closed(AcadDocument d)
         {
-            var file = Path.Combine(Folder, d.Name);
-            if (shown.Remove(file)) File.Delete(file);
+            string[] old;
+            if (shown.TryGetValue(d, out old)) { shown.Remove(d); File.Delete(old[0]); }
         }
     }
 

@@ -296,8 +296,8 @@ namespace AutoCAD
             w.P(9, "$HANDSEED"); w.P(5, doc.HandleSeed.ToString("X"));
             w.P(0, "ENDSEC");
             w.P(0, "SECTION"); w.P(2, "TABLES");
-            w.P(0, "TABLE"); w.P(2, "LAYER"); w.P(70, doc.Layers.Count);
-            foreach (var l in doc.Layers.List) { w.P(0, "LAYER"); w.P(2, l.Name); w.P(70, 0); w.P(62, l.colorIndex); w.P(6, "CONTINUOUS"); }
+            w.P(0, "TABLE"); w.P(2, "LAYER"); w.P(5, "2"); w.P(70, doc.Layers.Count);
+            foreach (var l in doc.Layers.List) { w.P(0, "LAYER"); w.P(5, l.Id.ToString("X")); w.P(2, l.Name); w.P(70, 0); w.P(62, l.colorIndex); w.P(6, "CONTINUOUS"); }
             w.P(0, "ENDTAB"); w.P(0, "ENDSEC");
             w.P(0, "SECTION"); w.P(2, "BLOCKS");
             foreach (var b in doc.Blocks.List.Skip(1))

@@ -134,6 +134,7 @@ public class AutoCadJobsTests : IDisposable
         Drawing("plate.dwg", "sub 2");
         Click(main, "dwgs2dxfsMenuItem_Click", "No", dir);
         // Paths with a space are skipped; the rest are cleaned (only layer 0 stays), traced and saved beside the source.
+        // Tracing the outline meets the small circle through its corner, which is no border point of it.
         Assert.False(File.Exists(Path.Combine(dir, "sub 2", "plate.dxf")));
         Assert.Equal("共成功转换CAD图纸文件： 1 个！", File.ReadAllLines("tmp.txt")[0]);
         var ents = Entities(Read(Path.Combine(dir, "sub", "plate.dxf")));
