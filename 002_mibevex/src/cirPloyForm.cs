@@ -18,6 +18,9 @@ namespace mibevex
         internal virtual Label Label1 { get; private set; }
         internal virtual Button openBtn { get; private set; }
         internal OpenFileDialog OpenFileDialog1;
+        // As mainForm keeps them: the AutoCAD last started here and the drawing left open in it.
+        internal AutoCAD.AcadApplicationClass cadApp;
+        internal AutoCAD.AcadDocument cadDoc;
 
         public cirPloyForm()
         {
@@ -72,9 +75,9 @@ namespace mibevex
             if (this.OpenFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 // As in circle2circleMenuItem_Click: a new visible AutoCAD, the document left open.
-                AutoCAD.AcadApplicationClass cadApp = new AutoCAD.AcadApplicationClass();
+                cadApp = new AutoCAD.AcadApplicationClass();
                 cadApp.Visible = true;
-                AutoCAD.AcadDocument cadDoc = cadApp.Documents.Open(this.OpenFileDialog1.FileName, Type.Missing, Type.Missing);
+                cadDoc = cadApp.Documents.Open(this.OpenFileDialog1.FileName, Type.Missing, Type.Missing);
                 cadApp.ZoomExtents();
                 long i = cir2Ploy(cadDoc, n);
                 cadDoc.SendCommand("re ");

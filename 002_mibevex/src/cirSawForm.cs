@@ -23,6 +23,9 @@ namespace mibevex
         internal virtual Label Label3 { get; private set; }
         internal virtual Button openBtn { get; private set; }
         internal OpenFileDialog OpenFileDialog1;
+        // As mainForm keeps them: the AutoCAD last started here and the drawing left open in it.
+        internal AutoCAD.AcadApplicationClass cadApp;
+        internal AutoCAD.AcadDocument cadDoc;
         // saw2 (cirSaw2Form) sets this: arc teeth instead of straight ones.
         protected bool arcTeeth = false;
 
@@ -91,7 +94,8 @@ namespace mibevex
             base.ResumeLayout(false);
         }
 
-        private void openBtn_Click(object sender, EventArgs e)
+        // Protected, so cirSaw2Form's button finds it too.
+        protected void openBtn_Click(object sender, EventArgs e)
         {
             double d = Conversion.Val(this.dTextBox.Text);
             int n = checked((int) Math.Round(Conversion.Val(this.nTextBox.Text)));
@@ -103,9 +107,9 @@ namespace mibevex
             {
                 // As in circle2circleMenuItem_Click: a new visible AutoCAD, the document left open,
                 // the count echoed on its command line.
-                AutoCAD.AcadApplicationClass cadApp = new AutoCAD.AcadApplicationClass();
+                cadApp = new AutoCAD.AcadApplicationClass();
                 cadApp.Visible = true;
-                AutoCAD.AcadDocument cadDoc = cadApp.Documents.Open(this.OpenFileDialog1.FileName, Type.Missing, Type.Missing);
+                cadDoc = cadApp.Documents.Open(this.OpenFileDialog1.FileName, Type.Missing, Type.Missing);
                 cadApp.ZoomExtents();
                 long i = circle2Saw(cadDoc, d, n, h, arcTeeth);
                 cadDoc.SendCommand("re ");

@@ -94,7 +94,8 @@ namespace mibevex
             base.ResumeLayout(false);
         }
 
-        private void makepgBtn_Click(object sender, EventArgs e)
+        // Protected, so flangeForm's button finds it too.
+        protected void makepgBtn_Click(object sender, EventArgs e)
         {
             double R = Conversion.Val(this.outTextBox.Text) / 2.0;
             double r = Conversion.Val(this.inTextBox.Text) / 2.0;

@@ -1,21 +1,30 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using mibevex;
 using Xunit;
 
-public class ModelFormsTests
+// 模型: 圆台 (D1), 法兰 (D2), 分断圆环 (D8), 圆弧展开 (M6), saw1 / saw2 (D6), each opened from its menu or button.
+public class ModelFormsTests : IDisposable
 {
-    // Clicks 生成程序 and returns the lines of tmp.nc (none when no program was written).
-    static string[] MakeProgram(Form f)
+    readonly string cwd = Directory.GetCurrentDirectory(), dir = Path.Combine(Path.GetTempPath(), "modelforms-" + Guid.NewGuid().ToString("N"));
+
+    public ModelFormsTests()
+    {
+        Directory.CreateDirectory(dir);
+        Directory.SetCurrentDirectory(dir);
+    }
+
+    public void Dispose() => Directory.SetCurrentDirectory(cwd);
+
+    // Types the inputs into the form opened by the menu handler and clicks 生成程序; returns the lines of tmp.nc (none
+    // when no program was written).
+    static string[] MakeProgram<T>(string menu, Action<T> type) where T : Form
     {
         File.Delete("tmp.nc");
-        f.GetType().GetMethod("makepgBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-        string[] nc = File.Exists("tmp.nc") ? File.ReadAllLines("tmp.nc") : new string[0];
-        File.Delete("tmp.nc");
-        return nc;
+        FormJobs.Job<T>(menu, f => { type(f); FormJobs.Call(f, "makepgBtn_Click"); });
+        return File.Exists("tmp.nc") ? File.ReadAllLines("tmp.nc") : new string[0];
     }
 
     static double Val(string line, string word) => commfuncModule.FindFloatVal(line, word, 0.0);
@@ -23,12 +32,15 @@ public class ModelFormsTests
     [Fact]
     public void ConeSectorRimsAreTheConeRims()
     {
-        var f = new yuantaiForm();
-        f.topTextBox.Text = "100";
-        f.botTextBox.Text = "200";
-        f.hTextBox.Text = "100";
-        string[] nc = MakeProgram(f);
-        Assert.Equal("R=223.607  r=111.803  角度=160.997", f.resultLabel.Text);
+        yuantaiForm form = null;
+        string[] nc = MakeProgram<yuantaiForm>("yuantaiMenu_Click", f =>
+        {
+            f.topTextBox.Text = "100";
+            f.botTextBox.Text = "200";
+            f.hTextBox.Text = "100";
+            form = f;
+        });
+        Assert.Equal("R=223.607  r=111.803  角度=160.997", form.resultLabel.Text);
         // Slant side √(100² + 50²) = 111.803 is the first edge; the inner arc ends at 160.997°.
         Assert.Equal(new[] { "M17", "G01X-111.803", "G03X-217.514Y36.405I-111.803J0.", "G01X-105.71Y36.405", "G02X435.027Y-72.811I211.42J-72.811", "M18" }, nc);
         // The sector's arcs are as long as the cone's rims: R·a = 200π, r·a = 100π.
@@ -40,29 +52,25 @@ public class ModelFormsTests
     [Fact]
     public void ZeroOrEmptyDimensionWritesNoProgram()
     {
-        var f = new flangeForm();
-        f.outTextBox.Text = "300";
-        f.inTextBox.Text = "";
-        Assert.Empty(MakeProgram(f));
+        Assert.Empty(MakeProgram<flangeForm>("flangeMenuItem_Click", f => { f.outTextBox.Text = "300"; f.inTextBox.Text = ""; }));
     }
 
     [Fact]
     public void FlangeCutsHoleThenRim()
     {
-        var f = new flangeForm();
-        f.outTextBox.Text = "300";
-        f.inTextBox.Text = "100";
-        Assert.Equal(new[] { "G00X50.", "M17", "G03I-50.J0.", "M18", "G00X100.", "M17", "G03I-150.J0.", "M18" }, MakeProgram(f));
+        string[] nc = MakeProgram<flangeForm>("flangeMenuItem_Click", f => { f.outTextBox.Text = "300"; f.inTextBox.Text = "100"; });
+        Assert.Equal(new[] { "G00X50.", "M17", "G03I-50.J0.", "M18", "G00X100.", "M17", "G03I-150.J0.", "M18" }, nc);
     }
 
     [Fact]
     public void RingSegmentCutsAreEqualAnglesApart()
     {
-        var f = new divideCirForm();
-        f.outTextBox.Text = "300";
-        f.inTextBox.Text = "100";
-        f.nTextBox.Text = "6";
-        string[] cuts = MakeProgram(f).Where(l => l.StartsWith("G01")).ToArray();
+        string[] cuts = MakeProgram<divideCirForm>("divideCirMenuItem_Click", f =>
+        {
+            f.outTextBox.Text = "300";
+            f.inTextBox.Text = "100";
+            f.nTextBox.Text = "6";
+        }).Where(l => l.StartsWith("G01")).ToArray();
         Assert.Equal(6, cuts.Length);
         for (int k = 0; k < 6; k++)
         {
@@ -74,7 +82,19 @@ public class ModelFormsTests
 
     // data/round.dxf, on layer 0: a circle Ø100 at the origin, an arc R30 0°..90° about (200,0), a circle Ø40 at
     // (600,0); on layer "other": a circle Ø100 at (400,0).
-    static AutoCAD.AcadDocument Drawing() => new AutoCAD.AcadApplicationClass().Documents.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "round.dxf"));
+    // Types the inputs into the form opened by the menu handler, clicks 选择图形 and picks data/round.dxf in the file
+    // dialog; returns the converted drawing as it is left open.
+    static AutoCAD.AcadDocument Convert<T>(string menu, Action<T> type, Func<T, AutoCAD.AcadDocument> doc) where T : Form
+    {
+        AutoCAD.AcadDocument d = null;
+        FormJobs.Job<T>(menu, f =>
+        {
+            type(f);
+            FormJobs.Click(f, "openBtn_Click", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "round.dxf"));
+            d = doc(f);
+        });
+        return d;
+    }
 
     static AutoCAD.AcadEntity[] Items(AutoCAD.AcadDocument doc, string type)
     {
@@ -87,8 +107,7 @@ public class ModelFormsTests
     [Fact]
     public void PloyCutsLayer0CirclesAndArcsIntoEqualChords()
     {
-        var doc = Drawing();
-        Assert.Equal(3, cirPloyForm.cir2Ploy(doc, 4));
+        var doc = Convert<cirPloyForm>("cirployBtn_Click", f => f.nTextBox.Text = "4", f => f.cadDoc);
         // n chords of 2R·sin(a/2n): 2·50·sin 45° = 70.711, 2·30·sin 11.25° = 11.705, 2·20·sin 45° = 28.284.
         var lengths = Items(doc, "AcDbLine").Cast<AutoCAD.AcadLine>().Select(l =>
         {
@@ -103,8 +122,12 @@ public class ModelFormsTests
     [Fact]
     public void Saw1TeethRunTipToRootToTip()
     {
-        var doc = Drawing();
-        Assert.Equal(1, cirSawForm.circle2Saw(doc, 100, 6, 5, false));
+        var doc = Convert<cirSawForm>("circleSawMenuItem_Click", f =>
+        {
+            f.dTextBox.Text = "100";
+            f.nTextBox.Text = "6";
+            f.hTextBox.Text = "5";
+        }, f => f.cadDoc);
         var lines = Items(doc, "AcDbLine").Cast<AutoCAD.AcadLine>().ToArray();
         Assert.Equal(12, lines.Length);
         for (int i = 0; i < 12; i++)
@@ -123,8 +146,7 @@ public class ModelFormsTests
     [Fact]
     public void Saw2ArcTeethJoinTipsAboutTheRimBetweenThem()
     {
-        var doc = Drawing();
-        Assert.Equal(1, cirSawForm.circle2Saw(doc, 100, 6, 0, true));
+        var doc = Convert<cirSaw2Form>("cirSaw2MenuItem_Click", f => { f.dTextBox.Text = "100"; f.nTextBox.Text = "6"; }, f => f.cadDoc);
         var arcs = Items(doc, "AcDbArc").Cast<AutoCAD.AcadArc>().Where(a => a.Layer == "临时圆").ToArray();
         Assert.Equal(6, arcs.Length);
         foreach (var a in arcs)
