@@ -240,8 +240,8 @@ namespace mibevex
             public static AutoCAD.AcadDocument cadDoc;
             /// <summary>
             /// Current motion mode: 0 other, 1 rapid/positioning, 2 linear, 3 G02, 4 G03. It
-            /// persists across lines, so a line without a recognised G word keeps the previous
-            /// mode.
+            /// persists across lines, so a line with X or Y but without a recognised G word keeps
+            /// the previous mode.
             /// </summary>
             private int ContourMode;
             /// <summary>
@@ -367,8 +367,9 @@ namespace mibevex
                     ContourMode = 0;
                     return ContourMode;
                 }
-                // A block with no G word keeps the previous mode (modal behaviour).
-                return ContourMode;
+                // A block with no G word keeps the previous mode (modal behaviour) when it carries a
+                // coordinate; any other (M04, M05, a comment, a blank line) is no move.
+                return ss.IndexOf("X", StringComparison.Ordinal) >= 0 | ss.IndexOf("Y", StringComparison.Ordinal) >= 0 ? ContourMode : 0;
             }
             public BystronicNCPG()
             {

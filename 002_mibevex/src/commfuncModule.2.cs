@@ -197,10 +197,10 @@ namespace mibevex
 		public static string FindMaxSubStr(string srcStr, string startChar)
 		{
 			string tempstr = startChar;
-			// IndexOf gives -1 when startChar is absent, so the scan then starts at index 0. The
-			// start character is assumed not to be the last one, else indexing throws.
+			// IndexOf gives -1 when startChar is absent, so the scan then starts at index 0. A blank
+			// line or a start character at the end gives startChar alone.
 			int r = srcStr.IndexOf(startChar) + 1;
-			while(char.IsDigit(srcStr[r]))
+			while(r < Strings.Len(srcStr) && char.IsDigit(srcStr[r]))
 			{
 				tempstr = tempstr + Conversions.ToString(srcStr[r]);
 				r++;
@@ -236,6 +236,9 @@ namespace mibevex
 			string tempstr = "";
 			srcStr = srcStr.Replace(" ", "");
 			int r = srcStr.IndexOf(startChar) + 1;
+			// A blank line, or the letter at the end of the line, holds no value.
+			if (r >= Strings.Len(srcStr))
+				return tempstr;
 			if (Operators.CompareString(Conversions.ToString(srcStr[r]), "-", false) == 0 | Operators.CompareString(Conversions.ToString(srcStr[r]), "+", false) == 0 | Operators.CompareString(Conversions.ToString(srcStr[r]), ".", false) == 0)
 			{
 				tempstr = tempstr + Conversions.ToString(srcStr[r]);
@@ -285,8 +288,7 @@ namespace mibevex
 		public static bool isArc(string ss)
 		{
 			ss = ss.ToUpper();
-			// With && binding tighter than |, this is true for any G02/G03 text or G2, for G3 only
-			// with an X, and for any line with a Y.
+			// | binds tighter than &&: an arc is a G02/G03 (G2/G3) block with an end point X or Y.
 			if (ss.IndexOf("G02") >= 0 | ss.IndexOf("G03") >= 0 | Operators.CompareString(commfuncModule.FindMaxSubStr(ss, "G"), "G2", false) == 0 | Operators.CompareString(commfuncModule.FindMaxSubStr(ss, "G"), "G3", false) == 0 && !(Operators.CompareString(FindFloatStr(ss, "X"), "", false) == 0) | !(Operators.CompareString(FindFloatStr(ss, "Y"), "", false) == 0))
 				return true;
 			return false;

@@ -108,7 +108,7 @@ namespace mibevex
             string tst;
             foreach (string file in files)
             {
-                if (file.ToLower().Equals(path.ToLower() + @"\" + filename.ToLower() + ext.ToLower()))
+                if (file.ToLower().Equals(Path.Combine(path, filename + ext).ToLower()))
                     return file;
             }
 
@@ -183,7 +183,7 @@ namespace mibevex
             if (dirname.IndexOf("客户图纸") < 0)
                 return "";
 
-            string[] strs = dirname.Split('\\');
+            string[] strs = dirname.Split('\\', '/');
             int i;
             int loopTo = unchecked(strs.Length - 1);
             for (i = 0; i <= loopTo; i++)

@@ -1258,7 +1258,7 @@ namespace mibevex
                     insertedBlock.Delete();
                     block = document.Blocks.Item(0);
                     // The last element of the split is the bare file name with its extension.
-                    string[] pathParts = Strings.Split(fileName, "\\");
+                    string[] pathParts = fileName.Split('\\', '/');
                     // The file name without its last four characters (the ".dwg" extension)
                     // replaces the "xxxxxxxxx" placeholder. For example, "\\a\\P100.dwg" gives
                     // "P100".

@@ -440,7 +440,7 @@ namespace mibevex
                         acadEnt.Explode();
                         acadEnt.Delete();
                         acadBlk = cadDoc.Blocks.Item(0);
-                        arr = filename.Split('\\');
+                        arr = filename.Split('\\', '/');
                         // The text placeholder gets the bare file name, without folder or
                         // extension.
                         replaceAllText("xxxxxxxxx", arr[arr.Length - 1].Substring(0, arr[arr.Length - 1].Length - 4), cadDoc);
@@ -627,7 +627,7 @@ namespace mibevex
                             }
                             else
                             {
-                                arr = filename.Split('\\');
+                                arr = filename.Split('\\', '/');
 
                                 replaceAllText("drawnum", arr[arr.Length - 1].Substring(0, arr[arr.Length - 1].Length - 4), cadDoc);
 

@@ -34,7 +34,7 @@ namespace mibevex
 			   {
 				   try
 				   {
-					   string[] fullpath = fp.Split('\\');
+					   string[] fullpath = fp.Split('\\', '/');
 					   // The last path segment minus its last four characters (".dwg") is the bare
 					   // drawing name. For "D:\a\P1.dwg" with prefix "X-" it becomes "X-P1".
 					   dwgsName=fullpath[fullpath.Length-1].Substring(0,fullpath[fullpath.Length-1].Length-4);
@@ -284,7 +284,7 @@ namespace mibevex
                        // The date is the last two digits of the year, then the month and day
                        // without zero padding, separated by "/".
                        string dwgMakeDate=DateTime.Today.Year.ToString().Substring(2,2)+"/"+DateTime.Today.Month.ToString()+"/"+DateTime.Today.Day.ToString();
-                       tmparry=fp.Split('\\');
+                       tmparry=fp.Split('\\', '/');
                        double dwgsPltThk=0;
                        // The thickness comes from the nearest path segment ending in "mm",
                        // searched from the file name upward. Val reads the leading number, so

@@ -733,7 +733,7 @@ namespace mibevex
                     aEntity.Delete();
 
                     aBlock = aDoc.Blocks.Item(0);
-                    string[] nameParts = pDwgFileName.Split('\\');
+                    string[] nameParts = pDwgFileName.Split('\\', '/');
                     // The last 4 characters, the ".dwg" extension, are dropped, so "P100.dwg" puts
                     // "P100" in place of the placeholder text.
                     commfuncModule.replaceAllText("xxxxxxxxx", nameParts[nameParts.Length - 1].Substring(0, nameParts[nameParts.Length - 1].Length - 4), aDoc);
@@ -1192,7 +1192,7 @@ namespace mibevex
 				string[] filename = null;
 
 				foreach (string state in OpenFileDialog1.FileNames) {
-					filename = state.Split('\\');
+					filename = state.Split('\\', '/');
 					// Every newly chosen file starts checked, so all its parts are listed at once.
 					ntsfilesCheckedListBox.Items.Add(filename[checked((filename.Length - 1))], true);
 				}

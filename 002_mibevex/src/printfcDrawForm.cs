@@ -563,7 +563,7 @@ namespace mibevex
 					cadblock = getdoc.Blocks.Item(0);
 
 					// 更新数据
-					string[] dwgname_t = getpath.Split('\\');
+					string[] dwgname_t = getpath.Split('\\', '/');
 					commfuncModule.replaceAllText("xxxxxxxxx", dwgname_t[checked(dwgname_t.Length - 1)].Substring(0, checked(dwgname_t[checked(dwgname_t.Length - 1)].Length - 4)), getdoc);
 					commfuncModule.replaceAllText("yyy", commfuncModule.GetClientName(getpath), getdoc);
 					cadApp.ZoomExtents();
@@ -814,7 +814,7 @@ namespace mibevex
 					NewLateBinding.LateCall(insertOut, null, "explode", new object[] {}, null, null, null, true);
 					insertOut.Delete();
 
-					string[] fileparts = getpath.Split('\\');
+					string[] fileparts = getpath.Split('\\', '/');
 
 					cadApp.ZoomExtents();
 
@@ -1271,7 +1271,7 @@ namespace mibevex
 			{
 				if (exfile.ToLower().EndsWith(".dwg"))
 				{
-					splitfilename = exfile.Split('\\');
+					splitfilename = exfile.Split('\\', '/');
 					// The last four characters, the ".dwg" extension, are cut off, so the list
 					// shows bare drawing names.
 					drawnameCheckedListBox.Items.Add(splitfilename[checked(splitfilename.Length - 1)].Substring(0, checked(splitfilename[checked(splitfilename.Length - 1)].Length - 4)), false);

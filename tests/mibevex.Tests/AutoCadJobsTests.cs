@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AutoCAD;
 using mibevex;
 using Xunit;
+using static FormJobs;
 
 // The drawing jobs (AutoCAD stand-in), each started from mainForm's menu handler as the click would, on the small
 // drawings in data/acad (ASCII DXF text under .dwg names, as the stand-in reads any drawing file).
@@ -40,44 +41,6 @@ public class AutoCadJobsTests : IDisposable
         string to = Path.Combine(dir, sub, name);
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "acad", name), to);
         return to;
-    }
-
-    // Invokes the handler as the click would; each dialog it opens takes the next answer in turn (a path for file and
-    // folder dialogs, the text for an input box, Yes/No for a question). Returns the texts of the message boxes.
-    static List<string> Click(Form f, string handler, params string[] answers)
-    {
-        var said = new List<string>();
-        var queue = new Queue<string>(answers);
-        var t = new Timer { Interval = 50 };
-        t.Tick += (s, e) =>
-        {
-            var d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !x.IsDisposed);
-            if (d == null || d.Tag as string == "answered") return;
-            d.Tag = "answered";
-            var buttons = d.Controls.OfType<Button>().ToList();
-            Func<string, Button> button = text => buttons.First(b => b.Text == text);
-            if (d.GetType().Name == "MessageBoxForm")
-            {
-                said.Add((string)d.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d));
-                bool asked = queue.Count > 0 && buttons.Any(b => b.Text == queue.Peek());
-                (asked ? button(queue.Dequeue()) : buttons[0]).PerformClick();
-                return;
-            }
-            var owner = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(d);
-            if (owner is FolderBrowserDialog fb) { fb.SelectedPath = queue.Dequeue(); button("OK").PerformClick(); }
-            else if (owner is FileDialog)
-            {
-                d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = queue.Dequeue();
-                buttons.First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            }
-            else { d.Controls.OfType<TextBox>().First().Text = queue.Dequeue(); button("OK").PerformClick(); }
-        };
-        t.Start();
-        try { f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty }); }
-        catch (TargetInvocationException e) { throw e.InnerException; }
-        finally { t.Stop(); t.Dispose(); }
-        Assert.Empty(queue);
-        return said;
     }
 
     AcadDocument OpenDoc() => (AcadDocument)typeof(mainForm).GetField("cadDoc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -53,5 +54,43 @@ static class FormJobs
         };
         t.Start();
         return () => said;
+    }
+
+    // Invokes the handler as the click would; each dialog it opens takes the next answer in turn (a path for file and
+    // folder dialogs, the text for an input box, Yes/No for a question). Returns the texts of the message boxes.
+    public static List<string> Click(Form f, string handler, params string[] answers)
+    {
+        var said = new List<string>();
+        var queue = new Queue<string>(answers);
+        var t = new Timer { Interval = 50 };
+        t.Tick += (s, e) =>
+        {
+            var d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !x.IsDisposed && x != f);
+            if (d == null || d.Tag as string == "answered") return;
+            d.Tag = "answered";
+            var buttons = d.Controls.OfType<Button>().ToList();
+            Func<string, Button> button = text => buttons.First(b => b.Text == text);
+            if (d.GetType().Name == "MessageBoxForm")
+            {
+                said.Add((string)d.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d));
+                bool asked = queue.Count > 0 && buttons.Any(b => b.Text == queue.Peek());
+                (asked ? button(queue.Dequeue()) : buttons[0]).PerformClick();
+                return;
+            }
+            var owner = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(d);
+            if (owner is FolderBrowserDialog fb) { fb.SelectedPath = queue.Dequeue(); button("OK").PerformClick(); }
+            else if (owner is FileDialog)
+            {
+                d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = queue.Dequeue();
+                buttons.First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            }
+            else { d.Controls.OfType<TextBox>().First().Text = queue.Dequeue(); button("OK").PerformClick(); }
+        };
+        t.Start();
+        try { f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty }); }
+        catch (TargetInvocationException e) { throw e.InnerException; }
+        finally { t.Stop(); t.Dispose(); }
+        Xunit.Assert.Empty(queue);
+        return said;
     }
 }
