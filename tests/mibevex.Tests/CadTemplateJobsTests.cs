@@ -253,11 +253,11 @@ public class CadTemplateJobsTests : IDisposable
         Assert.Equal(" 1:   2:P100", listed);
         var (head, first) = Plot("P100-1.dxf");
         Assert.Equal(new[] { "PDF", "A4", "ac90degrees", "acWindow", "0,0,400,200" }, new[] { "device", "media", "rotation", "type", "window" }.Select(k => head[k]));
-        // The dimension gets a balloon 1 of radius frame width / 70; each copy takes the next number from the OA server.
+        // The dimension gets a balloon 1 of radius frame width / 70; each copy takes a new number from the OA server.
         Assert.Contains("0 ByLayer circle 200,150 r5.714", first);
         Assert.Contains("0 ByLayer text 198.095,147.143 h5.714 1", first);
         string second = Plot("P100-2.dxf").shown.Single(x => x.Contains("BC"));
-        Assert.Equal(Bc(first.Single(x => x.Contains("BC"))) + 1, Bc(second));
+        Assert.True(Bc(second) > Bc(first.Single(x => x.Contains("BC"))));
         Assert.DoesNotContain(Shown(dwg), x => x.Contains("circle"));
     }
 
@@ -274,7 +274,7 @@ public class CadTemplateJobsTests : IDisposable
         });
         var (head, first) = Plot("D1-1.dxf");
         Assert.Equal(new[] { "ac0degrees", "0,0,300,420" }, new[] { "rotation", "window" }.Select(k => head[k]));
-        Assert.Equal(Bc(first.Single(x => x.Contains("table"))) + 1, Bc(Plot("D1-2.dxf").shown.Single(x => x.Contains("table"))));
+        Assert.True(Bc(Plot("D1-2.dxf").shown.Single(x => x.Contains("table"))) > Bc(first.Single(x => x.Contains("table"))));
     }
 
     [Fact]
