@@ -195,13 +195,12 @@ namespace mibevex
             // Length of each cut segment between bridges: 990 with 2 bridges of 10 gives (990 -
             // 2*10) / 3 = 323.333...
             string yc = Strings.Trim(Conversion.Str((double) ((Conversion.Val(innerLength) - (Conversions.ToDouble(bc) * Conversion.Val(bl))) / (Conversions.ToDouble(bc) + 1.0))));
-            // The program writes whole numbers with a trailing point, so "990" becomes "990."; yc
-            // gets no such point added.
+            // The program writes whole numbers with a trailing point, so "990" becomes "990.".
             if (Strings.InStr(innerLength,".",CompareMethod.Binary ) <=0) innerLength += ".";
             if (Strings.InStr(Xl,".",CompareMethod.Binary ) <= 0) Xl += ".";
             if (Strings.InStr(dd,".",CompareMethod.Binary ) <= 0) dd += ".";
             if (Strings.InStr(bl,".",CompareMethod.Binary ) <= 0) bl += ".";
-            if (Strings.InStr(dd,".",CompareMethod.Binary ) <= 0) dd += ".";
+            if (Strings.InStr(yc,".",CompareMethod.Binary ) <= 0) yc += ".";
             // The first rapid move always uses a fixed Y of 10, no matter what the inputs are.
             yText = ("10.");
             if (Strings.InStr(yText,".",CompareMethod.Binary ) <= 0) yText += ".";

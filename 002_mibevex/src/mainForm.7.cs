@@ -282,7 +282,7 @@ namespace mibevex
             foreach (string tempLoopVar_fileName in files)
             {
                 fileName = tempLoopVar_fileName;
-                strs = fileName.Split('\\');
+                strs = fileName.Split('\\', '/');
                 sname = strs[strs.Length - 1];
                 // Splitting on 'o' and joining with spaced " o " makes each lowercase o stand out
                 // in the prompt, so the user can see what will change.
@@ -315,7 +315,7 @@ namespace mibevex
             foreach (string tempLoopVar_fileName in files)
             {
                 fileName = tempLoopVar_fileName;
-                strs = fileName.Split('\\');
+                strs = fileName.Split('\\', '/');
                 sname = strs[strs.Length - 1];
                 strs2 = sname.Split('O');
                 if (strs2.Length > 1)

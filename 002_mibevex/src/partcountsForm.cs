@@ -108,7 +108,7 @@ namespace mibevex
 				ntsfiles = OpenFileDialog1.FileNames;
 				ntsfilesCheckedListBox.Items.Clear();
 				foreach(string tmppath in OpenFileDialog1.FileNames){
-					var fnametmp = tmppath.Split('\\');
+					var fnametmp = tmppath.Split('\\', '/');
 					ntsfilesCheckedListBox.Items.Add(fnametmp[fnametmp.Length-1],true);
 				}
 			}
@@ -123,7 +123,7 @@ namespace mibevex
 				partsComboBox.Text = "工件列表";
 				return;
 			}
-			var tmp = commfuncModule.ReadPartsFromNts(ntsfiles[ntsfilesCheckedListBox.SelectedIndex]);
+			var tmp = ntsfiles[ntsfilesCheckedListBox.SelectedIndex].ToUpper().EndsWith(".XML") ? commfuncModule.readpartsFromXml(ntsfiles[ntsfilesCheckedListBox.SelectedIndex]) : commfuncModule.ReadPartsFromNts(ntsfiles[ntsfilesCheckedListBox.SelectedIndex]);
 			foreach(string t in tmp){
 				partsComboBox.Items.Add(t);
 			}
@@ -203,7 +203,7 @@ namespace mibevex
 					partdetails = commfuncModule.ReadPartsFromNts(multi);
 				}
 				
-				string[] tmps = multi.Split('\\');
+				string[] tmps = multi.Split('\\', '/');
 				j = index;
 				for(int i = 0; i<=partdetails.Length-1;i++){
 					tmparr = partdetails[i].Split(':');

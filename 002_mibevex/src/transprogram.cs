@@ -131,6 +131,7 @@ namespace mibevex
 				// being written, [0] and [1] are the two lines before it, and [3] and [4] are the
 				// two lines after it. A branch that merges a neighbouring line into its output
 				// sets that slot to "", so the line is not written again when it shifts into [2].
+				// After the last line is read, the loop runs on until [3] and [4] have been through [2].
 				do
 				{
 					oraCodes[0] = oraCodes[1];
@@ -293,7 +294,7 @@ namespace mibevex
 						strLine = strLine.Replace(" ", "");
 						dstFile.Write(strLine);
 					}
-				} while (srcFile.Peek() != -1);
+				} while (srcFile.Peek() != -1 | String.Compare(oraCodes[3] + oraCodes[4], "", false) != 0);
 				if (!((string.Compare(oraCodes[3], "", false) == 0) | oraCodes[3].StartsWith("(")))
 				{
 					strLine = oraCodes[3] + "\r\n";
@@ -537,7 +538,7 @@ namespace mibevex
 						strLine = strLine.Replace(" ", "");
 						dstFile.Write(strLine);
 					}
-				} while (srcFile.Peek() != -1);
+				} while (srcFile.Peek() != -1 | String.Compare(oraCodes[3] + oraCodes[4], "", false) != 0);
 				if (!((string.Compare(oraCodes[3], "", false) == 0) | oraCodes[3].StartsWith("(")))
 				{
 					strLine = oraCodes[3] + "\r\n";
@@ -757,7 +758,7 @@ namespace mibevex
 						strLine = strLine.Replace(" ", "");
 						dstFile.Write(strLine);
 					}
-				} while (srcFile.Peek() != -1);
+				} while (srcFile.Peek() != -1 | String.Compare(oraCodes[3] + oraCodes[4], "", false) != 0);
 				if (!((string.Compare(oraCodes[3], "", false) == 0) | oraCodes[3].StartsWith("(")))
 				{
 					strLine = oraCodes[3] + "\r\n";
@@ -1543,7 +1544,7 @@ namespace mibevex
 			this.pattenComboBox.Items.AddRange(new object[] {
 				"Koike2Messer",
 				"Koike2MesserPowder",
-				"Messer2Koike",
+				"Messer2KoikePlasma",
 				"Dock2Koike",
 				"Koike2YX44",
 				"Koike2YX43",
@@ -1782,10 +1783,10 @@ namespace mibevex
 
 		private void ncfileComboBox_KeyUp(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Enter copies the typed name with the current extension added on the source side.
+			// Enter copies the typed name with the current extension added on both sides.
 			if (e.KeyCode == Keys.Return)
 			{
-				this.copyNCfile(srcdirTextBox.Text + "\\" + this.ncfileComboBox.Text + "." + extComboBox.Text, dstdirTextBox.Text + "\\" + this.ncfileComboBox.Text);
+				this.copyNCfile(srcdirTextBox.Text + "\\" + this.ncfileComboBox.Text + "." + extComboBox.Text, dstdirTextBox.Text + "\\" + this.ncfileComboBox.Text + "." + extComboBox.Text);
 			}
 		}
 
