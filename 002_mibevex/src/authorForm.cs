@@ -24,9 +24,8 @@ namespace mibevex
         }
         private void authorPictureBox_Click(System.Object sender, System.EventArgs e)
         {
-            // Disposing closes the borderless window; the My.Forms getter sees IsDisposed and
-            // builds a new instance on next access.
-            Dispose();
+            // Closing ends ShowDialog in the caller, which disposes the form.
+            Close();
         }
     }
 }

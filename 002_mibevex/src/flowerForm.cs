@@ -59,8 +59,8 @@ namespace mibevex
 
 		private void PictureBox1_Click(System.Object sender, System.EventArgs e)
 		{
-			// Disposing closes the borderless window and ends ShowDialog in the caller.
-			Dispose();
+			// Closing ends ShowDialog in the caller, which disposes the form.
+			Close();
 		}
 	}
 }

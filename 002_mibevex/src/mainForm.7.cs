@@ -104,7 +104,7 @@ namespace mibevex
 						  withBlock.Delete();
 						}
 						blk = cadDoc.Blocks.Item(0);
-						   string[] getfile = fileName.Split('\\');
+						   string[] getfile = fileName.Split('\\', '/');
 						   // The drawing number is the file name with its last four characters
 						   // removed, so a name like "A123.dwg" becomes "A123".
 						   commfuncModule.replaceAllText("drawnum", getfile[getfile.Length - 1].Substring(0, getfile[getfile.Length - 1].Length - 4), cadDoc);
@@ -611,9 +611,10 @@ namespace mibevex
 		}
 		private void NotifyIcon1_Click(object sender, System.EventArgs e)
 		{
-            // Clicking the tray icon restores the form and hides the icon again.
-            this.Show();
+            // Clicking the tray icon restores the form and hides the icon again. The state is set
+            // before showing, so a Resize raised by Show no longer sees the form minimized.
             WindowState = FormWindowState.Normal;
+            this.Show();
 			NotifyIcon1.Visible = false;
 		}
 		private void ftpuploadMenuItem_Click(object sender, System.EventArgs e)

@@ -223,7 +223,7 @@ namespace mibevex
 			{
                 this.userDrawsDirTextBox.Text = this.FolderBrowserDialog1.SelectedPath;
                 this.listSaveTextBox.Text = this.FolderBrowserDialog1.SelectedPath;
-                string[] pathParts = this.listSaveTextBox.Text.Split(new char[]{'\\'});
+                string[] pathParts = this.listSaveTextBox.Text.Split(new char[]{'\\', '/'});
 				// checked makes a path with more than 32767 parts throw instead of wrapping.
 				short partCount = checked((short)pathParts.Length);
                 // The default title joins the last two folder names. For example, ...\A\B gives
@@ -351,7 +351,7 @@ namespace mibevex
 					directories[(int)dirCount] = directories[i];
 					pathParts = directories[i].Split(new char[]
 					{
-						'\\'
+						'\\', '/'
 					});
 					// The last path part ending in "mm" becomes the group's thickness name.
 					for (int j = pathParts.Length - 1; j >= 0; j--)
@@ -513,7 +513,7 @@ namespace mibevex
 						double outerArea = 0.0;
 						pathParts = fileName.Split(new char[]
 						{
-							'\\'
+							'\\', '/'
 						});
 						double thickness = 0.0;
 						string partName = Path.GetFileName(fileName);

@@ -444,7 +444,7 @@ namespace mibevex
             }
 
             cfn = curFn;
-            vfn = cfn.Split(new char[] { '\\' });
+            vfn = cfn.Split(new char[] { '\\', '/' });
             // The combo box is only filled with the path parts while it is empty. This gives the
             // user a pick list on the first file, and a chosen customer is kept afterwards.
             if (clientComboBox.Text == "")

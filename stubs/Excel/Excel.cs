@@ -78,7 +78,11 @@ namespace Microsoft.Office.Interop.Excel
 		readonly int hwnd = Interlocked.Increment(ref lastHwnd);
 		internal Range Clipboard;
 
-		public ApplicationClass() { Workbooks = new Workbooks(this); }
+		public ApplicationClass()
+		{
+			Workbooks = new Workbooks(this);
+			Screen.Show(this);
+		}
 		public Workbooks Workbooks { get; }
 		public Application Application => this;
 		/// <summary>Excel's window: there is none; the number only names this instance for window messages.</summary>
@@ -86,6 +90,63 @@ namespace Microsoft.Office.Interop.Excel
 		public bool Visible { get; set; }
 		/// <summary>The range last selected (Range.Select, Rows[i].select).</summary>
 		public dynamic Selection { get; internal set; }
+	}
+
+	/// <summary>Excel's window: while the program waits for the user, each workbook open in a visible Excel is
+	/// written under its file's name (a new one as BookN.xls) to the folder XL_SCREEN_DIR names (default:
+	/// excel-screen in the temp folder); a closed workbook leaves the screen.</summary>
+	internal static class Screen
+	{
+		static readonly List<WeakReference> apps = new List<WeakReference>();
+		static readonly Dictionary<Workbook, KeyValuePair<string, byte[]>> shown = new Dictionary<Workbook, KeyValuePair<string, byte[]>>();
+		static readonly Dictionary<Workbook, int> untitled = new Dictionary<Workbook, int>();
+		static DateTime last;
+
+		public static string Folder => Environment.GetEnvironmentVariable("XL_SCREEN_DIR") ?? Path.Combine(Path.GetTempPath(), "excel-screen");
+
+		public static void Show(ApplicationClass app)
+		{
+			lock (apps) {
+				// Without a display there is no screen to show on.
+				try { if (apps.Count == 0) System.Windows.Forms.Application.Idle += (s, e) => Refresh(); }
+				catch (TypeInitializationException) { }
+				apps.Add(new WeakReference(app));
+			}
+		}
+
+		static void Refresh()
+		{
+			if ((DateTime.Now - last).TotalMilliseconds < 500)
+				return;
+			last = DateTime.Now;
+			foreach (WeakReference w in apps.ToList()) {
+				if (!(w.Target is ApplicationClass app) || !app.Visible)
+					continue;
+				foreach (Workbook wb in app.Workbooks.Books.ToList()) {
+					if (wb.FullName == null && !untitled.ContainsKey(wb))
+						untitled[wb] = untitled.Count + 1;
+					string file = Path.Combine(Folder, wb.FullName != null ? Path.GetFileName(wb.FullName) : "Book" + untitled[wb] + ".xls");
+					MemoryStream ms = new MemoryStream();
+					wb.Book.Write(ms);
+					byte[] bytes = ms.ToArray();
+					if (shown.TryGetValue(wb, out KeyValuePair<string, byte[]> old) && old.Key == file && old.Value.SequenceEqual(bytes))
+						continue;
+					if (old.Key != null && old.Key != file)
+						File.Delete(old.Key);
+					Directory.CreateDirectory(Folder);
+					File.WriteAllBytes(file, bytes);
+					shown[wb] = new KeyValuePair<string, byte[]>(file, bytes);
+				}
+			}
+		}
+
+		public static void Closed(Workbook wb)
+		{
+			if (shown.TryGetValue(wb, out KeyValuePair<string, byte[]> old)) {
+				shown.Remove(wb);
+				File.Delete(old.Key);
+			}
+		}
 	}
 
 	public class Workbooks : XlObject
@@ -145,6 +206,7 @@ namespace Microsoft.Office.Interop.Excel
 			if (SaveChanges is bool save && save)
 				SaveAs(Filename as string ?? FullName);
 			App.Workbooks.Books.Remove(this);
+			Screen.Closed(this);
 		}
 
 		/// <summary>Writes the workbook in its own format (that of the file it came from; .xls for a new one).</summary>

@@ -215,6 +215,20 @@ public class AutoCadJobsTests : IDisposable
         Assert.Equal(Enumerable.Repeat("请升级到最新版的程序！", 4), said);
     }
 
+    [Fact]
+    public void DrawingFolderTitlesTheListByItsLastTwoFoldersAndDatesItsNumber()
+    {
+        string title = null, number = null;
+        Job<noinfoDrawsForm>("noinfoDrawsMenuItem_Click", f =>
+        {
+            Click(f, "broswerDrawsDirBtn_Click", dir + "/客户/图纸");
+            title = f.listtitleTextBox.Text;
+            number = f.numTextBox.Text;
+        });
+        Assert.Equal("客户图纸统计表", title);
+        Assert.Equal(commfuncModule.FormatDate2Six(DateTime.Now) + "-", number);
+    }
+
     static double[] Pt(double x, double y) => new[] { x, y, 0 };
 
     [Fact]

@@ -26,9 +26,14 @@ public class ExcelJobsTests : IDisposable
         commfuncModule.configFileName = Path.Combine(dir, "steel.xml");
         commfuncModule.xlBook = null;
         commfuncModule.queryState = "";
+        Environment.SetEnvironmentVariable("XL_SCREEN_DIR", Path.Combine(dir, "screen"));
     }
 
-    public void Dispose() => commfuncModule.configFileName = config;
+    public void Dispose()
+    {
+        commfuncModule.configFileName = config;
+        Environment.SetEnvironmentVariable("XL_SCREEN_DIR", null);
+    }
 
     void Config(params string[] pairs)
     {
@@ -106,6 +111,22 @@ public class ExcelJobsTests : IDisposable
 
     static object Cell(string address) => commfuncModule.xlResultSheet.Range[address].Value;
 
+    // A sheet of the workbook the job left open in the visible Excel, as the stand-in shows it once the program waits
+    // (here a message loop of a second or until it shows).
+    ISheet Shown(string book, string sheet)
+    {
+        string path = Path.Combine(dir, "screen", book);
+        var wait = new ApplicationContext();
+        var t = new Timer { Interval = 100 };
+        int ticks = 0;
+        t.Tick += (s, e) => { if (++ticks > 50 || ticks > 10 && File.Exists(path)) wait.ExitThread(); };
+        t.Start();
+        Application.Run(wait);
+        t.Dispose();
+        using (var fs = File.OpenRead(path))
+            return WorkbookFactory.Create(fs).GetSheet(sheet);
+    }
+
     // The metal workbook: raw plates (title row 1, header row 2; 3 grade, 4 thickness, 9 user) and offcuts
     // (header row 1; 1 number, 2 thickness, 4 grade, 5 weight, 7 user).
     string MetalBook() => Book("metal.xls",
@@ -157,8 +178,8 @@ public class ExcelJobsTests : IDisposable
             Find(f, "", "Q235", "原材料查询", "P-7");
         });
         // The search result sheet is renamed and cleared; both plates numbered P-7 are listed under row 1.
-        Assert.Equal("编号查询结果", commfuncModule.xlResultSheet.Name);
-        Assert.Equal(new object[] { "原材料库存", null, "M1", "M3", null }, new[] { Cell("A1"), Cell("A2"), Cell("A3"), Cell("A4"), Cell("A5") });
+        ISheet shown = Shown("metal.xls", "编号查询结果");
+        Assert.Equal(new[] { "原材料库存", null, "M1", "M3", null }, Enumerable.Range(0, 5).Select(r => shown.GetRow(r)?.GetCell(0)?.StringCellValue));
     }
 
     [Fact]
@@ -167,15 +188,10 @@ public class ExcelJobsTests : IDisposable
         Config("metalFile", MetalBook());
         Job<remnantForm>("remnantMenuItem_Click", f => Find(f, "20", "其他", "余料查询", "", "300"));
         Assert.Equal(new object[] { "Y-1-1", "Y-1-2", null }, new[] { Cell("A2"), Cell("A3"), Cell("A4") });
-        string saved = Path.Combine(dir, "result.xls");
-        commfuncModule.xlResultSheet.SaveAs(saved);
-        using (var fs = File.OpenRead(saved))
-        {
-            ISheet sh = new HSSFWorkbook(fs).GetSheet("余料查询结果");
-            // 500 > 24 × 20 is marked in column 8; 480 is not.
-            Assert.Equal(FillPattern.SolidForeground, sh.GetRow(1).GetCell(7).CellStyle.FillPattern);
-            Assert.Equal(FillPattern.NoFill, sh.GetRow(2).GetCell(7)?.CellStyle.FillPattern ?? FillPattern.NoFill);
-        }
+        ISheet sh = Shown("metal.xls", "余料查询结果");
+        // 500 > 24 × 20 is marked in column 8; 480 is not.
+        Assert.Equal(FillPattern.SolidForeground, sh.GetRow(1).GetCell(7).CellStyle.FillPattern);
+        Assert.Equal(FillPattern.NoFill, sh.GetRow(2).GetCell(7)?.CellStyle.FillPattern ?? FillPattern.NoFill);
     }
 
     [Fact]
@@ -234,30 +250,40 @@ public class ExcelJobsTests : IDisposable
     }
 
     [Fact]
-    public void QuotationCountTakesDatedListsAndCountsPartsAndNests()
+    public void ScoreOnTheSeededSettingsCountsTheRunFoldersProgramsAndDatedQuotationLists()
     {
-        string lists = Path.Combine(dir, "lists"), day = commfuncModule.FormatDate2Six(DateTime.Today);
-        Directory.CreateDirectory(Path.Combine(lists, "10mm"));
+        // The run folder as start.sh leaves it: settings seeded from the shipped steelcal.xml, whose work folders are
+        // relative to it.
+        string cwd = Directory.GetCurrentDirectory(), day = commfuncModule.FormatDate2Six(DateTime.Today);
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "002_mibevex", "run", "steelcal.xml"), Path.Combine(dir, "steelcal.xml"));
+        commfuncModule.configFileName = "steel.xml";
+        Directory.SetCurrentDirectory(dir);
+        Directory.CreateDirectory(Path.Combine(dir, "work", "nc"));
+        File.WriteAllText(Path.Combine(dir, "work", "nc", "a.nc"), "");
+        Directory.CreateDirectory(Path.Combine(dir, "work", "lists", "10mm"));
         var head = new[] { R("报价单"), R("序号", "图号", "数量") };
-        Book(Path.Combine("lists", "报价" + day + "a.xls"), ("报价", head.Concat(new[] { R(1, "D1"), R(2, "D2"), R(null, "小计"), R(3, "D3"), R(null, "合计"), R(4, "D4") }).ToArray()));
-        Book(Path.Combine("lists", "报价" + day + "b.xlsx"), ("报价", head.Concat(new[] { R(1, "E1"), R(null, "小计") }).ToArray()));
-        Book(Path.Combine("lists", "旧报价.xls"), ("报价", head.Concat(new[] { R(1, "F1") }).ToArray()));
-        Book(Path.Combine("lists", "10mm", "报价" + day + "c.xls"), ("报价", head.Concat(new[] { R(1, "G1") }).ToArray()));
-        Config("listpath1", lists);
+        Book(Path.Combine("work", "lists", "报价" + day + "a.xls"), ("报价", head.Concat(new[] { R(1, "D1"), R(2, "D2"), R(null, "小计"), R(3, "D3"), R(null, "合计"), R(4, "D4") }).ToArray()));
+        Book(Path.Combine("work", "lists", "报价" + day + "b.xlsx"), ("报价", head.Concat(new[] { R(1, "E1"), R(null, "小计") }).ToArray()));
+        Book(Path.Combine("work", "lists", "旧报价.xls"), ("报价", head.Concat(new[] { R(1, "F1") }).ToArray()));
+        Book(Path.Combine("work", "lists", "10mm", "报价" + day + "c.xls"), ("报价", head.Concat(new[] { R(1, "G1") }).ToArray()));
         // The lists are collected in a fixed Windows folder: Mono lists and tests the folder by its literal name
-        // and writes files through the backslash-mapped path, so the two names are one folder here.
-        string here = Directory.GetCurrentDirectory(), literal = here + @"/C:\Documents and Settings\user\桌面\报价数据\", mapped = here + "/C:/Documents and Settings/user/桌面/报价数据";
+        // and writes files through the backslash-mapped path, so the two names are one folder here (as start.sh makes it).
+        string literal = dir + @"/C:\Documents and Settings\user\桌面\报价数据\", mapped = dir + "/C:/Documents and Settings/user/桌面/报价数据";
         Directory.CreateDirectory(mapped);
         System.Diagnostics.Process.Start("ln", "-sfn \"" + mapped + "\" \"" + literal + "\\\"").WaitForExit();
         string[] totals = null;
-        Job<scoreForm>("scoreMenuItem_Click", f =>
+        try
         {
-            f.pgCheckBox.Checked = false;
-            Call(f, "totalBtn_Click");
-            totals = new[] { f.totalListTextBox.Text, f.parttotalTextBox.Text, f.nesttotalTextBox.Text };
-        });
-        // Two lists carry today's date outside an "mm" folder: D1 D2 D3 and E1 are parts, each 小计 a nest, D4 lies past 合计.
-        Assert.Equal(new[] { "2", "4", "2" }, totals);
+            Job<scoreForm>("scoreMenuItem_Click", f =>
+            {
+                Call(f, "totalBtn_Click");
+                totals = new[] { f.pgTotalTextBox.Text, f.totalListTextBox.Text, f.parttotalTextBox.Text, f.nesttotalTextBox.Text };
+            });
+        }
+        finally { Directory.SetCurrentDirectory(cwd); }
+        // One NC program; two lists carry today's date outside an "mm" folder: D1 D2 D3 and E1 are parts, each 小计 a
+        // nest, D4 lies past 合计.
+        Assert.Equal(new[] { "1", "2", "4", "2" }, totals);
     }
 
     [Fact]

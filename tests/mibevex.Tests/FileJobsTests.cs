@@ -326,12 +326,34 @@ public class FileJobsTests : IDisposable
     }
 
     [Fact]
-    public void SystemShowsContactsAndAuthorClosesOnClick()
+    public void SystemShowsContactsAndPictureDialogsClosedByAClickLetTheProgramEnd()
     {
         Assert.Equal(new[] { "邮箱：support@suite.example\r主页：http://www.suite.example" }, FormJobs.Click(main, "sysinfoMenuItem_Click"));
-        bool closed = false;
-        FormJobs.Job<authorForm>("authorMenuItem_Click", f => { FormJobs.Call(f, "authorPictureBox_Click"); closed = f.IsDisposed; });
-        Assert.True(closed);
+        // 作者 and 感谢 from a running window, each closed by a click on its picture; then closing the window must end
+        // Application.Run, as it ends the program (a watchdog ends the loop otherwise).
+        foreach (string menu in new[] { "authorMenuItem_Click", "forMenuItem_Click" })
+        {
+            var run = new mainForm();
+            bool ended = true;
+            var click = new Timer { Interval = 100 };
+            click.Tick += (s, e) =>
+            {
+                var d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (d == null) return;
+                click.Stop();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d.Controls.OfType<PictureBox>().First(), new object[] { EventArgs.Empty });
+            };
+            var start = new Timer { Interval = 100 };
+            start.Tick += (s, e) => { start.Stop(); click.Start(); FormJobs.Call(run, menu); run.Close(); };
+            var watchdog = new Timer { Interval = 10000 };
+            watchdog.Tick += (s, e) => { watchdog.Stop(); ended = false; Application.ExitThread(); };
+            start.Start();
+            watchdog.Start();
+            Application.Run(run);
+            foreach (var t in new[] { click, start, watchdog }) t.Dispose();
+            Assert.True(ended, menu);
+        }
+        commfuncModule.hsCloseIt = commfuncModule.oHwnd = commfuncModule.dMode = false;
     }
 
     [Fact]
@@ -345,9 +367,12 @@ public class FileJobsTests : IDisposable
         main.WindowState = FormWindowState.Minimized;
         FormJobs.Call(main, "mainForm_Resize");
         Assert.True(main.NotifyIcon1.Visible);
-        // The tray click hides the icon again. Under Mono the window, shown while still minimised, gets a Resize
-        // and hides itself again, so its restore is not asserted here.
+        Assert.False(main.Visible);
+        // The tray click brings the window back in its normal state and hides the icon again.
         FormJobs.Call(main, "NotifyIcon1_Click");
+        Application.DoEvents();
+        Assert.True(main.Visible);
+        Assert.Equal(FormWindowState.Normal, main.WindowState);
         Assert.False(main.NotifyIcon1.Visible);
     }
 }
