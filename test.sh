@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Builds everything and runs the tests (services up first; Mono under Xvfb).
+# Builds everything and runs the tests (services up first; Mono under Xvfb; no shadow copies, so the win32
+# stand-in beside the assemblies is found).
 set -e
 source "$(dirname "$0")/stubs/env.sh"
 cd "$root"
@@ -7,4 +8,4 @@ bash stubs/services.sh
 dotnet build mibevex.slnx
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
   tests/AxBRAVAACXLib.Tests/bin/Debug/net48/AxBRAVAACXLib.Tests.dll \
-  tests/mibevex.Tests/bin/Debug/net48/mibevex.Tests.dll
+  tests/mibevex.Tests/bin/Debug/net48/mibevex.Tests.dll -noshadow

@@ -357,6 +357,32 @@ public class FileJobsTests : IDisposable
     }
 
     [Fact]
+    public void BannerAfterThanksOpensThePartFormWhileFigDef8RunsAndOpenReadsThePartFromItsPath()
+    {
+        Write(Path.Combine("客户图纸", "ACME", "3mm", "P100.dxf"), "0\nEOF\n");
+        string status = null, customer = null;
+        Environment.SetEnvironmentVariable("FIGDEF8_RUNNING", "1");
+        try
+        {
+            FormJobs.Job<flowerForm>("forMenuItem_Click", f => FormJobs.Call(f, "PictureBox1_Click"));
+            FormJobs.Job<oaForm>("lLabel_Click", f =>
+            {
+                FormJobs.Click(f, "findBtn_Click", Path.Combine(dir, "客户图纸"));
+                FormJobs.Call(f, "openBtn_Click");
+                status = f.StatusBar1.Text;
+                customer = f.clientComboBox.Text;
+            });
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("FIGDEF8_RUNNING", null);
+            commfuncModule.hsCloseIt = commfuncModule.oHwnd = commfuncModule.dMode = false;
+        }
+        Assert.Equal("P100   3   1/1", status);
+        Assert.Equal("ACME", customer);
+    }
+
+    [Fact]
     public void BannerTogglesLayoutAndMinimisingGoesToTheTray()
     {
         FormJobs.Call(main, "PictureBox1_Click");
