@@ -55,8 +55,8 @@ namespace mibevex
 			string tmp = modelComboBox.Text;
 			i = 0;
 			// This pads the model to a width of 26. For example, "AB12" has width 4 and gets 22
-			// spaces. At a width of 26 or more no space is added.
-			while (i <= 25 - cnt) {
+			// spaces. At a width of 26 or more one space is added.
+			while (i <= 25 - cnt || i == 0) {
 				tmp += " ";
 				i++;
 			}
@@ -139,6 +139,7 @@ namespace mibevex
               ixlSheet.Cells[ii, 7] = commfuncModule.xlSheet.Cells[ir, 7];
               ixlSheet.Cells[ii, 8] = Conversion.Val(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[ir, 8], null, "value", new object[0], null, null, null)) * Conversion.Val(items[(items.Length - 1)]);
               ixlSheet.Cells[ii, 9] = commfuncModule.xlSheet.Cells[ir, 9];
+              ixlSheet.Cells[ii, 11] = commfuncModule.xlSheet.Cells[ir, 11];
 							//厚度格式化，去除mm字样
 							tx = (string)Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[ir, 10], null, "value", new object[0], null, null, null));
               // Every "m" is removed, so "10mm" becomes "10". The sort and the grouping below
@@ -152,7 +153,7 @@ namespace mibevex
 			}
 
 			//按厚度排序，从临时工作簿中产生
-			tmp = "B3:J" + Strings.Trim(Conversion.Str(ixlSheet.Rows.CurrentRegion.Rows.Count));
+			tmp = "B3:K" + Strings.Trim(Conversion.Str(ixlSheet.Rows.CurrentRegion.Rows.Count));
 			// Column A is left out of the sort, so the numbers written there stay in row order.
 			// Rows are sorted by thickness in J, which must be grouped together for the subtotal
 			// pass to work.
@@ -170,7 +171,11 @@ namespace mibevex
 			NewLateBinding.LateCall(NewLateBinding.LateGet(commfuncModule.xlApp.Selection, null, "Columns", new object[0], null, null, null), null, "AutoFit", new object[0], null, null, null, true);
 
 			//找到正式sheet
+			if (xlBook.Worksheets.Count < 2) {
+				itmpSheet = (Excel.Worksheet)xlBook.Worksheets.Add(System.Reflection.Missing.Value, ixlSheet, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+			} else {
       itmpSheet = (Excel.Worksheet)((Excel._Workbook)(xlBook)).Worksheets["sheet2"];
+			}
 			//新建的工作簿转为正式文件，从之前产生的临时sheet中拷贝数据
 			itmpSheet.Name = commfuncModule.drawsSheetName;
 			itmpSheet.Activate();
@@ -213,7 +218,7 @@ namespace mibevex
 			ic = 2;
 			ix = 1;
 			//备份厚度
-			tj = Conversions.ToString(NewLateBinding.LateGet(ixlSheet.Cells[3, 10], null, "value", new object[0], null, null, null));
+			tj = Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(ixlSheet.Cells[3, 10], null, "value", new object[0], null, null, null)));
 			dzz = 0;
 			zz = 0;
 			thj = 0;
@@ -340,6 +345,7 @@ namespace mibevex
         commfuncModule.xlBook = commfuncModule.xlApp.Workbooks.Open(infodirTextBox.Text, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 			} else {
 				Interaction.MsgBox(infodirTextBox.Text + " 文件不存在！", Microsoft.VisualBasic.MsgBoxStyle.OkOnly);
+				commfuncModule.xlApp.Quit();
 				commfuncModule.xlApp = null;
 				return;
 			}

@@ -69,6 +69,7 @@ namespace Microsoft.Office.Interop.Excel
 		int Hwnd { get; }
 		bool Visible { get; set; }
 		dynamic Selection { get; }
+		void Quit();
 	}
 
 	[ProgId("Excel.Application")]
@@ -90,6 +91,14 @@ namespace Microsoft.Office.Interop.Excel
 		public bool Visible { get; set; }
 		/// <summary>The range last selected (Range.Select, Rows[i].select).</summary>
 		public dynamic Selection { get; internal set; }
+
+		/// <summary>Ends this Excel: its open workbooks are closed unsaved and leave the screen.</summary>
+		public void Quit()
+		{
+			foreach (Workbook wb in Workbooks.Books.ToList())
+				wb.Close();
+			Visible = false;
+		}
 	}
 
 	/// <summary>Excel's window: while the program waits for the user, each workbook open in a visible Excel is
@@ -281,16 +290,20 @@ namespace Microsoft.Office.Interop.Excel
 			}
 		}
 
-		/// <summary>A new sheet before the active one; it becomes the active sheet.</summary>
-		public dynamic Add()
+		public int Count => wb.Book.NumberOfSheets;
+
+		/// <summary>A new sheet before Before, after After, or else before the active one; it becomes the active sheet.</summary>
+		public dynamic Add(object Before = null, object After = null, object Count = null, object Type = null)
 		{
 			IWorkbook b = wb.Book;
-			int active = b.ActiveSheetIndex;
+			int at = Before is Worksheet before ? b.GetSheetIndex(before.Sheet)
+				: After is Worksheet after ? b.GetSheetIndex(after.Sheet) + 1
+				: b.ActiveSheetIndex;
 			int n = b.NumberOfSheets + 1;
 			while (b.GetSheet("Sheet" + n) != null)
 				n++;
 			ISheet sheet = b.CreateSheet("Sheet" + n);
-			b.SetSheetOrder(sheet.SheetName, Math.Min(active, b.NumberOfSheets - 1));
+			b.SetSheetOrder(sheet.SheetName, Math.Min(at, b.NumberOfSheets - 1));
 			Worksheet ws = new Worksheet(wb, sheet);
 			ws.Activate();
 			return ws;
