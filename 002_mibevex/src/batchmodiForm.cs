@@ -370,7 +370,10 @@ namespace mibevex
 			if (File.Exists(text))
 			{
 				FileStream input = new FileStream("num.tmp", FileMode.Create);
-				FileStream input2 = new FileStream(text, FileMode.Open);
+				FileStream input2 = null;
+				try
+				{
+				input2 = new FileStream(text, FileMode.Open);
 				BinaryWriter binaryWriter = new BinaryWriter(input);
 				BinaryReader binaryReader = new BinaryReader(input);
 				BinaryReader binaryReader2 = new BinaryReader(input2);
@@ -410,6 +413,15 @@ namespace mibevex
 				// new-quantity box starts as a copy of the old one.
 				oldcountsTextBox.Text = Strings.Trim(Conversion.Str(RuntimeHelpers.GetObjectValue(num)));
 				newcountsTextBox.Text = Strings.Trim(Conversion.Str(RuntimeHelpers.GetObjectValue(num)));
+				}
+				finally
+				{
+					input.Close();
+					if (input2 != null)
+					{
+						input2.Close();
+					}
+				}
 			}
 		}
 
@@ -421,6 +433,10 @@ namespace mibevex
 			}
 			// The same value goes into every ".pt" file in the folder, not just the one shown in
 			// the combo box. Directory.GetFiles throws if the stored folder no longer exists.
+			if (Operators.CompareString(partpathTextBox.Text, "", false) == 0)
+			{
+				return;
+			}
 			string[] files = Directory.GetFiles(partpathTextBox.Text);
 			string[] array = files;
 			for (int i = 0; i < array.Length; i++)
