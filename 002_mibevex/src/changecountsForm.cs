@@ -647,6 +647,8 @@ private double partNums (string partfilename) {
       // BinaryReader can decode them as a little-endian double. Opening with FileMode.Create
       // truncates any earlier content.
       fsTemp_t = new FileStream("num.tmp" , FileMode.Create);
+      file = null;
+      try {
       file = new FileStream (partfilename , FileMode.Open);
       BinaryWriter wTemp = new BinaryWriter(fsTemp_t);
       rTemp = new BinaryReader(fsTemp_t);
@@ -683,6 +685,11 @@ private double partNums (string partfilename) {
       wTemp.Close();
       fsTemp_t.Close();
       file.Close();
+      } finally {
+         fsTemp_t.Close();
+         if (file != null)
+            file.Close();
+      }
    }
    return nums ;
 }
@@ -701,6 +708,8 @@ private double partHeight (string partfilename) {
    h = -1;
    if (File.Exists(partfilename)) {
       fsTemp_t = new FileStream("num.tmp" , FileMode.Create);
+      file = null;
+      try {
       file = new FileStream (partfilename , FileMode.Open);
       BinaryWriter wTemp = new BinaryWriter(fsTemp_t);
       rTemp = new BinaryReader(fsTemp_t);
@@ -733,6 +742,11 @@ private double partHeight (string partfilename) {
       wTemp.Close();
       fsTemp_t.Close();
       file.Close();
+      } finally {
+         fsTemp_t.Close();
+         if (file != null)
+            file.Close();
+      }
    }
    return h ;
 } 
@@ -805,6 +819,8 @@ private void savepathTextBox_MouseLeave (object sender, System.EventArgs e) {
    string oldpath ;
    string[] tmppath;
    commfuncModule.myInfo show = new commfuncModule.myInfo();
+   if (string.IsNullOrEmpty(partpathTextBox.Text))
+      return;
    tmppath = Directory.GetDirectories(partpathTextBox.Text);
    string newpartname = Strings.Trim(partpathTextBox.Text) + "\\" + partnameComboBox.Text + ".pt";
    double l_nums ;
