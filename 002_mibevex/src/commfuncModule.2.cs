@@ -416,9 +416,11 @@ namespace mibevex
             if (!File.Exists(filename))
                 return new string[0];
 
-            FileStream fs = new FileStream(filename, FileMode.Open);
+            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             BinaryReader fr = new BinaryReader(fs);
             int ji = 0;
+            try
+            {
             do
             {
                 // Records are fixed-size: the name of record ji starts at offset 400 + 544 * ji
@@ -469,8 +471,12 @@ namespace mibevex
                     cnt[cnt.Length - 2] = 1;
                 }
             } while (str.Equals("") == false);
+            }
+            finally
+            {
             fr.Close();
             fs.Close();
+            }
 
             int tt = 0;
             // The last three slots (the trailing empty entry, the final empty-name entry and one
