@@ -55,7 +55,7 @@ namespace mibevex
                     {
                         flag = true;
                     }
-                    if (latePointEqual(cadEnt1, "EndPoint", cadEnt2, "StartPoint") & latePointEqual(cadEnt1, "StartPoint", cadEnt2, "EndPoint") & latePointEqual(cadEnt1, "Center", cadEnt2, "Center"))
+                    if (latePointEqual(cadEnt1, "EndPoint", cadEnt2, "StartPoint") & latePointEqual(cadEnt1, "StartPoint", cadEnt2, "EndPoint") & latePointEqual(cadEnt1, "Center", cadEnt2, "Center") & (latePointCoordinate(cadEnt1, "Normal", 2) * latePointCoordinate(cadEnt2, "Normal", 2) < 0))
                     {
                         flag = true;
                     }

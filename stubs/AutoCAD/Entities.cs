@@ -157,6 +157,8 @@ namespace AutoCAD
         public double ArcLength { get { return R * TotalAngle; } }
         public object StartPoint { get { return new[] { C[0] + R * Math.Cos(A0), C[1] + R * Math.Sin(A0), C[2] }; } }
         public object EndPoint { get { return new[] { C[0] + R * Math.Cos(A1), C[1] + R * Math.Sin(A1), C[2] }; } }
+        /// <summary>The extrusion direction: arcs here lie in the XY plane, counter-clockwise seen from +Z.</summary>
+        public object Normal { get { return new double[] { 0, 0, 1 }; } }
         internal override List<Prim> Prims() { return new List<Prim> { Prim.Arc(C[0], C[1], R, A0, TotalAngle) }; }
         internal override void Move(Xf t) { C = t.P(C); R *= t.S; A0 = Geo.Norm(A0 + t.Rot); A1 = Geo.Norm(A1 + t.Rot); }
     }
