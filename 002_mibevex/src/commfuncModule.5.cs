@@ -99,11 +99,13 @@ namespace mibevex
 
         /// <summary>
         /// Searches path and its subfolders depth-first for filename+ext, ignoring case; returns
-        /// the full path of the first match, or "".
+        /// the full path of the first match, or "" (also for a folder that does not exist).
         /// </summary>
         public static string ExistFilename(string path, string filename, string ext)
         {
             string returnStr;
+            if (!Directory.Exists(path))
+                return "";
             string[] files = Directory.GetFiles(path);
             string tst;
             foreach (string file in files)
@@ -185,7 +187,7 @@ namespace mibevex
 
             string[] strs = dirname.Split('\\', '/');
             int i;
-            int loopTo = unchecked(strs.Length - 1);
+            int loopTo = unchecked(strs.Length - 2);
             for (i = 0; i <= loopTo; i++)
             {
                 if (strs[i].IndexOf("客户图纸") >= 0)
@@ -350,7 +352,8 @@ namespace mibevex
                 // the drawing.
                 if (ncfile.ToUpper().EndsWith(".NC") | ncfile.ToUpper().EndsWith(".LST"))
                 {
-                    TextReader tr = File.OpenText(ncfile);
+                    using (TextReader tr = File.OpenText(ncfile))
+                    {
                     aPoint[0] = 0;
                     aPoint[1] = 0;
                     aPoint[2] = 0;
@@ -456,7 +459,7 @@ namespace mibevex
                                     ncparts[ptnCnt].addCircle(cutType, aPoint[0], aPoint[1], Math.Sqrt(aPoint[0] * aPoint[0] + aPoint[1] * aPoint[1]));
 
                                 }
-                            } while (Strings.InStr(line, "M02") <= 0 & Strings.InStr(line, "STOP_TEXT") <= 0);
+                            } while (Strings.InStr(line, "M02") <= 0 & Strings.InStr(line, "STOP_TEXT") <= 0 & tr.Peek() != -1);
                             // Counted once per sub-program, after its M02 or STOP_TEXT line ends
                             // the inner loop.
                             partNums = checked(partNums + 1);
@@ -533,7 +536,7 @@ namespace mibevex
                                     aText.Layer = "unkown";
                                 }
                             }
-                            while (Strings.InStr(line, "M30") <= 0 & Strings.InStr(line, "STOP_TEXT") <= 0);
+                            while (Strings.InStr(line, "M30") <= 0 & Strings.InStr(line, "STOP_TEXT") <= 0 & tr.Peek() != -1);
                         }
                         else if (Strings.InStr(line, "MSG(") > 0 & Strings.InStr(line, "MAIN PROGRAM NO.") > 0)
                         {
@@ -602,12 +605,13 @@ namespace mibevex
                                     aText.Layer = "unkown";
                                 }
                             }
-                            while (Strings.InStr(line, "M30") <= 0 & Strings.InStr(line, "STOP_TEXT") <= 0);
+                            while (Strings.InStr(line, "M30") <= 0 & Strings.InStr(line, "STOP_TEXT") <= 0 & tr.Peek() != -1);
                         }
 
                     } while (tr.Peek() != -1);
                     tr.Close();
                     return true;
+                    }
                 }
                 return false;
             }
