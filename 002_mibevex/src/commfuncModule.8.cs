@@ -30,9 +30,9 @@ namespace mibevex
                         {
                             break;
                         }
-                        // Skips only one repeat; three or more consecutive entries sharing an id
-                        // still add the same entity twice.
-                        if (this.lines[i + 1].id == this.lines[i].id)
+                        // Skips every consecutive repeat of the same id, so each entity is added
+                        // once.
+                        while (i < this.counts && this.lines[i + 1].id == this.lines[i].id)
                         {
                             i++;
                         }
@@ -42,11 +42,16 @@ namespace mibevex
                     objarr = (AutoCAD.AcadObject[])Utils.CopyArray((Array)objarr, new AutoCAD.AcadObject[j - 1 + 1]);
                     // AddRegion returns a variant array; only the first region is read, so a
                     // contour that yields several regions reports the area of the first.
-                    region = (AutoCAD.AcadRegion)NewLateBinding.LateIndexGet(caddoc.ModelSpace.AddRegion(objarr), new object[]
+                    object regions = caddoc.ModelSpace.AddRegion(objarr);
+                    region = (AutoCAD.AcadRegion)NewLateBinding.LateIndexGet(regions, new object[]
 			{
 				0
 			}, null);
                     area = region.Area;
+                    foreach (object r in (Array)regions)
+                    {
+                        ((AutoCAD.AcadRegion)r).Delete();
+                    }
                     return area;
                 }
             }
