@@ -704,17 +704,17 @@ namespace mibevex
             // This read sits outside the try, so a failure reading column 0 reaches the caller.
             // The other columns are allowed to fail silently.
             numTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 0]);
-            // Any exception while reading columns 1 to 7 is swallowed. Boxes already filled keep
-            // their new values, and the rest keep the old record's values.
+            // Convert.ToString gives "" for a NULL column, so every box shows the new record and no
+            // value of the old record stays behind.
             try
             {
-                positionTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 1]);
-                companyTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 2]);
-                quantityTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 3]);
-                drawTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 4]);
-                dateTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 5]);
-                boxnumTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 6]);
-                demoTextBox.Text = Conversions.ToString(datumDG[datumDG.CurrentRowIndex, 7]);
+                positionTextBox.Text = Convert.ToString(datumDG[datumDG.CurrentRowIndex, 1]);
+                companyTextBox.Text = Convert.ToString(datumDG[datumDG.CurrentRowIndex, 2]);
+                quantityTextBox.Text = Convert.ToString(datumDG[datumDG.CurrentRowIndex, 3]);
+                drawTextBox.Text = Convert.ToString(datumDG[datumDG.CurrentRowIndex, 4]);
+                dateTextBox.Text = Convert.ToString(datumDG[datumDG.CurrentRowIndex, 5]);
+                boxnumTextBox.Text = Convert.ToString(datumDG[datumDG.CurrentRowIndex, 6]);
+                demoTextBox.Text = Convert.ToString(datumDG[datumDG.CurrentRowIndex, 7]);
             }
             catch (Exception)
             {
@@ -735,8 +735,12 @@ namespace mibevex
                 // the one just before, so duplicates are dropped only if equal names sit next to
                 // each other. That holds for rows ordered by 公司, as the designer SELECT returns
                 // them.
-                string strBrand = Strings.Trim(Conversions.ToString(datumDG[0, 2]));
-                companyComboBox.Items.Add(strBrand);
+                string strBrand = "";
+                if (DataSet11.入库表.Rows.Count > 0)
+                {
+                    strBrand = Strings.Trim(Conversions.ToString(datumDG[0, 2]));
+                    companyComboBox.Items.Add(strBrand);
+                }
                 // For example, 5 rows give j = 4, so the loop compares rows 1 to 4, and row 0 has
                 // already been added.
                 int j = checked(DataSet11.入库表.Rows.Count - 1);
@@ -779,8 +783,8 @@ namespace mibevex
             if (Operators.CompareString(Strings.Trim(this.companyComboBox.Text), "All", false) == 0 & Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) == 0)
             {
                 // CommandText is replaced here and stays replaced, so later fills through this
-                // adapter use the last query text rather than the designer's ordered SELECT.
-                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表";
+                // adapter use the last query text, which keeps the designer's order by 公司.
+                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表 order by 公司";
                 // The dataset is cleared before filling, so the grid shows only this query's rows
                 // instead of adding them to the old ones.
                 DataSet11.Clear();
@@ -790,7 +794,7 @@ namespace mibevex
             }
             if (!(Operators.CompareString(Strings.Trim(this.companyComboBox.Text), "All", false) == 0) & Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) == 0)
             {
-                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表 where 公司 LIKE ?";
+                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表 where 公司 LIKE ? order by 公司";
                 // Wraps the value for a contains-match. For example, "AB" becomes "%AB%".
                 OdbcSelectCommand1.Parameters.AddWithValue("公司", "%" + Strings.Trim(this.companyComboBox.Text) + "%");
                 DataSet11.Clear();
@@ -800,7 +804,7 @@ namespace mibevex
             }
             if (!(Operators.CompareString(Strings.Trim(this.companyComboBox.Text), "All", false) == 0) & !(Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) == 0))
             {
-                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表 where 公司 like ? and 图号 like ?";
+                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表 where 公司 like ? and 图号 like ? order by 公司";
                 // Parameters are added in the same order as the placeholders: company first, then
                 // drawing number.
                 OdbcSelectCommand1.Parameters.AddWithValue("公司", "%" + Strings.Trim(this.companyComboBox.Text) + "%");
@@ -812,7 +816,7 @@ namespace mibevex
             }
             if (Operators.CompareString(Strings.Trim(this.companyComboBox.Text), "All", false) == 0 & !(Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) == 0))
             {
-                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表 where  图号 like ?";
+                OdbcSelectCommand1.CommandText = "SELECT * FROM 入库表 where  图号 like ? order by 公司";
                 OdbcSelectCommand1.Parameters.AddWithValue("图号", "%" + Strings.Trim(this.querydrawTextBox.Text) + "%");
                 DataSet11.Clear();
                 OdbcConnection1.Open();
@@ -849,10 +853,16 @@ namespace mibevex
                 OdbcInsertCommand1.Parameters["柜号"].Value = boxnumTextBox.Text;
                 OdbcInsertCommand1.Parameters["备注"].Value = demoTextBox.Text;
                 OdbcConnection1.Open();
-                // The new row is written straight to the database and not added to DataSet11. The
-                // grid shows it only after the next query.
-                OdbcDataAdapter1.InsertCommand.ExecuteNonQuery();
-                OdbcConnection1.Close();
+                try
+                {
+                    // The new row is written straight to the database and not added to DataSet11. The
+                    // grid shows it only after the next query.
+                    OdbcDataAdapter1.InsertCommand.ExecuteNonQuery();
+                }
+                finally
+                {
+                    OdbcConnection1.Close();
+                }
             }
             else
             {
@@ -896,19 +906,32 @@ namespace mibevex
                 OdbcInsertCommand2.Parameters.AddWithValue("借用时间", Conversions.ToString(System.DateTime.Now));
                 OdbcInsertCommand2.Parameters.AddWithValue("备注", demoTextBox.Text);
                 OdbcConnection1.Open();
-                // The log row is written first, and the stock decrement runs afterwards on a
-                // separate open and close. If the second step fails, the loan is logged but the
-                // count is unchanged.
-                OdbcDataAdapter2.InsertCommand.ExecuteNonQuery();
-                OdbcConnection1.Close();
+                try
+                {
+                    // The log row is written first, and the stock decrement runs afterwards on a
+                    // separate open and close. If the second step fails, the loan is logged but the
+                    // count is unchanged.
+                    OdbcDataAdapter2.InsertCommand.ExecuteNonQuery();
+                }
+                finally
+                {
+                    OdbcConnection1.Close();
+                }
                 // Decrements in SQL from the stored value rather than from the box, for the record
-                // whose 编号 is in numTextBox. Neither the box nor the grid is refreshed afterwards.
+                // whose 编号 is in numTextBox. The box is lowered by one afterwards; the grid is not refreshed.
                 OdbcUpdateCommand1.CommandText = "UPDATE  入库表 SET 数量=数量-1 WHERE 编号=?";
                 OdbcUpdateCommand1.Parameters.Clear();
                 OdbcUpdateCommand1.Parameters.AddWithValue("编号", numTextBox.Text);
                 OdbcConnection1.Open();
-                OdbcDataAdapter1.UpdateCommand.ExecuteNonQuery();
-                OdbcConnection1.Close();
+                try
+                {
+                    OdbcDataAdapter1.UpdateCommand.ExecuteNonQuery();
+                }
+                finally
+                {
+                    OdbcConnection1.Close();
+                }
+                quantityTextBox.Text = Conversions.ToString(Conversion.Val(quantityTextBox.Text) - 1.0);
 			}
 			else
 			{
@@ -925,8 +948,12 @@ namespace mibevex
                 companyComboBox.Items.Clear();
                 companyComboBox.Items.Add("All");
                 int i;
-                string strBrand = Strings.Trim(Conversions.ToString(datumDG[0, 2]));
-                companyComboBox.Items.Add(strBrand);
+                string strBrand = "";
+                if (DataSet11.入库表.Rows.Count > 0)
+                {
+                    strBrand = Strings.Trim(Conversions.ToString(datumDG[0, 2]));
+                    companyComboBox.Items.Add(strBrand);
+                }
                 int j = checked(DataSet11.入库表.Rows.Count - 1);
                 for (i = 1; i <= j; i = checked(i + 1))
                 {
