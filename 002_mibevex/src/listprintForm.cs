@@ -698,16 +698,16 @@ namespace mibevex
                             NewLateBinding.LateCall(commfuncModule.xlSheet.Rows[row, RuntimeHelpers.GetObjectValue(Missing.Value)], null, "select", new object[0], null, null, null, true);
                             if (!(Operators.CompareString(partName, "小计", false) == 0 | Operators.CompareString(partName, "合计", false) == 0 | Operators.CompareString(partName, "总计", false) == 0 | Operators.CompareString(partName, "", false) == 0))
                             {
-                                // ToShort throws for a cell that is not numeric or that falls
-                                // outside the short range. Nothing here catches it, and Excel is
-                                // left open.
-                                quantity = Conversions.ToShort(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[row, (int)quantityColumn], null, "value", new object[0], null, null, null));
-                                if (double.IsNaN(quantity))
+                                // A cell that is not numeric or that falls outside the short
+                                // range is reported and ends the scan. An empty cell counts as 0.
+                                object quantityValue = NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[row, (int)quantityColumn], null, "value", new object[0], null, null, null);
+                                if (quantityValue != null && (!Information.IsNumeric(quantityValue) || Math.Round(Conversions.ToDouble(quantityValue)) < short.MinValue || Math.Round(Conversions.ToDouble(quantityValue)) > short.MaxValue))
                                 {
                                     commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61472, 0);
-                                    Interaction.MsgBox(Conversions.ToDouble("第") + row + Conversions.ToDouble("行有非法数字，请核实！"));
+                                    Interaction.MsgBox("第" + row + "行有非法数字，请核实！");
                                     break;
                                 }
+                                quantity = Conversions.ToShort(quantityValue);
                                 // Items are stored as "quantity:name:col9:col3:col10" with the
                                 // quantity padded to 4 characters. The print handlers split on ":"
                                 // and use field 0 as the count and field 1 as the drawing name. A
@@ -920,6 +920,8 @@ namespace mibevex
                 }
                 catch (Exception)
                 {
+                    document.Close(false, Missing.Value);
+                    return "";
                 }
                 // The drawing is closed without saving, so the stamped numbers, the bubbles and
                 // any inserted template never reach the file on disk.
@@ -934,7 +936,7 @@ namespace mibevex
             }
             // The search goes depth first. Subfolders are searched only when the drawing is not in
             // this folder, and the first match anywhere wins.
-            string[] directories = Directory.GetDirectories(path);
+            string[] directories = Directory.Exists(path) ? Directory.GetDirectories(path) : new string[0];
             foreach (string subPath in directories)
             {
                 path = PrintDWGFile(subPath, DwgName, pages);
@@ -1150,7 +1152,7 @@ namespace mibevex
                 Application.DoEvents();
                 return path;
             }
-            string[] directories = Directory.GetDirectories(path);
+            string[] directories = Directory.Exists(path) ? Directory.GetDirectories(path) : new string[0];
             foreach (string subPath in directories)
             {
                 // Every title-block value is passed down unchanged, so the drawing found in any
@@ -1380,13 +1382,15 @@ namespace mibevex
                 }
                 catch (Exception)
                 {
+                    document.Close(false, Missing.Value);
+                    return "";
                 }
                 document.Close(false, Missing.Value);
                 // Pending window messages are processed so the form repaints between drawings.
                 Application.DoEvents();
                 return path;
             }
-            string[] directories = Directory.GetDirectories(path);
+            string[] directories = Directory.Exists(path) ? Directory.GetDirectories(path) : new string[0];
             foreach (string subPath in directories)
             {
                 // A recursive call gets the same template. The first folder that returns a
@@ -1520,13 +1524,15 @@ namespace mibevex
                 }
                 catch (Exception)
                 {
+                    document.Close(false, Missing.Value);
+                    return "";
                 }
                 document.Close(false, Missing.Value);
                 // Pending window messages are processed so the form repaints between drawings.
                 Application.DoEvents();
                 return path;
             }
-            string[] directories = Directory.GetDirectories(path);
+            string[] directories = Directory.Exists(path) ? Directory.GetDirectories(path) : new string[0];
             foreach (string subPath in directories)
             {
                 // Subfolders are searched in the order GetDirectories returns them, and the first
