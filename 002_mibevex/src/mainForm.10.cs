@@ -259,7 +259,8 @@ namespace mibevex
 
                 cadApp.Preferences.Display.GraphicsWinModelBackgrndColor = savecolor;
 
-                StreamWriter sw = new StreamWriter("tmp.txt");
+                using (StreamWriter sw = new StreamWriter("tmp.txt"))
+                {
                 sw.WriteLine("共成功转换CAD图纸文件：" + Conversion.Str(totals) + " 个！");
 
                 if (enums > 0)
@@ -283,6 +284,7 @@ namespace mibevex
                 }
 
                 sw.Close();
+                }
 
                 Interaction.Shell("notepad tmp.txt", AppWinStyle.NormalFocus, false, -1);
 
@@ -400,7 +402,8 @@ namespace mibevex
 
                 cadApp.Preferences.Display.GraphicsWinModelBackgrndColor = savecolor;
 
-                StreamWriter sw = new StreamWriter("tmp.txt");
+                using (StreamWriter sw = new StreamWriter("tmp.txt"))
+                {
                 sw.WriteLine("共成功转换CAD图纸文件：" + Conversion.Str(totals) + " 个！");
 
                 if (enums > 0)
@@ -422,6 +425,7 @@ namespace mibevex
                 }
 
                 sw.Close();
+                }
 
                 Interaction.Shell("notepad tmp.txt", AppWinStyle.NormalFocus, false, -1);
 
@@ -480,7 +484,8 @@ namespace mibevex
                 {
                     if (file.ToUpper().EndsWith(".NCP"))
                     {
-                        sr = new StreamReader(file, System.Text.Encoding.Default);
+                        using (sr = new StreamReader(file, System.Text.Encoding.Default))
+                        {
 
                         aline = Strings.Trim(sr.ReadLine());
                         // A file is processed only when its first trimmed line is "%"; any other
@@ -615,10 +620,9 @@ namespace mibevex
                                             arc1.color = ACAD_COLOR.acYellow;
                                         }
 
-                                        // The inner loop ends only at the closing Part tag; a file
-                                        // ending before it makes ReadLine return null and Trim
-                                        // yields an empty string, so the loop never ends.
-                                        if (aline.IndexOf("(</Part>)") >= 0)
+                                        // The inner loop ends at the closing Part tag, or at the
+                                        // end of the file when that tag is missing.
+                                        if (aline.IndexOf("(</Part>)") >= 0 || sr.Peek() == -1)
                                         {
                                             break;
                                         }
@@ -689,6 +693,7 @@ namespace mibevex
 
                             cadDoc.SaveAs(aline, AcSaveAsType.acR2004_dwg, System.Reflection.Missing.Value);
                             cadDoc.Close();
+                        }
                         }
                     }
 
