@@ -20,11 +20,11 @@ namespace mibevex
                 object sList2;
                 string tmpStr = null;
                 string FileName;
-                // The block arrays hold at most 1001 distinct block names, indexes 0 to 1000.
+                // The block arrays start with room for 1001 distinct block names and grow when full.
                 string[] blkStr = new string[1000 + 1];
                 string[] blkNum2s = new string[1000 + 1];
                 string[] blkFil = new string[1000 + 1];
-                // This holds at most 201 texts that contain both "板号" and "数切".
+                // This starts with room for 201 texts that contain both "板号" and "数切" and grows when full.
                 string[] blkFil2str = new string[200 + 1];
                 // The -1 means the list is empty; the index of the last filled slot is kept here.
                 int blkFil2num = -1;
@@ -56,6 +56,8 @@ namespace mibevex
 
                     // A new CAD instance is started on every run and quit at the end.
                     AcApp = new AutoCAD.AcadApplicationClass();
+                    try
+                    {
                     AcApp.Visible = true;
                     commfuncModule.SendMessage((int)AcApp.HWND, 274, 61488, 0);
 
@@ -192,6 +194,12 @@ namespace mibevex
                             if (j1 > blkNum)
                             {
                                 blkNum = j1;
+                                if (blkNum >= blkStr.Length)
+                                {
+                                    Array.Resize(ref blkStr, blkStr.Length * 2);
+                                    Array.Resize(ref blkNum2s, blkStr.Length);
+                                    Array.Resize(ref blkFil, blkStr.Length);
+                                }
                                 blkStr[blkNum] = tmpStr;
                                 blkNum2s[blkNum] = Conversions.ToString(1);
                                 blkFil[blkNum] = commfuncModule.delNameFont(sTxt.Replace(" ", ""));
@@ -209,6 +217,8 @@ namespace mibevex
 							}, null, null, null), 0, false))))
                             {
                                 blkFil2num = blkFil2num + 1;
+                                if (blkFil2num >= blkFil2str.Length)
+                                    Array.Resize(ref blkFil2str, blkFil2str.Length * 2);
                                 blkFil2str[blkFil2num] = Conversions.ToString(NewLateBinding.LateGet(cBlk.Item(i), null, "textstring", new object[0], null, null, null));
                             }
                         }
@@ -250,6 +260,12 @@ namespace mibevex
 						}, null, null, false, true);
                     }
 
+                    }
+                    catch
+                    {
+                        try { AcApp.Quit(); } catch { }
+                        throw;
+                    }
                     // Closing without saving throws away the explodes and deletes made above.
                     // Failures on close or quit are ignored, so the sheet still gets saved.
                     try
