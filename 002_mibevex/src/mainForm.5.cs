@@ -103,6 +103,7 @@ namespace mibevex
 			int nPath;
 			bool b;
 			bool enumOk;
+			int oldCounts;
 			if (OpenFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				try
@@ -147,7 +148,7 @@ namespace mibevex
 
 					// Contours are stored from index 1 and slot 0 is never used, so the array of
 					// 51 holds at most 50 contours. A drawing with more contours runs past the
-					// end, and the exception is swallowed by the catch below.
+					// end, and the exception is reported by the catch below.
 					nPath = 0;
 					do
 					{
@@ -159,6 +160,7 @@ namespace mibevex
 						do
 						{
 							enumOk = false;
+							oldCounts = contours[nPath].counts;
 							int loopTo = checked(mblock.Count - 1);
 							for (i = 0; i <= loopTo; i++)
 							{
@@ -176,7 +178,7 @@ namespace mibevex
 									}
 								}
 							}
-						} while (!enumOk && !contours[nPath].isClosed);
+						} while (!enumOk && !contours[nPath].isClosed && contours[nPath].counts > oldCounts);
 
 						// Start another contour only while some entity of a known line type is
 						// still unclaimed. Untyped (cadUn) entities never start a new contour.
@@ -230,9 +232,9 @@ namespace mibevex
 				}
 				catch (System.Exception exp)
                 {
-					// Any failure, including a contour overflow, is silently dropped here with no
-					// message to the user.
+					// Any failure, including a contour overflow, is reported to the user here.
 					ProjectData.SetProjectError(exp);
+					Interaction.MsgBox("转换失败！！！" + exp.ToString(), MsgBoxStyle.Critical, null);
 					ProjectData.ClearProjectError();
                 }
             }
@@ -398,6 +400,7 @@ namespace mibevex
 				int nPath;
 				bool b;
 				bool enumOk;
+				int oldCounts;
 				int YseW;
 				// Clear away everything that is not on layer "0", and all raster images, before
 				// the contours are traced. The scan restarts after each delete for the same reason
@@ -446,6 +449,7 @@ namespace mibevex
 					do
 					{
 						enumOk = false;
+						oldCounts = contours[nPath].counts;
 						int loopTo = checked(mblock.Count - 1);
 						for (i = 0; i <= loopTo; i++)
 						{
@@ -460,7 +464,7 @@ namespace mibevex
 							}
 						}
 
-					} while (!enumOk && !contours[nPath].isClosed);
+					} while (!enumOk && !contours[nPath].isClosed && contours[nPath].counts > oldCounts);
 					b = true;
 					int loopTo1 = checked(mblock.Count - 1);
 					for (i = 0; i <= loopTo1; i++)
@@ -505,7 +509,7 @@ namespace mibevex
 					contours[i] = null;
 				}
 				cadApp.ZoomExtents();
-				commfuncModule.SendMessage(checked((int)cadApp.HWND), 274, 61536, 0);
+				commfuncModule.SendMessage(checked((int)cadApp.HWND), 274, 61472, 0);
 				// Removes the last four characters of the name, which are assumed to be the ".dwg"
 				// extension, so SaveAs writes the DXF file beside the drawing.
 				docName = cadDoc.Path + "\\" + cadDoc.Name.Substring(0, checked(cadDoc.Name.Length - 4));
@@ -669,6 +673,7 @@ namespace mibevex
 				{
                     try
                     {
+						cadDoc = null;
 						cadDoc = cadApp.Documents.Open(fName, Missing.Value, Missing.Value);
 						if (commfuncModule.m_jpgHeight > 0 & commfuncModule.m_jpgWidth > 0)
 						{
@@ -706,7 +711,10 @@ namespace mibevex
 						eInfo.add(fName + ":" + exp.Message);
 						ProjectData.ClearProjectError();
 					}
-					cadDoc.Close(false, Missing.Value);
+					if (cadDoc != null)
+					{
+						cadDoc.Close(false, Missing.Value);
+					}
 					StatusBarPanel1.Text = fName;
 					System.Windows.Forms.Application.DoEvents();
 				}
@@ -748,6 +756,7 @@ namespace mibevex
 				{
 					try
 					{
+						cadDoc = null;
 						cadDoc = cadApp.Documents.Open(fName, Missing.Value, Missing.Value);
 						mblock = cadDoc.Blocks.Item(0);
 						cadDoc.SelectionSets.Add("mycontour");
@@ -823,8 +832,11 @@ namespace mibevex
 
 					// The DXF is saved even when processing failed partway, so it can hold a
 					// half-converted drawing.
-					cadDoc.SaveAs(fName.Substring(0, checked(fName.Length - 4)), AutoCAD.AcSaveAsType.ac2004_dxf, Missing.Value);
-					cadDoc.Close(false, Missing.Value);
+					if (cadDoc != null)
+					{
+						cadDoc.SaveAs(fName.Substring(0, checked(fName.Length - 4)), AutoCAD.AcSaveAsType.ac2004_dxf, Missing.Value);
+						cadDoc.Close(false, Missing.Value);
+					}
 					StatusBarPanel1.Text = fName;
 					System.Windows.Forms.Application.DoEvents();
 				}
