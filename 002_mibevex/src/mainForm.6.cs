@@ -42,6 +42,7 @@ namespace mibevex
                 // and are not counted as failures.
                 if (((filename.ToUpper().EndsWith(".DWG")) && (filename.IndexOf(" ") < 0)))
                 {
+                    cadDoc = null;
                     try
                     {
                         cadDoc = cadApp.Documents.Open(filename);
@@ -133,9 +134,18 @@ namespace mibevex
                         eInfo.add(filename + ":" + ex.Message);
                     }
                     // Substring drops the 4-character ".dwg"; SaveAs then adds its own DXF
-                    // extension. cadDoc would still be the previous document if Open threw.
-                    cadDoc.SaveAs(filename.Substring(0, filename.Length - 4), AutoCAD.AcSaveAsType.ac2004_dxf);
-                    cadDoc.Close(false);
+                    // extension. cadDoc is null if Open threw.
+                    if (cadDoc != null)
+                    {
+                        try
+                        {
+                            cadDoc.SaveAs(filename.Substring(0, filename.Length - 4), AutoCAD.AcSaveAsType.ac2004_dxf);
+                        }
+                        finally
+                        {
+                            cadDoc.Close(false);
+                        }
+                    }
 
                     StatusBarPanel1.Text = filename;
                     Application.DoEvents();
@@ -175,6 +185,7 @@ namespace mibevex
             {
                 if ((filename.ToUpper().EndsWith(".DWG")))
                 {
+                    cadDoc = null;
                     try
                     {
                         cadDoc = cadApp.Documents.Open(filename);
@@ -293,7 +304,8 @@ namespace mibevex
                     {
                         Interaction.MsgBox("转换  " + filename + "  失败！！！" + ex.ToString(), MsgBoxStyle.Critical);
                     }
-                    cadDoc.Close(false);
+                    if (cadDoc != null)
+                        cadDoc.Close(false);
                     StatusBarPanel1.Text = filename;
                     Application.DoEvents();
                 }
@@ -322,6 +334,7 @@ namespace mibevex
             {
                 if ((filename.ToUpper().EndsWith(".DWG")))
                 {
+                    cadDoc = null;
                     try
                     {
                         cadDoc = cadApp.Documents.Open(filename);
@@ -338,8 +351,11 @@ namespace mibevex
                         efilestr[enums] = filename;
                         enums = enums + 1;
                     }
-                    cadDoc.SaveAs(filename.Substring(0, filename.Length - 4), AutoCAD.AcSaveAsType.ac2004_dxf);
-                    cadDoc.Close(false);
+                    if (cadDoc != null)
+                    {
+                        cadDoc.SaveAs(filename.Substring(0, filename.Length - 4), AutoCAD.AcSaveAsType.ac2004_dxf);
+                        cadDoc.Close(false);
+                    }
                     StatusBarPanel1.Text = filename;
                     Application.DoEvents();
                 }
@@ -369,10 +385,11 @@ namespace mibevex
             files = Directory.GetFiles(path);
             foreach (string filename in files)
             {
-                // IndexOf <= 0 skips "_fc" outputs from earlier runs, but a path that starts with
+                // IndexOf <= 0 skips "_fc" outputs from earlier runs, but a name that starts with
                 // "_fc" is still processed.
-                if ((filename.ToUpper().EndsWith(".DWG") && (filename.IndexOf("_fc") <= 0)))
+                if ((filename.ToUpper().EndsWith(".DWG") && (Path.GetFileName(filename).IndexOf("_fc") <= 0)))
                 {
+                    cadDoc = null;
                     try
                     {
                         cadDoc = cadApp.Documents.Open(filename);
@@ -453,7 +470,8 @@ namespace mibevex
                     {
                         Interaction.MsgBox("转换  " + filename + "  失败！！！" + ex.ToString(), MsgBoxStyle.Critical);
                     }
-                    cadDoc.Close(false);
+                    if (cadDoc != null)
+                        cadDoc.Close(false);
                     StatusBarPanel1.Text = filename;
                     Application.DoEvents();
                 }
@@ -514,8 +532,9 @@ namespace mibevex
             files = Directory.GetFiles(path);
             foreach (string filename in files)
             {
-                if ((filename.ToUpper().EndsWith(".DWG") && (filename.IndexOf("_fc") <= 0)))
+                if ((filename.ToUpper().EndsWith(".DWG") && (Path.GetFileName(filename).IndexOf("_fc") <= 0)))
                 {
+                    cadDoc = null;
                     try
                     {
                         cadDoc = cadApp.Documents.Open(filename);
@@ -664,7 +683,8 @@ namespace mibevex
                     {
                         Interaction.MsgBox("转换  " + filename + "  失败！！！" + ex.ToString(), MsgBoxStyle.Critical);
                     }
-                    cadDoc.Close(false);
+                    if (cadDoc != null)
+                        cadDoc.Close(false);
                     StatusBarPanel1.Text = filename;
                     Application.DoEvents();
                 }
