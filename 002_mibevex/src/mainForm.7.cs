@@ -39,10 +39,13 @@ namespace mibevex
 			files = Directory.GetFiles(path);
 			foreach (string tempLoopVar_fileName in files) {
 				fileName = tempLoopVar_fileName;
-				if (fileName.ToUpper().EndsWith(".DWG")  &  (fileName.IndexOf("_fc")) <= 0) {
+				if (fileName.ToUpper().EndsWith(".DWG")  &  (Path.GetFileName(fileName).IndexOf("_fc")) <= 0) {
+					cadDoc = null;
 					try {
 						cadDoc = cadApp.Documents.Open(fileName,System.Reflection.Missing.Value,System.Reflection.Missing.Value);
 						cntss = 0;
+						P1 = new double[3];
+						P2 = new double[3];
 						blk = cadDoc.Blocks.Item(0);
 						for (i = 0; i <= blk.Count - 1; i++) {
 							bentity = blk.Item(i);
@@ -128,7 +131,9 @@ namespace mibevex
 					}
 					// The source document is always closed without saving, whether or not the
 					// conversion failed. Only the "_fc" copy is written.
-					cadDoc.Close(false,System.Reflection.Missing.Value);
+					if (cadDoc != null) {
+						cadDoc.Close(false,System.Reflection.Missing.Value);
+					}
 					StatusBarPanel1.Text = fileName;
 					// DoEvents lets the status bar repaint between files during a long batch.
 					System.Windows.Forms.Application.DoEvents();
@@ -178,22 +183,26 @@ namespace mibevex
 				// The summary goes to tmp.txt in the working directory and is shown in Notepad.
 				// Each run overwrites the file.
 				StreamWriter SC = new StreamWriter("tmp.txt");
+				try {
 				SC.WriteLine("共成功转换CAD图纸文件：" + Conversion.Str(totals) + " 个！");
-                // Files listed in efilestr are reopened as their .dxf counterparts so they can be
-                // checked by hand. With no such files, a different system command is sent to the
-                // CAD window instead.
+                // Files listed in efilestr are reopened as their .dxf counterparts, where one was written,
+                // so they can be checked by hand. With no such files, a different system command is sent
+                // to the CAD window instead.
                 if(enums > 0)
                 {
                 SC.WriteLine("下列 " + Conversion.Str(enums)+ " 个文件转化失败！");
                 for(int j= 0;j<=enums - 1 ;j++)
                 {
                    SC.WriteLine(efilestr[j]);
-                   cadDoc = cadApp.Documents.Open(efilestr[j].Replace("dwg","dxf"),System.Reflection.Missing.Value,System.Reflection.Missing.Value);
+                   if (File.Exists(Path.ChangeExtension(efilestr[j], ".dxf")))
+                      cadDoc = cadApp.Documents.Open(Path.ChangeExtension(efilestr[j], ".dxf"),System.Reflection.Missing.Value,System.Reflection.Missing.Value);
                 }
                 } else {
                     commfuncModule.SendMessage((int)cadApp.HWND, 274, 61536, 0);
                 }
+				} finally {
                 SC.Close();
+				}
                 Interaction.Shell("notepad tmp.txt", AppWinStyle.NormalFocus, false, -1);
                 eInfo.display();
 			    eInfo.Clear();
@@ -500,7 +509,7 @@ namespace mibevex
                     commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
                     for (int j = 0; j <= enums - 1; j++)
                     {
-                        cadDoc = cadApp.Documents.Open(efilestr[j].Replace("dwg", "dxf"), System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                        cadDoc = cadApp.Documents.Open(Path.ChangeExtension(efilestr[j], ".dxf"), System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                     }
                 }else
                 {
@@ -556,7 +565,7 @@ namespace mibevex
 		{
             int i, j, k;
             int cnt = 0;
-            // At most 101 lines can be read from the input file.
+            // The line buffer starts with room for 101 lines and grows as needed.
             string[] sst = new string[101];
 
             if (OpenFileDialog1.ShowDialog() == DialogResult.OK)
@@ -567,6 +576,10 @@ namespace mibevex
                 
                 while (tr.Peek() != -1)
                 {
+                    if (cnt == sst.Length)
+                    {
+                        Array.Resize(ref sst, sst.Length * 2);
+                    }
                     sst[cnt] = Strings.Trim(tr.ReadLine());
                     cnt++;
                 }
@@ -729,6 +742,7 @@ namespace mibevex
                     else
                     {
                         OpenFileDialog1.Title = "";
+                        commfuncModule.g_adjustDim = false;
                         return;
                     }
                     OpenFileDialog1.Title = "";
