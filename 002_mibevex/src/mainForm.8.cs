@@ -32,6 +32,7 @@ namespace mibevex
 			   string fp=file;
 			   if(fp.ToUpper().EndsWith(".DWG"))
 			   {
+				   cadDoc=null;
 				   try
 				   {
 					   string[] fullpath = fp.Split('\\', '/');
@@ -39,15 +40,14 @@ namespace mibevex
 					   // drawing name. For "D:\a\P1.dwg" with prefix "X-" it becomes "X-P1".
 					   dwgsName=fullpath[fullpath.Length-1].Substring(0,fullpath[fullpath.Length-1].Length-4);
 				       f=Path.GetDirectoryName(fp);
+				       // Prefixed names longer than 20 characters are reported through the catch
+				       // and the drawing is neither renamed nor opened.
+				       if((preName+dwgsName).Length>20)throw (new Exception("文件名超长:"+f+"\\"+preName+dwgsName+".dwg"));
 				       // The file is renamed on disk before it is opened, so every later step
 				       // works on the prefixed file.
 				       Microsoft.VisualBasic.FileSystem.Rename(fp,f+"\\"+preName+dwgsName+".dwg");
 				       fp=f+"\\"+preName+dwgsName+".dwg";
 					   dwgsName=preName+dwgsName;
-				       // Prefixed names longer than 20 characters are reported through the catch
-				       // and the drawing is not opened. The rename above has already happened by
-				       // then.
-				       if(dwgsName.Length>20)throw (new Exception("文件名超长:"+fp));
 
 					   cadDoc=cadApp.Documents.Open(fp,Type.Missing,Type.Missing); 
                   
@@ -92,7 +92,7 @@ namespace mibevex
 				   {
 					   // SaveAs has already written the changes, so closing without saving only
 					   // releases the document. This also runs after a failure.
-					   cadDoc.Close(false,Type.Missing);
+					   if(cadDoc!=null)cadDoc.Close(false,Type.Missing);
 				   }
 				   StatusBarPanel1.Text=fp;
 				   Application.DoEvents();
@@ -118,6 +118,7 @@ namespace mibevex
 		   {
 			   if(fp.ToUpper().EndsWith(".DWG"))
 			   {
+				   cadDoc=null;
 				   try
 				   {
 					   cadDoc=cadApp.Documents.Open(fp,Type.Missing,Type.Missing); 
@@ -156,7 +157,7 @@ namespace mibevex
 				   }
 				   finally
 				   {
-					   cadDoc.Close(false,Type.Missing);
+					   if(cadDoc!=null)cadDoc.Close(false,Type.Missing);
 				   }
 				   StatusBarPanel1.Text=tecName+" " +fp;
 				   Application.DoEvents();
@@ -184,6 +185,7 @@ namespace mibevex
 		   {
 			   if(fp.ToUpper().EndsWith(".DWG"))
 			   {
+				   cadDoc=null;
 				   try
 				   {
                    cadDoc=cadApp.Documents.Open(fp,Type.Missing,Type.Missing); 
@@ -326,7 +328,7 @@ namespace mibevex
                } 
                finally
                {
-                   cadDoc.Close(false,Type.Missing);
+                   if(cadDoc!=null)cadDoc.Close(false,Type.Missing);
                }
                StatusBarPanel1.Text=fp ;
                Application.DoEvents();
@@ -354,6 +356,7 @@ namespace mibevex
 			{
 				if(fp.ToUpper().EndsWith(".DWG"))
 				{
+					cadDoc=null;
 					try
 					{
 						cadDoc=cadApp.Documents.Open(fp,Type.Missing,Type.Missing); 
@@ -382,7 +385,7 @@ namespace mibevex
 					} 
 					finally
 					{
-						cadDoc.Close(false,Type.Missing); 
+						if(cadDoc!=null)cadDoc.Close(false,Type.Missing); 
 					}
 					StatusBarPanel1.Text=fp ;
 					Application.DoEvents();
