@@ -170,6 +170,8 @@ namespace mibevex
 				if(tstr.ToUpper().EndsWith(".NC") | tstr.ToUpper().EndsWith(".LST"))
 				{
 					txtr = File.OpenText(tstr);
+					try
+					{
 					
 					cadDoc = cadApp.Documents.Add("acadiso.dwt");
 					CenterPt[0] = 0.0;
@@ -194,7 +196,7 @@ namespace mibevex
 							cadDoc.Layers.Add("partname");
 							blonseg = false;
 							blontrigger = false;
-							while(true)
+							while(txtr.Peek()!=-1)
 							{
 								strbuf = Strings.Trim(txtr.ReadLine()).ToUpper();
 								//处理
@@ -358,7 +360,7 @@ namespace mibevex
 							// M30 or STOP_TEXT.
 							strsplit = strbuf.Split(',');
 							strp = strsplit[1].Substring(0,strsplit[1].Length-2);
-							while(true)
+							while(txtr.Peek()!=-1)
 							{
 								strbuf = Strings.Trim(txtr.ReadLine()).ToUpper();
 								if(strbuf.IndexOf("M30")>=0 | strbuf.IndexOf("STOP_TEXT")>=0)
@@ -369,7 +371,11 @@ namespace mibevex
 						if(txtr.Peek()==-1)
 							break;
 					}
-					txtr.Close();
+					}
+					finally
+					{
+						txtr.Close();
+					}
 					// The drawing is saved under the program file's own path.
 					cadDoc.SaveAs(tstr,AutoCAD.AcSaveAsType.ac2004_dwg,Type.Missing);
 					cadDoc.Close(Type.Missing,Type.Missing);
@@ -410,7 +416,8 @@ namespace mibevex
 			PgressBar.Visible = false;
 			StatusBarPanel1.Text = "   No best, only better";
 			//输出errinfo
-			strw = new StreamWriter("tmp.txt");
+			using (strw = new StreamWriter("tmp.txt"))
+			{
 			strw.WriteLine("共处理CAD图纸文件："+Microsoft.VisualBasic.Conversion.Str(totals)+ " 个！");
 			if(enums>0)
 			{
@@ -428,6 +435,7 @@ namespace mibevex
 				commfuncModule.SendMessage((int)cadApp.HWND,0x0112 ,0xf060 ,0);
 			}
 			strw.Close();
+			}
 			Interaction.Shell("notepad tmp.txt",AppWinStyle.NormalFocus,false,-1);
 			//显示err窗口
 			eInfo.display();
@@ -463,6 +471,7 @@ namespace mibevex
 				if(afile.ToUpper().EndsWith(".DWG"))
 				{
 					this.totals = (short) (this.totals+1);
+					cadDoc = null;
 					try
 					{
 						cadDoc = cadApp.Documents.Open(afile,Type.Missing,Type.Missing);
@@ -500,8 +509,11 @@ namespace mibevex
 					}
 					// The document is saved and closed whether or not processing threw, so partial
 					// results are kept.
-					cadDoc.Save();
-					cadDoc.Close(true,Type.Missing);
+					if(cadDoc != null)
+					{
+						cadDoc.Save();
+						cadDoc.Close(true,Type.Missing);
+					}
 					this.StatusBarPanel1.Text = afile;
 					// Lets the form repaint and show the current file during the long walk.
 					System.Windows.Forms.Application.DoEvents();
