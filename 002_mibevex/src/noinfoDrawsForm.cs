@@ -261,6 +261,11 @@ namespace mibevex
 				Interaction.MsgBox("请升级到最新版的程序！", MsgBoxStyle.Information, "易构套件");
 				return;
 			}
+			if (Operators.CompareString(this.userDrawsDirTextBox.Text, "", false) == 0)
+			{
+				Interaction.MsgBox("请选择图纸目录！", MsgBoxStyle.Information, "易构套件");
+				return;
+			}
             // Saves the template path before the run, so it is kept even if the run stops early.
             commfuncModule.writeXml(commfuncModule.configFileName, "listmodelpath", this.listmodelTextBox.Text);
 			try
@@ -399,7 +404,7 @@ namespace mibevex
 				{
 					// Only .dwg files whose name has no "_fc" from the second character on are
 					// measured.
-					if (fileName.ToUpper().EndsWith(".DWG") & fileName.IndexOf("_fc") < 1)
+					if (fileName.ToUpper().EndsWith(".DWG") & Path.GetFileName(fileName).IndexOf("_fc") < 1)
 					{
 						if (acadApp == null)
 						{
@@ -863,7 +868,7 @@ namespace mibevex
 			try
 			{
 				// The sheet is saved as "<title>.xls" in the save folder. A file of that name is
-				// deleted first, and any error while saving is dropped without a message.
+				// deleted first, and any error while saving is shown in a message.
 				string savePath = this.listSaveTextBox.Text + "\\" + this.listtitleTextBox.Text + ".xls";
 				if (File.Exists(savePath))
 				{
@@ -874,6 +879,7 @@ namespace mibevex
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
+				Interaction.MsgBox(ex.Message, MsgBoxStyle.Exclamation, "易构套件");
 				ProjectData.ClearProjectError();
 			}
 			// Lists every part that failed, after the sheet has been saved.
