@@ -402,6 +402,11 @@ namespace mibevex
                         }
                     }
                 } while (true);
+                if (indexRow == 0)
+                {
+                    Interaction.MsgBox("计划文件" + this.planExlTextBox.Text + "第2行未找到“数量”列！", MsgBoxStyle.OkOnly, null);
+                    return;
+                }
             }
             else
             {
@@ -424,10 +429,19 @@ namespace mibevex
                         fs = new FileStream(filename, FileMode.Open);
                         BinaryWriter bw = new BinaryWriter(fs);
                         BinaryReader br = new BinaryReader(fs);
+                        try
+                        {
                         // The quantity lives at byte offset 144 of the part file as an 8-byte
                         // double.
                         bw.Seek(144, SeekOrigin.Begin);
-                        indexNumber = Conversions.ToDouble((object)commfuncModule.xlSheet.Cells[i, indexRow].value);
+                        try
+                        {
+                            indexNumber = Conversions.ToDouble((object)commfuncModule.xlSheet.Cells[i, indexRow].value);
+                        }
+                        catch (InvalidCastException)
+                        {
+                            indexNumber = double.NaN;
+                        }
                         // A NaN quantity stops the whole run. The file is closed without that
                         // value being written.
                         if (!double.IsNaN(indexNumber))
@@ -486,6 +500,11 @@ namespace mibevex
                             bw.Close();
                             fs.Close();
                             break;
+                        }
+                        }
+                        finally
+                        {
+                            fs.Close();
                         }
                     }
                     else
