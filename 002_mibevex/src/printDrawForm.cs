@@ -654,12 +654,24 @@ namespace mibevex
 				}
 				catch (Exception ex) {
 					// On the first call cadApp is null, so Open throws and a visible AutoCAD
-					// instance is started, then the open is retried. If the retry fails, the
-					// exception reaches the button handler.
-					cadApp = new AutoCAD.AcadApplicationClass();
-					cadApp.Visible = true;
-					aDoc = cadApp.Documents.Open(pDwgFileName);
+					// instance is started, as when the earlier one no longer answers; then the
+					// open is retried. If it still fails, the error is shown and the part is left
+					// unprinted.
+					try {
+						try { cadApp.Visible = true; }
+						catch (Exception) {
+							cadApp = new AutoCAD.AcadApplicationClass();
+							cadApp.Visible = true;
+						}
+						aDoc = cadApp.Documents.Open(pDwgFileName);
+					}
+					catch (Exception openEx) {
+						VB.Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+						return "";
+					}
 				}
+				VBA = default(VB.VariantType);
+				bool plotVarSaved = false;
 
                 try
                 {
@@ -813,6 +825,7 @@ namespace mibevex
                         VBA = (VB.VariantType)Conversions.ToInteger(aDoc.GetVariable("BACKGROUNDPLOT"));
 
                         aDoc.SetVariable("BACKGROUNDPLOT", 0);
+                        plotVarSaved = true;
                         aDoc.ActiveLayout.ConfigName = printerComboBox.Text; //选择打印机
                         // The first-article window comes from the "首件检验边框" frame found in the pass
                         // above. If no such frame exists, both corners stay at 0,0.
@@ -846,10 +859,17 @@ namespace mibevex
                             aDoc.Plot.PlotToDevice();
                         }
                         aDoc.SetVariable("BACKGROUNDPLOT", VBA);
+                        plotVarSaved = false;
                     }
                 } catch (Exception ex)
                 {
-
+                    if (plotVarSaved)
+                    {
+                        aDoc.SetVariable("BACKGROUNDPLOT", VBA);
+                    }
+                    aDoc.Close(false);
+                    VB.Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
+                    return "";
                 }
                 // The drawing is closed without saving, so its placeholder texts stay unchanged on
                 // disk for the next run.
@@ -862,8 +882,8 @@ namespace mibevex
 			else {
 				// If the file is not in this folder, the subfolders are searched depth-first and
 				// the first hit stops the search. An empty result means the name was found nowhere
-				// below path. GetDirectories throws if path does not exist.
-				dirs = System.IO.Directory.GetDirectories(path);
+				// below path, or a path that does not exist.
+				dirs = System.IO.Directory.Exists(path) ? System.IO.Directory.GetDirectories(path) : new string[0];
 				jITPrintDWGFile = "";
 				foreach (string dir in dirs) {
 					path = JITPrintDWGFile(dir, DwgName, pages, modelfile);
@@ -1003,14 +1023,16 @@ namespace mibevex
                     }
                 } catch (Exception ex)
                 {
-
+                    aDoc.Close(false);
+                    VB.Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
+                    return "";
                 }
                 aDoc.Close(false);
                 System.Windows.Forms.Application.DoEvents();
                 pdwgFile = path;
 			}
 			else {
-				dirs = System.IO.Directory.GetDirectories(path);
+				dirs = System.IO.Directory.Exists(path) ? System.IO.Directory.GetDirectories(path) : new string[0];
 				pdwgFile = "";
 				foreach (string dir in dirs) {
 					path = PrintDWGFile(dir, DwgName, pages);
@@ -1154,14 +1176,16 @@ namespace mibevex
                 
                 }catch (Exception ex)
                 {
-
+                    aDoc.Close(false);
+                    VB.Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
+                    return "";
                 }
                 aDoc.Close(false);
                 System.Windows.Forms.Application.DoEvents();
 				pdwgFile = path;
 			}
 			else {
-				dirs = System.IO.Directory.GetDirectories(path);
+				dirs = System.IO.Directory.Exists(path) ? System.IO.Directory.GetDirectories(path) : new string[0];
 				pdwgFile = "";
 				foreach (string dir in dirs) {
 					path = PrintFCDWGFile(dir, DwgName, pages);
@@ -1226,8 +1250,8 @@ namespace mibevex
 				for (i = 0; i <= checked(_with2.CheckedItems.Count - 1); i++)
 				{
 					// A nest file is used only if a checked list entry, which holds its bare file
-					// name, appears after position 0 of its full path.
-					if (dFile.IndexOf(Convert.ToString(_with2.CheckedItems[i])) > 0)
+					// name, equals the file name of its full path.
+					if (string.Equals(System.IO.Path.GetFileName(dFile), Convert.ToString(_with2.CheckedItems[i])))
 					{
 						yfound = true;
 						break;
