@@ -690,6 +690,8 @@ namespace mibevex
 				catch (Exception ex)
 				{
 					Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
+					getdoc.Close(false);
+					return "";
 				}
 
 				// The document is closed without saving, so the template, balloons and numbers
@@ -697,7 +699,7 @@ namespace mibevex
 				getdoc.Close(false);
 				System.Windows.Forms.Application.DoEvents();
 				// The return value is the folder where the drawing was found, and callers use a
-				// non-empty result to mean success, even if plotting failed inside the try block.
+				// non-empty result to mean success; a failed plot returns "" above.
 				return path;
 			}
 			else
@@ -706,7 +708,7 @@ namespace mibevex
 				// the first hit wins; an empty return means it was not found anywhere below the
 				// path.
 				string[] alldirs;
-				alldirs = System.IO.Directory.GetDirectories(path);
+				alldirs = System.IO.Directory.Exists(path) ? System.IO.Directory.GetDirectories(path) : new string[0];
 				foreach (string onedir in alldirs)
 				{
 					path = JITPrintDWGFile(onedir, DwgName, pages, modelfile);
@@ -761,7 +763,7 @@ namespace mibevex
 					for (i = checked(cadblock.Count - 1); i >= 0; i = checked(i - 1))
 					{
 						AutoCAD.AcadEntity getent = cadblock.Item(i);
-						if (Operators.CompareString(getent.ObjectName, "AcDbPolyline", false) == 0 & Operators.CompareString(getent.Layer, "框架", false) == 0)
+						if (aa < 2 & Operators.CompareString(getent.ObjectName, "AcDbPolyline", false) == 0 & Operators.CompareString(getent.Layer, "框架", false) == 0)
 						{
 							aa = checked((short)(aa + 1));
 							var withBlock = getent;
@@ -782,7 +784,6 @@ namespace mibevex
 									bLowLeft[0] = pLowPoint[0];
 									bLowLeft[1] = pLowPoint[1];
 								}
-								break;
 							}
 							else
 							{
@@ -938,13 +939,19 @@ namespace mibevex
 							getdoc.ActiveLayout.PlotRotation = AutoCAD.AcPlotRotation.ac90degrees;
 						else
 							getdoc.ActiveLayout.PlotRotation = AutoCAD.AcPlotRotation.ac0degrees;
-						getdoc.Plot.PlotToDevice();
+						if (onlyviewCheckBox.Checked)
+							getdoc.Plot.DisplayPlotPreview(AutoCAD.AcPreviewMode.acFullPreview);
+						else
+							getdoc.Plot.PlotToDevice();
 
 						getdoc.SetVariable("BACKGROUNDPLOT", mybackgroundplot);
 					}
 				}
 				catch (Exception ex)
 				{
+					Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
+					getdoc.Close(false);
+					return "";
 				}
 
 				getdoc.Close(false);
@@ -954,7 +961,7 @@ namespace mibevex
 			else
 			{
 				string[] alldirs;
-				alldirs = System.IO.Directory.GetDirectories(path);
+				alldirs = System.IO.Directory.Exists(path) ? System.IO.Directory.GetDirectories(path) : new string[0];
 				foreach (string onedir in alldirs)
 				{
 					path = dmJITPrintDWGFile(onedir, DwgName, pages, modelfile);
@@ -1089,6 +1096,9 @@ namespace mibevex
 				}
 				catch (Exception ex)
 				{
+					Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
+					getdoc.Close(false);
+					return "";
 				}
 
 				getdoc.Close(false);
@@ -1098,7 +1108,7 @@ namespace mibevex
 			else
 			{
 				string[] alldirs;
-				alldirs = System.IO.Directory.GetDirectories(path);
+				alldirs = System.IO.Directory.Exists(path) ? System.IO.Directory.GetDirectories(path) : new string[0];
 				foreach (string onedir in alldirs)
 				{
 					path = PrintDWGFile(onedir, DwgName, pages);
@@ -1235,6 +1245,9 @@ namespace mibevex
 				}
 				catch (Exception ex)
 				{
+					Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
+					getdoc.Close(false);
+					return "";
 				}
 
 				getdoc.Close(false);
@@ -1244,7 +1257,7 @@ namespace mibevex
 			else
 			{
 				string[] alldirs;
-				alldirs = System.IO.Directory.GetDirectories(path);
+				alldirs = System.IO.Directory.Exists(path) ? System.IO.Directory.GetDirectories(path) : new string[0];
 				foreach (string onedir in alldirs)
 				{
 					path = PrintFCDWGFile(onedir, DwgName, pages);
