@@ -179,7 +179,9 @@ namespace mibevex
 				i += 1;
 				if (fileName.ToUpper().EndsWith(".JPG") & i == rndPat)
 				{
+					Image oldImage = this.productsPictureBox.Image;
 					this.productsPictureBox.Image = Image.FromFile(fileName);
+					if (oldImage != null) oldImage.Dispose();
 					return;
 				}
 			}
