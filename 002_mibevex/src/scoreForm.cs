@@ -642,7 +642,15 @@ namespace mibevex
 		}
 		private void totalScores(string path)
 		{
-			string[] files = Directory.GetFiles(path);
+			string[] files;
+			try
+			{
+				files = Directory.GetFiles(path);
+			}
+			catch (Exception)
+			{
+				return;
+			}
 			this.StatusBar1.Text = path;
 			for (int i = 0; i < files.Length; i++)
 			{
@@ -680,8 +688,8 @@ namespace mibevex
 				// also lets the buttons be clicked again while a walk is still running.
 				Application.DoEvents();
 			}
-			// Subfolders are walked after the folder's own files. Any folder the process cannot
-			// list throws out of this method, because there is no catch here.
+			// Subfolders are walked after the folder's own files. A folder whose files the process
+			// cannot list is skipped, together with everything beneath it.
 			string[] directories = Directory.GetDirectories(path);
 			for (int j = 0; j < directories.Length; j++)
 			{
@@ -748,8 +756,9 @@ namespace mibevex
 						}
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					Interaction.MsgBox("文件 " + filename + "  有问题！！！" + ex.Message, MsgBoxStyle.Critical, null);
 				}
 				if (this.ProgressBar1.Value > 96)
 				{
@@ -773,127 +782,153 @@ namespace mibevex
 		private void totalBtn_Click(object sender, EventArgs e)
 		{
 			string[] array;
-			if (this.pgCheckBox.Checked)
+			this.totalBtn.Enabled = false;
+			try
 			{
-				int num = 1;
-				this.totals = 0;
-				while (true)
+				if (this.pgCheckBox.Checked)
 				{
-					// Config keys pgpath1, pgpath2, … are read in order until the first empty
-					// value. A gap in the numbering therefore hides every later path.
-					string text = commfuncModule.readXml(commfuncModule.configFileName, "pgpath" + num.ToString());
-					if (text.Equals(""))
+					int num = 1;
+					this.totals = 0;
+					while (true)
 					{
-						break;
+						// Config keys pgpath1, pgpath2, … are read in order until the first empty
+						// value. A gap in the numbering therefore hides every later path.
+						string text = commfuncModule.readXml(commfuncModule.configFileName, "pgpath" + num.ToString());
+						if (text.Equals(""))
+						{
+							break;
+						}
+						this.totalScores(text);
+						num++;
 					}
-					this.totalScores(text);
-					num++;
+					this.scoreInfo.add("共找到切割程序" + Conversions.ToString(this.totals) + "个！");
+					this.pgTotalTextBox.Text = Conversions.ToString(this.totals);
 				}
-				this.scoreInfo.add("共找到切割程序" + Conversions.ToString(this.totals) + "个！");
-				this.pgTotalTextBox.Text = Conversions.ToString(this.totals);
-			}
-			if (this.techDataCheckBox.Checked)
-			{
-				try
+				if (this.techDataCheckBox.Checked)
 				{
-					// When the folder already exists, MkDir throws, and the catch empties the
-					// folder instead. Files left by an earlier run are thereby never counted
-					// twice.
-					FileSystem.MkDir("C:\\Documents and Settings\\user\\桌面\\报价数据\\");
-				}
-				catch (Exception)
-				{
-					array = Directory.GetFiles("C:\\Documents and Settings\\user\\桌面\\报价数据\\");
-					for (int i = 0; i < array.Length; i++)
-					{
-						string path = array[i];
-						System.IO.File.Delete(path);
-					}
-				}
-				commfuncModule.xlApp = (Microsoft.Office.Interop.Excel.Application)Interaction.CreateObject("Excel.Application", "");
-				this.partTotals = 0;
-				this.nestTotals = 0;
-				this.totals = 0;
-				int num = 1;
-				while (true)
-				{
-					string text2 = commfuncModule.readXml(commfuncModule.configFileName, "listpath" + num.ToString());
-					if (text2.Equals(""))
-					{
-						break;
-					}
-					this.totalDrawList(text2);
-					num++;
-				}
-				// 274 is WM_SYSCOMMAND and 61488 is SC_MAXIMIZE. Later, 61536 is SC_CLOSE, which
-				// closes Excel after the pass.
-				commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61488, 0);
-				// The part and nest counts come from the collected copies rather than the source
-				// folders. So they depend on the copy step above having succeeded.
-				string[] array2 = Directory.GetFiles("C:\\Documents and Settings\\user\\桌面\\报价数据\\");
-				for (int j = 0; j < array2.Length; j++)
-				{
-					string filename = array2[j];
 					try
 					{
-						commfuncModule.xlBook = commfuncModule.xlApp.Workbooks.Open(filename, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
-						commfuncModule.xlSheet = (Microsoft.Office.Interop.Excel.Worksheet)commfuncModule.xlBook.Worksheets[1];
-						commfuncModule.xlSheet.Application.Visible = true;
-						int num2 = 0;
-						// Only row 2, columns 1–20, are searched for the header "图号". A sheet
-						// without that header adds nothing to the part or nest counts.
-						for (int num3 = 1; num3 <= 20; num3++)
-						{
-							if (Operators.CompareString(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[2, num3], null, "value", new object[0], null, null, null))), "图号", false) == 0)
-							{
-								num2 = num3;
-								break;
-							}
-						}
-						if (num2 > 0)
-						{
-							commfuncModule.xlSheet.Activate();
-							int rowCount = commfuncModule.xlSheet.Rows.CurrentRegion.Rows.Count;
-							// Rows from 3 down to the end of the current region are scanned. A
-							// non-empty cell other than the marker words counts as one part, "小计"
-							// counts as one nesting group, and "合计" or "总计" ends the sheet. For
-							// example, the cells A, B, 小计, C, 合计, D give 3 parts and 1 nest, and D
-							// is never read.
-							for (int k = 3; k <= rowCount; k++)
-							{
-								string cellText = Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[k, num2], null, "value", new object[0], null, null, null)));
-								NewLateBinding.LateCall(commfuncModule.xlSheet.Rows[k, Missing.Value], null, "select", new object[0], null, null, null, true);
-								if (Operators.CompareString(cellText, "小计", false) != 0 & Operators.CompareString(cellText, "合计", false) != 0 & Operators.CompareString(cellText, "", false) != 0 & Operators.CompareString(cellText, "总计", false) != 0)
-								{
-									this.partTotals++;
-								}
-								else if (Operators.CompareString(cellText, "小计", false) == 0)
-								{
-									this.nestTotals++;
-								}
-								else if (Operators.CompareString(cellText, "合计", false) == 0 | Operators.CompareString(cellText, "总计", false) == 0)
-								{
-									break;
-								}
-							}
-						}
+						// When the folder already exists, MkDir throws, and the catch empties the
+						// folder instead. Files left by an earlier run are thereby never counted
+						// twice.
+						FileSystem.MkDir("C:\\Documents and Settings\\user\\桌面\\报价数据\\");
 					}
 					catch (Exception)
 					{
+						array = Directory.GetFiles("C:\\Documents and Settings\\user\\桌面\\报价数据\\");
+						for (int i = 0; i < array.Length; i++)
+						{
+							string path = array[i];
+							System.IO.File.Delete(path);
+						}
 					}
-					// This Close runs even when Open threw. In that case it acts on the workbook
-					// held over from the previous file.
-					commfuncModule.xlBook.Close(false, Missing.Value, Missing.Value);
+					commfuncModule.xlApp = (Microsoft.Office.Interop.Excel.Application)Interaction.CreateObject("Excel.Application", "");
+					try
+					{
+						this.partTotals = 0;
+						this.nestTotals = 0;
+						this.totals = 0;
+						int num = 1;
+						while (true)
+						{
+							string text2 = commfuncModule.readXml(commfuncModule.configFileName, "listpath" + num.ToString());
+							if (text2.Equals(""))
+							{
+								break;
+							}
+							this.totalDrawList(text2);
+							num++;
+						}
+						// 274 is WM_SYSCOMMAND and 61488 is SC_MAXIMIZE. Later, 61536 is SC_CLOSE, which
+						// closes Excel after the pass.
+						commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61488, 0);
+						// The part and nest counts come from the collected copies rather than the source
+						// folders. So they depend on the copy step above having succeeded.
+						string[] array2 = Directory.GetFiles("C:\\Documents and Settings\\user\\桌面\\报价数据\\");
+						for (int j = 0; j < array2.Length; j++)
+						{
+							string filename = array2[j];
+							commfuncModule.xlBook = null;
+							try
+							{
+								commfuncModule.xlBook = commfuncModule.xlApp.Workbooks.Open(filename, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+								commfuncModule.xlSheet = (Microsoft.Office.Interop.Excel.Worksheet)commfuncModule.xlBook.Worksheets[1];
+								commfuncModule.xlSheet.Application.Visible = true;
+								int num2 = 0;
+								// Only row 2, columns 1–20, are searched for the header "图号". A sheet
+								// without that header adds nothing to the part or nest counts.
+								for (int num3 = 1; num3 <= 20; num3++)
+								{
+									if (Operators.CompareString(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[2, num3], null, "value", new object[0], null, null, null))), "图号", false) == 0)
+									{
+										num2 = num3;
+										break;
+									}
+								}
+								if (num2 > 0)
+								{
+									commfuncModule.xlSheet.Activate();
+									int rowCount = commfuncModule.xlSheet.Rows.CurrentRegion.Rows.Count;
+									// Rows from 3 down to the end of the current region are scanned. A
+									// non-empty cell other than the marker words counts as one part, "小计"
+									// counts as one nesting group, and "合计" or "总计" ends the sheet. For
+									// example, the cells A, B, 小计, C, 合计, D give 3 parts and 1 nest, and D
+									// is never read.
+									for (int k = 3; k <= rowCount; k++)
+									{
+										string cellText = Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[k, num2], null, "value", new object[0], null, null, null)));
+										NewLateBinding.LateCall(commfuncModule.xlSheet.Rows[k, Missing.Value], null, "select", new object[0], null, null, null, true);
+										if (Operators.CompareString(cellText, "小计", false) != 0 & Operators.CompareString(cellText, "合计", false) != 0 & Operators.CompareString(cellText, "", false) != 0 & Operators.CompareString(cellText, "总计", false) != 0)
+										{
+											this.partTotals++;
+										}
+										else if (Operators.CompareString(cellText, "小计", false) == 0)
+										{
+											this.nestTotals++;
+										}
+										else if (Operators.CompareString(cellText, "合计", false) == 0 | Operators.CompareString(cellText, "总计", false) == 0)
+										{
+											break;
+										}
+									}
+								}
+							}
+							catch (Exception)
+							{
+							}
+							// The workbook is cleared before Open, so this Close is skipped when
+							// Open threw.
+							if (commfuncModule.xlBook != null)
+							{
+								commfuncModule.xlBook.Close(false, Missing.Value, Missing.Value);
+							}
+						}
+						commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61536, 0);
+						this.scoreInfo.add("共完成报价" + Conversions.ToString(this.totals) + "份,工件总数" + Conversions.ToString(this.partTotals) + "件,套料" + Conversions.ToString(this.nestTotals) + "个！");
+						this.totalListTextBox.Text = Conversions.ToString(this.totals);
+						this.parttotalTextBox.Text = Conversions.ToString(this.partTotals);
+						this.nesttotalTextBox.Text = Conversions.ToString(this.nestTotals);
+					}
+					finally
+					{
+						try
+						{
+							commfuncModule.xlApp.Quit();
+						}
+						catch (Exception)
+						{
+						}
+						commfuncModule.xlApp = null;
+					}
 				}
-				commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61536, 0);
-				this.scoreInfo.add("共完成报价" + Conversions.ToString(this.totals) + "份,工件总数" + Conversions.ToString(this.partTotals) + "件,套料" + Conversions.ToString(this.nestTotals) + "个！");
-				this.totalListTextBox.Text = Conversions.ToString(this.totals);
-				this.parttotalTextBox.Text = Conversions.ToString(this.partTotals);
-				this.nesttotalTextBox.Text = Conversions.ToString(this.nestTotals);
+				this.scoreInfo.display();
+				this.ProgressBar1.Value = 100;
+				this.StatusBar1.Text = "OK!";
 			}
-			this.scoreInfo.display();
-			this.ProgressBar1.Value = 100;
-			this.StatusBar1.Text = "OK!";
+			finally
+			{
+				this.totalBtn.Enabled = true;
+			}
 		}
 		private void scoreForm_Load(object sender, EventArgs e)
 		{
@@ -936,17 +971,23 @@ namespace mibevex
 			// Abort below.
 			Thread thread = new Thread(new ThreadStart(this.CloseWarning));
 			thread.Start();
-			this.cadApp = new AutoCAD.AcadApplicationClass();
-			this.cadApp.Visible = true;
-			commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61488, 0);
-			this.ProgressBar1.Visible = true;
-			this.totals = 0;
-			// This uses the folder last chosen in the dialog, not the text typed into dirTextBox.
-			this.DrawDwgsNum(this.FolderBrowserDialog1.SelectedPath, this.nameComboBox.Text.Trim());
-			commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61536, 0);
-			this.ProgressBar1.Visible = false;
-			this.StatusBar1.Text = "   No best, only better";
-			thread.Abort();
+			try
+			{
+				this.cadApp = new AutoCAD.AcadApplicationClass();
+				this.cadApp.Visible = true;
+				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61488, 0);
+				this.ProgressBar1.Visible = true;
+				this.totals = 0;
+				// This uses the folder shown in dirTextBox, whether typed or chosen in the dialog.
+				this.DrawDwgsNum(this.dirTextBox.Text, this.nameComboBox.Text.Trim());
+				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61536, 0);
+				this.ProgressBar1.Visible = false;
+				this.StatusBar1.Text = "   No best, only better";
+			}
+			finally
+			{
+				thread.Abort();
+			}
 			Interaction.MsgBox(" 共绘制CAD图纸文件：" + Conversion.Str(this.totals) + " 个！", MsgBoxStyle.OkOnly, null);
 		}
 		/// <summary>
@@ -991,6 +1032,7 @@ namespace mibevex
 					DateTime date = this.startDate.Value;
 					if (DateTime.Compare(date.Date, Directory.GetLastWriteTime(text).Date) <= 0 & DateTime.Compare(this.endDate.Value, Directory.GetLastWriteTime(text).Date) >= 0)
 					{
+						this.cadDoc = null;
 						try
 						{
 							// ZoomExtents and block 0 follow the open drawing. Block 0 is taken
@@ -1025,9 +1067,12 @@ namespace mibevex
 						{
 							Interaction.MsgBox("文件 " + text + "  有问题！！！" + ex.Message, MsgBoxStyle.Critical, null);
 						}
-						// This Close runs even after a failed Open. It then closes the document
-						// from the previous file, or throws when there is none.
-						this.cadDoc.Close(false, Missing.Value);
+						// The document is cleared before Open, so this Close is skipped after a
+						// failed Open.
+						if (this.cadDoc != null)
+						{
+							this.cadDoc.Close(false, Missing.Value);
+						}
 						this.StatusBar1.Text = tecName + " " + Conversions.ToString(this.totals) + " " + text;
 					}
 					Application.DoEvents();
@@ -1056,6 +1101,7 @@ namespace mibevex
 					DateTime date = this.startDate.Value;
 					if (DateTime.Compare(date.Date, Directory.GetLastWriteTime(text).Date) <= 0 & DateTime.Compare(this.endDate.Value, Directory.GetLastWriteTime(text).Date) >= 0)
 					{
+						this.cadDoc = null;
 						try
 						{
 							this.cadDoc = this.cadApp.Documents.Open(text, Missing.Value, Missing.Value);
@@ -1086,7 +1132,10 @@ namespace mibevex
 						{
 							Interaction.MsgBox("文件 " + text + "  有问题！！！" + ex.Message, MsgBoxStyle.Critical, null);
 						}
-						this.cadDoc.Close(false, Missing.Value);
+						if (this.cadDoc != null)
+						{
+							this.cadDoc.Close(false, Missing.Value);
+						}
 						this.StatusBar1.Text = tecName + " " + Conversions.ToString(this.totals) + " " + text;
 					}
 					Application.DoEvents();
@@ -1101,18 +1150,22 @@ namespace mibevex
 		{
 			Thread thread = new Thread(new ThreadStart(this.CloseWarning));
 			thread.Start();
-			this.cadApp = new AutoCAD.AcadApplicationClass();
-			this.cadApp.Visible = true;
-			commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61488, 0);
-			this.ProgressBar1.Visible = true;
-			this.totals = 0;
-			this.CheckDwgsNum(this.FolderBrowserDialog1.SelectedPath, this.nameComboBox.Text.Trim());
-			commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61536, 0);
-			this.ProgressBar1.Visible = false;
-			this.StatusBar1.Text = "   No best, only better";
-			// The warning-clicker is stopped only once the walk has finished. Any exception before
-			// this line leaves it running.
-			thread.Abort();
+			try
+			{
+				this.cadApp = new AutoCAD.AcadApplicationClass();
+				this.cadApp.Visible = true;
+				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61488, 0);
+				this.ProgressBar1.Visible = true;
+				this.totals = 0;
+				this.CheckDwgsNum(this.dirTextBox.Text, this.nameComboBox.Text.Trim());
+				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61536, 0);
+				this.ProgressBar1.Visible = false;
+				this.StatusBar1.Text = "   No best, only better";
+			}
+			finally
+			{
+				thread.Abort();
+			}
 			Interaction.MsgBox(" 共审核CAD图纸文件：" + Conversion.Str(this.totals) + " 个！", MsgBoxStyle.OkOnly, null);
 		}
 	}

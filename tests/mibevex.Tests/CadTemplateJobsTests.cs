@@ -205,7 +205,7 @@ public class CadTemplateJobsTests : IDisposable
             f.techDataCheckBox.Checked = false;
             Call(f, "totalBtn_Click");
             programs = f.pgTotalTextBox.Text;
-            f.FolderBrowserDialog1.SelectedPath = W;
+            f.dirTextBox.Text = W;
             f.nameComboBox.Text = "张三";
             said.AddRange(Click(f, "findDwdsNumBtn_Click"));
             said.AddRange(Click(f, "checkBtn_Click"));
