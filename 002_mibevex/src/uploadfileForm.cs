@@ -164,7 +164,7 @@ namespace mibevex
 			string postData=null;
 			commfuncModule.myInfo product_skubean = new commfuncModule.myInfo();
 
-			System.Net.WebClient wc=new System.Net.WebClient();
+			System.Net.WebClient wc=null;
 
 			if (!System.IO.File.Exists(fileTextBox.Text))
 			{
@@ -200,10 +200,10 @@ namespace mibevex
 			if (result.IndexOf("上传成功") >0)
 			{
 				postData = "myvbclient=myvbclient";
-				postData=postData + "&filename=" + System.IO.Path.GetFileName(fileTextBox.Text);
+				postData=postData + "&filename=" + EncodeField(System.IO.Path.GetFileName(fileTextBox.Text));
 				// The registered path assumes the FTP upload lands under download/library with the
 				// same file name as the local one.
-				postData=postData + "&filepath=download/library/" + System.IO.Path.GetFileName(fileTextBox.Text);
+				postData=postData + "&filepath=download/library/" + EncodeField(System.IO.Path.GetFileName(fileTextBox.Text));
 
                 postData = postData + "&oaname=" + commfuncModule.myOAName;
 
@@ -213,6 +213,7 @@ namespace mibevex
 				postData = postData.Replace("=&", "=%20&");
 				try
 				{
+					wc=new System.Net.WebClient();
 					wc.Headers.Add("Content-Type","application/x-www-form-urlencoded");
 					// Both the request body and the reply use the system's default ANSI code page,
 					// so non-ASCII file names are sent in that encoding, not UTF-8.
@@ -224,6 +225,13 @@ namespace mibevex
 				{
 					Microsoft.VisualBasic.Interaction.MsgBox(ex.ToString(),MsgBoxStyle.OkOnly);
 				}
+				finally
+				{
+					if (wc != null)
+					{
+						wc.Dispose();
+					}
+				}
 				
 				
 			}
@@ -231,6 +239,11 @@ namespace mibevex
 			{
 				Microsoft.VisualBasic.Interaction.MsgBox("上传资料失败！",MsgBoxStyle.OkOnly);
 			}
+		}
+
+		private static string EncodeField(string value)
+		{
+			return value.Replace("%", "%25").Replace("&", "%26").Replace("+", "%2B").Replace("=", "%3D");
 		}
 	}
 }
