@@ -34,10 +34,18 @@ namespace mibevex
             string queryinfo = "myvbclient=myvbclient";
             byte[] payload;
             payload = Encoding.ASCII.GetBytes(queryinfo);
-            // This runs in the constructor, so the form cannot be created when the saved server
-            // address cannot be reached, because UploadData throws. The reply is split on '|', and
+            // This runs in the constructor. When the saved server address cannot be reached, the
+            // list stays empty so the form still opens. The reply is split on '|', and
             // blank entries are dropped.
-            byte[] resultbytes = client.UploadData("http://" + ipTextBox.Text + "/clientquery.asp", "POST", payload);
+            byte[] resultbytes;
+            try
+            {
+                resultbytes = client.UploadData("http://" + ipTextBox.Text + "/clientquery.asp", "POST", payload);
+            }
+            catch (Exception)
+            {
+                resultbytes = new byte[0];
+            }
 
             // Encoding.Default is the system ANSI code page, so customer names come through
             // correctly only when the server replies in that same code page.
@@ -398,11 +406,18 @@ namespace mibevex
             }
             if (flag == false)
 			{
-                // The trimmed name is sent unencoded in the system's default encoding. The reply
-                // is ignored, and the combo box list is not refreshed.
-                string ctstr = "myvbclient=myvbclient&clientname=" + (clientsComboBox.Text).Trim() + "";
+                // The trimmed name is sent with its form separators escaped, in the system's default
+                // encoding. The reply is ignored, and the combo box list is not refreshed.
+                string ctstr = "myvbclient=myvbclient&clientname=" + EncodeFormValue((clientsComboBox.Text).Trim()) + "";
                 client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                client.UploadData("http://" + ipTextBox.Text + "/addclient.asp", "POST", Encoding.Default.GetBytes(ctstr));
+                try
+                {
+                    client.UploadData("http://" + ipTextBox.Text + "/addclient.asp", "POST", Encoding.Default.GetBytes(ctstr));
+                }
+                catch (Exception)
+                {
+                    m.add("客户" + (clientsComboBox.Text).Trim() + "添加失败！");
+                }
             }
 
             // The FTP login is checked before Excel is opened. When drawings are to be uploaded,
@@ -421,7 +436,18 @@ namespace mibevex
             //如果Excel文件不存在，退出
             if ((System.IO.File.Exists(planExlTextBox.Text) == true))
 			{
+                if (planXlApp != null)
+                {
+                    try
+                    {
+                        planXlApp.Quit();
+                    }
+                    catch (System.Runtime.InteropServices.COMException)
+                    {
+                    }
+                }
                 commfuncModule.xlApp = (Microsoft.Office.Interop.Excel.Application)Interaction.CreateObject("Excel.Application", "");
+                planXlApp = commfuncModule.xlApp;
                 commfuncModule.xlBook = commfuncModule.xlApp.Workbooks.Open(planExlTextBox.Text, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 commfuncModule.xlSheet = (Microsoft.Office.Interop.Excel.Worksheet)commfuncModule.xlBook.Worksheets[1];
                 commfuncModule.xlSheet.Application.Visible = true;
@@ -512,20 +538,19 @@ namespace mibevex
                     }
 
                     //开始上传零件信息
-                    postdata = "myvbclient=myvbclient&drawnum=" + vb_info;
-                    postdata = postdata + "&drawname=" + Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 3], null, "value", new object[0], null, null, null)));
-                    // ConcatenateObject keeps the cell's own value type, so a numeric cell is sent
-                    // in its default text form and an empty cell adds nothing.
-                    postdata = Conversions.ToString(Operators.ConcatenateObject(postdata + "&cutlength=", NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 7], null, "value", new object[0], null, null, null)));
-                    postdata = postdata + "&material=" + Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 9], null, "value", new object[0], null, null, null)));
-                    postdata = Conversions.ToString(Operators.ConcatenateObject(postdata + "&height=", NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 10], null, "value", new object[0], null, null, null)));
-                    postdata = Conversions.ToString(Operators.ConcatenateObject(postdata + "&area=", NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, N], null, "value", new object[0], null, null, null)));
-                    postdata = postdata + "&client=" + clientsComboBox.Text;
+                    postdata = "myvbclient=myvbclient&drawnum=" + EncodeFormValue(vb_info);
+                    postdata = postdata + "&drawname=" + EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 3], null, "value", new object[0], null, null, null))));
+                    // Conversions.ToString sends a numeric cell in its default text form, and an
+                    // empty cell adds nothing.
+                    postdata = postdata + "&cutlength=" + EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 7], null, "value", new object[0], null, null, null)));
+                    postdata = postdata + "&material=" + EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 9], null, "value", new object[0], null, null, null))));
+                    postdata = postdata + "&height=" + EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 10], null, "value", new object[0], null, null, null)));
+                    postdata = postdata + "&area=" + EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, N], null, "value", new object[0], null, null, null)));
+                    postdata = postdata + "&client=" + EncodeFormValue(clientsComboBox.Text);
                     postdata = postdata + "&oaname=" + commfuncModule.myOAName;
-                    // When no "备注" header was found, T stays 0, and Cells[I, 0] is not a valid
-                    // cell in Excel. This line only works when the sheet has that header within
-                    // the first 20 columns.
-                    postdata = postdata + "&demo=" + Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, T], null, "value", new object[0], null, null, null)));
+                    // When no "备注" header was found within the first 20 columns, T stays 0 and
+                    // the remark is sent empty.
+                    postdata = postdata + "&demo=" + (T == 0 ? "" : EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, T], null, "value", new object[0], null, null, null)))));
                     // DateTime.ToString follows the current culture. Only the spaces are encoded,
                     // so the server receives the date in the local short date and time format.
                     postdata = postdata + "&date=" + DateAndTime.Now.ToString().Replace(" ", "%20");
@@ -535,15 +560,15 @@ namespace mibevex
                     // download path.
                     if ((reStr.IndexOf("上传成功") > 0))
 					{
-                        postdata = postdata + "&drawpath=download/parts/" + Path.GetFileName(drawingsavepath);
+                        postdata = postdata + "&drawpath=download/parts/" + EncodeFormValue(Path.GetFileName(drawingsavepath));
                     } else {
                         postdata = postdata + "&drawpath=%20";
                     }
 
                     // This turns each empty value into %20, so every field is sent with some text.
                     // For example, "drawname=&cutlength=5" becomes "drawname=%20&cutlength=5".
-                    // Values are not URL-encoded, so an '&' or '=' inside a cell changes the
-                    // fields that are sent.
+                    // Values have their form separators escaped, so an '&' or '=' inside a cell
+                    // stays within its own field.
                     postdata = postdata.Replace("=&", "=%20&");
                     try
 					{
@@ -609,6 +634,18 @@ namespace mibevex
             }
 
             return "";
+        }
+
+        // The Excel the last upload opened for its plan; the next upload quits it.
+        private static Microsoft.Office.Interop.Excel.Application planXlApp;
+
+        private static string EncodeFormValue(string value)
+        {
+            if (value == null)
+            {
+                return "";
+            }
+            return value.Replace("%", "%25").Replace("&", "%26").Replace("=", "%3D").Replace("+", "%2B");
         }
 
         private void browserplanBtn_Click(System.Object sender, System.EventArgs e)
