@@ -542,7 +542,7 @@ namespace mibevex
                                         ct = myLaserCutType.laserOff;
                                     }
                                 }
-                                while (csline.IndexOf("(</Part>)", StringComparison.Ordinal) < 0);
+                                while (csline.IndexOf("(</Part>)", StringComparison.Ordinal) < 0 && sr34.Peek() != -1);
                             }
                         } while (sr34.Peek() != -1);
                         sr34.Close();
@@ -648,7 +648,7 @@ namespace mibevex
                                             }
                                         }
                                     }
-                                    while (csline.IndexOf("(</Plan>)", StringComparison.Ordinal) < 0);
+                                    while (csline.IndexOf("(</Plan>)", StringComparison.Ordinal) < 0 && sr35.Peek() != -1);
                                 }
                             }
                         }
