@@ -734,7 +734,7 @@ namespace mibevex
 			// borrower "All" or not. Exactly one Fill runs per click.
 			if (Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) == 0 & Operators.CompareString(Strings.Trim(this.querynameComboBox.Text), "All", false) == 0)
 			{
-				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐";
+				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 order by 借用人";
 				// The select command is shared by every query. Parameters must be cleared so that
 				// the count matches the ? markers in the new text.
 				this.OdbcSelectCommand1.Parameters.Clear();
@@ -747,7 +747,7 @@ namespace mibevex
 			}
 			if (Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) != 0 & Operators.CompareString(Strings.Trim(this.querynameComboBox.Text), "All", false) == 0)
 			{
-				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where 名称=?";
+				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where 名称=? order by 借用人";
 				this.OdbcSelectCommand1.Parameters.Clear();
 				this.OdbcSelectCommand1.Parameters.AddWithValue("@name", Strings.Trim(this.querydrawTextBox.Text));
 				this.DataSet21.Clear();
@@ -757,7 +757,7 @@ namespace mibevex
 			}
 			if (Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) != 0 & Operators.CompareString(Strings.Trim(this.querynameComboBox.Text), "All", false) != 0)
 			{
-				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where 名称=? and 借用人=?";
+				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where 名称=? and 借用人=? order by 借用人";
 				this.OdbcSelectCommand1.Parameters.Clear();
 				// The title is passed untrimmed in this branch, so surrounding spaces take part in
 				// the match.
@@ -770,7 +770,7 @@ namespace mibevex
 			}
 			if (Operators.CompareString(Strings.Trim(this.querydrawTextBox.Text), "", false) == 0 & Operators.CompareString(Strings.Trim(this.querynameComboBox.Text), "All", false) != 0)
 			{
-				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where  借用人=?";
+				this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where  借用人=? order by 借用人";
 				this.OdbcSelectCommand1.Parameters.Clear();
 				this.OdbcSelectCommand1.Parameters.AddWithValue("@borrower", Strings.Trim(this.querynameComboBox.Text));
 				this.DataSet21.Clear();
@@ -788,16 +788,16 @@ namespace mibevex
 			this.numTextBox.Text = Conversions.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 0]);
 			try
 			{
-				this.drawTextBox.Text = Conversions.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 2]);
-				this.borrowerTextBox.Text = Conversions.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 3]);
-				this.dateTextBox.Text = Conversions.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 5]);
-				this.keyTextBox.Text = Conversions.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 1]);
-				this.demoTextBox.Text = Conversions.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 7]);
+				this.drawTextBox.Text = Convert.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 2]);
+				this.borrowerTextBox.Text = Convert.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 3]);
+				this.dateTextBox.Text = Convert.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 5]);
+				this.keyTextBox.Text = Convert.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 1]);
+				this.demoTextBox.Text = Convert.ToString(this.borrowerDG[this.borrowerDG.CurrentRowIndex, 7]);
 			}
 			catch (Exception ex)
 			{
-				// Errors reading columns 1–7 are swallowed. Boxes set before the failing column
-				// keep their new values.
+				// Errors reading columns 1–7 are swallowed; a NULL column reads as "", so no box
+				// keeps the old record's value.
 				ProjectData.SetProjectError(ex);
 				ProjectData.ClearProjectError();
 			}
@@ -816,8 +816,12 @@ namespace mibevex
 				// from the previous row. This removes duplicates only because the list is in 借用人
 				// order, as in the initial SELECT. For example, rows A, A, B, A would give A, B,
 				// A.
-				string borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[0, 3]));
-				this.querynameComboBox.Items.Add(borrower);
+				string borrower = "";
+				if (this.DataSet21.流水帐.Rows.Count > 0)
+				{
+					borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[0, 3]));
+					this.querynameComboBox.Items.Add(borrower);
+				}
 				// lastRow is the highest row index in the ledger table. With 5 rows the loop runs
 				// i = 1..4.
 				int lastRow = checked(this.DataSet21.流水帐.Rows.Count - 1);
@@ -896,8 +900,12 @@ namespace mibevex
 		{
 			this.querynameComboBox.Items.Clear();
 			this.querynameComboBox.Items.Add("All");
-			string borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[0, 3]));
-			this.querynameComboBox.Items.Add(borrower);
+			string borrower = "";
+			if (this.DataSet21.流水帐.Rows.Count > 0)
+			{
+				borrower = Strings.Trim(Conversions.ToString(this.borrowerDG[0, 3]));
+				this.querynameComboBox.Items.Add(borrower);
+			}
 			int lastRow = checked(this.DataSet21.流水帐.Rows.Count - 1);
 			int i = 1;
 			while (i <= lastRow)
@@ -924,7 +932,7 @@ namespace mibevex
 			DateTime dateTime = DateTime.Now.AddDays(-60.0);
 			// The cutoff is put into the SQL as text in the current culture's date format, not
 			// bound as a parameter.
-			this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where 借用时间<='" + Conversions.ToString(dateTime) + "' and 归还时间 is null ";
+			this.OdbcSelectCommand1.CommandText = "SELECT * FROM 流水帐 where 借用时间<='" + Conversions.ToString(dateTime) + "' and 归还时间 is null order by 借用人";
 			// Clears parameters left over from an earlier filtered query, since the select command
 			// is shared.
 			this.OdbcSelectCommand1.Parameters.Clear();
