@@ -269,4 +269,39 @@ public class AutoCadJobsTests : IDisposable
             commfuncModule.m_EQUPRECISION = equal;
         }
     }
+
+    [Fact]
+    public void BatchDwgToDxfGoesOnPastADrawingThatCannotBeOpened()
+    {
+        Drawing("plate.dwg", "sub");
+        string bad = Path.Combine(dir, "sub", "a", "bad.dwg");   // walked before sub/plate.dwg
+        Directory.CreateDirectory(Path.GetDirectoryName(bad));
+        File.WriteAllText(bad, "");
+        Click(main, "dwgs2dxfsMenuItem_Click", "No", dir);
+        Assert.Equal(new[] { "共成功转换CAD图纸文件： 1 个！", "下列  1 个文件转化失败！", bad }, File.ReadAllLines("tmp.txt"));
+        Assert.True(File.Exists(Path.Combine(dir, "sub", "plate.dxf")));
+    }
+
+    [Fact]
+    public void TheTwoHalvesOfACircleAreNoDuplicates()
+    {
+        var ms = new AcadApplicationClass().ActiveDocument.ModelSpace;
+        var upper = ms.AddArc(Pt(0, 0), 10, 0, Math.PI);
+        Assert.False(commfuncModule.isDuplication(upper, ms.AddArc(Pt(0, 0), 10, Math.PI, 0)));
+        Assert.True(commfuncModule.isDuplication(upper, ms.AddArc(Pt(0, 0), 10, 0, Math.PI)));
+    }
+
+    [Fact]
+    public void SaveDxfTracesAnOpenOutlineDrawnOutOfOrderAsOneContour()
+    {
+        // Three sides of a plate, the top one drawn before the right one: a second pass takes it, then nothing is left.
+        string dwg = Path.Combine(dir, "open.dwg");
+        string L(double x0, double y0, double x1, double y1) => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+            "0\nLINE\n8\n0\n10\n{0}\n20\n{1}\n11\n{2}\n21\n{3}\n", x0, y0, x1, y1);
+        File.WriteAllText(dwg, "0\nSECTION\n2\nENTITIES\n" + L(0, 0, 100, 0) + L(100, 60, 0, 60) + L(100, 0, 100, 60) + "0\nENDSEC\n0\nEOF\n");
+        Click(main, "opencadMenuItem_Click", dwg);
+        Assert.Equal(new[] { "转换成功！" }, Click(main, "savedxfMenuItem_Click"));
+        Assert.Equal(new[] { "AcDbLine 0 acRed 0,0 100,0", "AcDbLine 0 acRed 100,60 0,60", "AcDbLine 0 acRed 100,0 100,60" },
+            Entities(Read(Path.Combine(dir, "open.dxf"))).Select(Describe));
+    }
 }

@@ -385,4 +385,90 @@ public class CadTemplateJobsTests : IDisposable
             "0 Red arc 200,100 r5 180>270",
         }, Shown(Path.Combine(dir, "B1.nest.dwg")));
     }
+
+    [Fact]
+    public void PrefixMakingTheNameTooLongLeavesTheDrawingAsItWas()
+    {
+        string dwg = PartDrawing("w/p1.dwg", Table("框架", 0, 0, 2, "", "", "图号", "p1"));
+        var said = Click(main, "addPrenameMenuItem_Click", "ABCDEFGHIJKLMNOPQR-", W);   // 21 characters with "p1"
+        Assert.StartsWith("转换  " + dwg + "  失败！！！文件名超长:", said[0]);
+        Assert.Equal("共改变CAD图纸文件名： 0 个！", said[1]);
+        Assert.Equal(new[] { "p1.dwg" }, Directory.GetFiles(W).Select(Path.GetFileName));
+    }
+
+    void JobNts(params string[] parts)
+    {
+        var nts = new byte[400 + 544 * 2 + 128];
+        for (int k = 0; k < 2; k++) System.Text.Encoding.ASCII.GetBytes(parts[k % parts.Length] + ".pt").CopyTo(nts, 400 + 544 * k);
+        File.WriteAllBytes(Path.Combine(dir, "job.nts"), nts);
+    }
+
+    [Fact]
+    public void JobTicketPrintWithAMissingDrawingFolderSaysNotFound()
+    {
+        JobNts("P100");
+        List<string> said = null; int left = -1;
+        Job<printDrawForm>("printfirstcheckMenuItem_Click", f =>
+        {
+            Click(f, "ntsfilebroswerBtn_Click", Path.Combine(dir, "job.nts"));
+            f.drawdirTextBox.Text = Path.Combine(dir, "nosuch");
+            said = Click(f, "printBtn_Click");
+            left = f.drawnameCheckedListBox.CheckedItems.Count;
+        });
+        Assert.Equal(new[] { "非常遗憾，没有找到图形文件：P100" }, said);
+        Assert.Equal(1, left);
+    }
+
+    [Fact]
+    public void DirectPrintOfABrokenDrawingSaysSoAndPrintsTheNext()
+    {
+        JobNts("P100", "P101");
+        Config("modelfile", Drawing("tpl.dwg", Rect("首件检验边框", 0, 0, 100, 50), MText("0", 10, 30, "{\\fSimSun;nnnnnnnnn}")));
+        Directory.CreateDirectory(W);
+        File.WriteAllText(Path.Combine(W, "P100.dwg"), "not a drawing");
+        PartDrawing("w/P101.dwg", Rect("框架", 0, 0, 1400, 700));
+        int left = -1;
+        Job<printDrawForm>("printfirstcheckMenuItem_Click", f =>
+        {
+            Click(f, "ntsfilebroswerBtn_Click", Path.Combine(dir, "job.nts"));
+            f.drawdirTextBox.Text = W;
+            Click(f, "JITprinttbtn_Click");
+            left = f.drawnameCheckedListBox.CheckedItems.Count;
+        });
+        Assert.Equal(1, left);
+        Assert.True(File.Exists(Path.Combine(Plots, "P101-1.dxf")));
+    }
+
+    [Fact]
+    public void TrumpfNestOfAProgramCutOffBeforeM02EndsAtTheEndOfTheFile()
+    {
+        string lst = Path.Combine(dir, "P2.LST");
+        File.WriteAllLines(lst, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nc", "P1.LST")).TakeWhile(l => l != "M02"));
+        var ncpg = new commfuncModule.TrumpfNCPG();
+        ncpg.setCadDoc(new AcadApplicationClass().ActiveDocument);
+        var run = System.Threading.Tasks.Task.Run(() => ncpg.DrawNestCAD(lst));
+        Assert.True(run.Wait(10000), "DrawNestCAD still reading past the end of the file");
+        Assert.True(run.Result);
+    }
+
+    [Fact]
+    public void BystronicPartProgramEndingBeforeItsClosingTagIsStillDrawn()
+    {
+        // B1.NCP cut after M05: no (</Part>), no plan.
+        File.WriteAllLines(Path.Combine(dir, "B2.NCP"), File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nc", "B1.NCP")).Take(11));
+        Click(main, "ByabCADMenuItem_Click", dir);
+        Assert.Equal(new[] { "0 Yellow line 10,0 40,0", "0 Yellow line 40,0 40,5", "0 Yellow arc 45,5 r5 180>270",
+            "0 Yellow arc 50,0 r5 90>180", "partname ByLayer text 10,5 h0.625 B1" }, Shown(Path.Combine(dir, "B2.part.dwg")));
+    }
+
+    [Fact]
+    public void TrumpfSubProgramEndingWithoutM02IsStillDrawn()
+    {
+        // P1.LST cut before M02: no end code, no main program.
+        File.WriteAllLines(Path.Combine(dir, "P2.LST"), File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nc", "P1.LST")).Take(15));
+        Click(main, "abCADMenuItem_Click", dir);
+        Assert.Equal(new[] { "positing Yellow line 1000,1000 1010,1000", "0 Red line 1010,1000 1050,1000", "0 Red arc 1050,1010 r10 270>0",
+            "0 Red arc 1070,1010 r10 90>180", "0 Red circle 1075,1025 r5", "partname ByLayer text 1000,995.714 h3.75 P1",
+            "partname ByLayer text 1000,991.429 h3.75 需要验证割缝补偿量！" }, Shown(Path.Combine(dir, "P2.LST.dwg")));
+    }
 }

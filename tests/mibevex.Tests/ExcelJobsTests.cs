@@ -350,4 +350,68 @@ public class ExcelJobsTests : IDisposable
             Assert.Equal(new[] { "板号3 数切2||", "块号|数量|图号", "B2|1|J0-7", "B1|2|SL101" }, Enumerable.Range(1, 4).Select(Row));
         }
     }
+
+    [Fact]
+    public void UploadPartsKeepsSeparatorsInsideTheirFields()
+    {
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 6), part = "W&" + tag, drawings = Path.Combine(dir, "10mm");
+        Directory.CreateDirectory(drawings);
+        File.WriteAllText(Path.Combine(drawings, part + ".dwg"), "w");
+        string plan = Book("amp.xls", ("明细", new[] {
+            R("明细表"),
+            R("序号", "图号", "图名", "数量", "单重", "总重", "切割长", "总长", "材质", "厚度", "面积", "备注"),
+            R(1, part, "底板&" + tag, 2, null, null, 12.5, null, "Q235=" + tag, 8, 0.5, "100%+" + tag) }));
+        Config("serverip", "127.0.0.1", "drawpath", drawings);
+        Job<uploadparts>("ftpuploadMenuItem_Click", f =>
+        {
+            f.clientsComboBox.Text = "甲&乙" + tag;
+            f.uploaddrawCheckBox.Checked = true;
+            f.planExlTextBox.Text = plan;
+            Call(f, "uploadBtn_Click");
+        });
+        string state = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("MIBEVEX_OA_DATA") ?? "/tmp/mibevex-oa", "state.json"));
+        Assert.Matches("\"drawnum\": \"W&" + tag + "\",\\s*\"drawname\": \"底板&" + tag + "\",[^}]*\"material\": \"Q235=" + tag + "\",[^}]*\"client\": \"甲&乙" + tag + "\",[^}]*\"demo\": \"100%\\+" + tag + "\",[^}]*\"drawpath\": \"download/parts/W&" + tag + "\\.dwg\"", state);
+    }
+
+    [Fact]
+    public void ListPrintReportsATextQuantityAndTakesABlankOneAsNone()
+    {
+        string list = Book("list.xlsx", ("明细", new[] {
+            R("明细表"),
+            R("序号", "图号", "图名", "数量", "单重", "总重", "切割长", "总长", "材质", "厚度"),
+            R(1, "D1", "底板", null, null, null, null, null, "Q235", 10),
+            R(2, "D2", "筋板", "两", null, null, null, null, "Q345", 8),
+            R(3, "D3", "盖板", 4, null, null, null, null, "Q235", 6) }));
+        var items = new List<string>();
+        List<string> said = null;
+        Job<listprintForm>("listprintMenuItem_Click", f =>
+        {
+            said = FormJobs.Click(f, "listfilebroswerBtn_Click", list);
+            items.AddRange(f.drawnameCheckedListBox.Items.Cast<string>());
+        });
+        Assert.Equal(new[] { "第4行有非法数字，请核实！" }, said);
+        Assert.Equal(new[] { "   0:D1:Q235:底板:10" }, items);
+    }
+
+    [Fact]
+    public void PartListTakesMoreThan201SheetTexts()
+    {
+        var doc = new AutoCAD.AcadApplicationClass().Documents.Add();
+        for (int i = 0; i < 202; i++)
+            doc.ModelSpace.AddText("板号" + i + " 数切1", new double[] { 0, -10 * i, 0 }, 5);
+        string sheet = Path.Combine(dir, "many.dwg");
+        doc.SaveAs(sheet);
+        doc.Close(false);
+        var main = new mainForm();
+        AnswerFileDialog(sheet);
+        Call(main, "getPartListMenuItem_Click");
+        main.Dispose();
+        using (var fs = File.OpenRead(sheet + ".xls"))
+        {
+            ISheet sh = new HSSFWorkbook(fs).GetSheetAt(0);
+            // Texts are read from the last one drawn, from row 2; the header follows them.
+            Assert.Equal("板号0 数切1", sh.GetRow(202).GetCell(0).ToString());
+            Assert.Equal("块号", sh.GetRow(203).GetCell(0).ToString());
+        }
+    }
 }

@@ -401,4 +401,14 @@ public class FileJobsTests : IDisposable
         Assert.Equal(FormWindowState.Normal, main.WindowState);
         Assert.False(main.NotifyIcon1.Visible);
     }
+
+    [Fact]
+    public void BatchModifyBeforeAFolderIsChosenChangesNothing()
+    {
+        FormJobs.Job<batchmodiForm>("batchmodiMenuItem_Click", b =>
+        {
+            b.newcountsTextBox.Text = "4";
+            FormJobs.Click(b, "modifyBtn_Click", "OK");
+        });
+    }
 }

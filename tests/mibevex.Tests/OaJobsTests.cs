@@ -142,4 +142,13 @@ public class OaJobsTests : IDisposable
         Assert.Equal(commfuncModule.FormatDate2Six(DateTime.Today), a[0]);
         Assert.Equal(new[] { a[0], (int.Parse(a[1]) + 1).ToString() }, b);
     }
+
+    [Fact]
+    public void UploadPartsOpensWhenSavedServerDoesNotAnswer()
+    {
+        Server("127.0.0.1:1");
+        var f = new uploadparts();
+        Assert.Empty(f.clientsComboBox.Items);
+        f.Dispose();
+    }
 }

@@ -120,4 +120,45 @@ public class RegisterJobsTests : IDisposable
         Assert.Equal("公司和图号不能为空！", said());
         Assert.Equal(0L, Convert.ToInt64(Sql("SELECT count(*) FROM 入库表 WHERE 图号 = ?", "T-" + tag)));
     }
+
+    [Fact]
+    public void Datum_SelectingARecordShowsNoValueOfThePreviousOne()
+    {
+        Sql("INSERT INTO 入库表(存放位置, 公司, 数量, 图号, 备注) VALUES ('A1', ?, 2, ?, '已归还')", "丙a" + tag, "S1-" + tag);
+        Sql("INSERT INTO 入库表(公司, 数量, 图号) VALUES (?, 3, ?)", "丙b" + tag, "S2-" + tag);
+        Job<datumForm>("datumsMenuItem_Click", f =>
+        {
+            f.companyComboBox.Text = "All";
+            f.querydrawTextBox.Text = tag;
+            f.queryBtn.PerformClick();
+            f.datumDG.CurrentCell = new DataGridCell(0, 2);
+            f.datumDG.CurrentCell = new DataGridCell(1, 2);
+            // The second record has no place and no remark: its empty fields show empty, not the first record's.
+            Assert.Equal(new[] { "", "丙b" + tag, "3", "S2-" + tag, "" },
+                new[] { f.positionTextBox.Text, f.companyTextBox.Text, f.quantityTextBox.Text, f.drawTextBox.Text, f.demoTextBox.Text });
+            Answer("王五");
+            f.lendBtn.PerformClick();
+        });
+        Assert.Equal((short)2, Sql("SELECT 数量 FROM 入库表 WHERE 图号 = ?", "S2-" + tag));
+    }
+
+    [Fact]
+    public void Datum_LendsTheLastCopyOnlyOnce()
+    {
+        Sql("INSERT INTO 入库表(存放位置, 公司, 数量, 图号, 入库时间, 柜号, 备注) VALUES ('A1', ?, 1, ?, '', '', '')", "丁" + tag, "L-" + tag);
+        Func<string> said = null;
+        Job<datumForm>("datumsMenuItem_Click", f =>
+        {
+            f.companyComboBox.Text = "All";
+            f.querydrawTextBox.Text = "L-" + tag;
+            f.queryBtn.PerformClick();
+            f.datumDG.CurrentCell = new DataGridCell(0, 2);
+            Answer("王五");
+            f.lendBtn.PerformClick();
+            said = Answer("李四");
+            f.lendBtn.PerformClick();
+        });
+        Assert.Equal("此资料无库存！", said());
+        Assert.Equal((short)0, Sql("SELECT 数量 FROM 入库表 WHERE 图号 = ?", "L-" + tag));
+    }
 }
