@@ -703,7 +703,7 @@ namespace mibevex
                                 object quantityValue = NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[row, (int)quantityColumn], null, "value", new object[0], null, null, null);
                                 if (quantityValue != null && (!Information.IsNumeric(quantityValue) || Math.Round(Conversions.ToDouble(quantityValue)) < short.MinValue || Math.Round(Conversions.ToDouble(quantityValue)) > short.MaxValue))
                                 {
-                                    commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61472, 0);
+                                    commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                                     Interaction.MsgBox("第" + row + "行有非法数字，请核实！");
                                     break;
                                 }
@@ -723,7 +723,7 @@ namespace mibevex
                             row = (short)(row + 1);
                         }
                     }
-                    commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61472, 0);
+                    commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                 }
             }
         }
@@ -808,7 +808,7 @@ namespace mibevex
                 }
                 try
                 {
-                    commfuncModule.SendMessage(checked((int)cadApp.HWND), 274, 61488, 0);
+                    commfuncModule.SendMessage(checked((int)cadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
                     cadApp.ZoomExtents();
                     bool hasTitleTable = false;
                     short frameCount = 0;
@@ -976,7 +976,7 @@ namespace mibevex
                 }
                 try
                 {
-                    commfuncModule.SendMessage(checked((int)cadApp.HWND), 274, 61488, 0);
+                    commfuncModule.SendMessage(checked((int)cadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
                     cadApp.ZoomExtents();
                     short frameCount = 0;
                     AutoCAD.AcadBlock block = document.Blocks.Item(0);

@@ -30,7 +30,7 @@ namespace mibevex
                 // Message 0x112 is WM_SYSCOMMAND and 0xf030 is SC_MAXIMIZE, so AutoCAD is
                 // maximized before drawing; the same call with 0xf060 (SC_CLOSE) closes it at the
                 // end of the batch handlers.
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 //暂时停止编辑的dwg
                 ((IAcadDocument)cadApp.ActiveDocument).Close();
@@ -86,7 +86,7 @@ namespace mibevex
                 cadApp = new AcadApplicationClass();
                 cadApp.Visible = true;
 
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 PgressBar.Visible = true;
 
@@ -94,7 +94,7 @@ namespace mibevex
                 //转换  
                 totals = 0;
                 addPrename2dwgs(FolderBrowserDialog1.SelectedPath, prename);
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf060, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 PgressBar.Visible = false;
                 StatusBarPanel1.Text = "   No best, only better";
 
@@ -129,7 +129,7 @@ namespace mibevex
                 cadApp = new AcadApplicationClass();
                 cadApp.Visible = true;
 
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 PgressBar.Visible = true;
 
@@ -137,7 +137,7 @@ namespace mibevex
                 //总共转换 
                 totals = 0;
                 DrawDwgsNum(FolderBrowserDialog1.SelectedPath, zucename);
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf060, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 PgressBar.Visible = false;
                 StatusBarPanel1.Text = "   No best, only better";
 
@@ -174,7 +174,7 @@ namespace mibevex
                     cadApp = new AcadApplicationClass();
                     cadApp.Visible = true;
 
-                    commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                    commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                     PgressBar.Visible = true;
 
@@ -182,7 +182,7 @@ namespace mibevex
                     //转换  
                     totals = 0;
                     delmodelframeOfdwgs(FolderBrowserDialog1.SelectedPath);
-                    commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf060, 0);
+                    commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                     PgressBar.Visible = false;
                     StatusBarPanel1.Text = "   No best, only better";
 
@@ -245,7 +245,7 @@ namespace mibevex
                 uint savecolor = cadApp.Preferences.Display.GraphicsWinModelBackgrndColor;
                 cadApp.Preferences.Display.GraphicsWinModelBackgrndColor = (uint)0xffffff;
 
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 PgressBar.Visible = true;
 
@@ -277,9 +277,8 @@ namespace mibevex
                 }
                 else
                 {
-                    // 274 equals 0x112, WM_SYSCOMMAND; AutoCAD is closed only when every file
-                    // converted.
-                    commfuncModule.SendMessage((int)cadApp.HWND, 274, 0xf060, 0);
+                    // AutoCAD is closed only when every file converted.
+                    commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
 
                 }
 
@@ -388,7 +387,7 @@ namespace mibevex
                 uint savecolor = cadApp.Preferences.Display.GraphicsWinModelBackgrndColor;
                 cadApp.Preferences.Display.GraphicsWinModelBackgrndColor = (uint)0xffffff;
 
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 PgressBar.Visible = true;
 
@@ -420,7 +419,7 @@ namespace mibevex
                 }
                 else
                 {
-                    commfuncModule.SendMessage((int)cadApp.HWND, 274, 0xf060, 0);
+                    commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
 
                 }
 
@@ -476,7 +475,7 @@ namespace mibevex
                     cadApp = new AcadApplicationClass();
                     cadApp.Visible = true;
                 }
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 string[] files = System.IO.Directory.GetFiles(FolderBrowserDialog1.SelectedPath);
 
@@ -728,7 +727,7 @@ namespace mibevex
                     cadApp.Visible = true;
                 }
 
-                commfuncModule.SendMessage((int)cadApp.HWND, 0x112, 0xf030, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 //暂时停止编辑的dwg
                 ((IAcadDocument)cadApp.ActiveDocument).Close();

@@ -59,7 +59,7 @@ namespace mibevex
                     try
                     {
                     AcApp.Visible = true;
-                    commfuncModule.SendMessage((int)AcApp.HWND, 274, 61488, 0);
+                    commfuncModule.SendMessage((int)AcApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                     cadDoc = AcApp.Documents.Open(FileName);
                     AcApp.ZoomExtents();
@@ -309,7 +309,7 @@ namespace mibevex
 
                 AcApp = new AutoCAD.AcadApplicationClass();
                 AcApp.Visible = true;
-                commfuncModule.SendMessage((int)AcApp.HWND, 274, 61488, 0);
+                commfuncModule.SendMessage((int)AcApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 cadDoc = AcApp.Documents.Open(OpenFileDialog1.FileName);
                 AcApp.ZoomExtents();
@@ -404,7 +404,7 @@ namespace mibevex
 
                 cadApp = new AcadApplicationClass();
                 cadApp.Visible = true;
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 PgressBar.Visible = true;
                 // totals is a short incremented in checked context. More than 32767 saved files
@@ -432,7 +432,7 @@ namespace mibevex
                 {
                     // This message goes to the CAD window only when every file succeeded. After
                     // any failure, CAD is left open.
-                    commfuncModule.SendMessage((int)cadApp.HWND, 274, 61536, 0);
+                    commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 }
 
 

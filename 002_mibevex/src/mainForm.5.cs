@@ -109,7 +109,7 @@ namespace mibevex
 				try
 				{
 					cadApp.Visible = true;
-					commfuncModule.SendMessage(checked((int)cadApp.HWND), 274, 61728, 0);
+					commfuncModule.SendMessage(checked((int)cadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_RESTORE, 0);
 				}
 				catch (System.Exception exp)
 				{
@@ -216,8 +216,7 @@ namespace mibevex
 					}
 
 					cadApp.ZoomExtents();
-                    // 274 is WM_SYSCOMMAND, sent to the CAD window with a system command code.
-                    commfuncModule.SendMessage(checked((int)cadApp.HWND), 274, 61472, 0);
+                    commfuncModule.SendMessage(checked((int)cadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
 					SaveFileDialog1.DefaultExt = "xml";
 					if (SaveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 					{
@@ -509,7 +508,7 @@ namespace mibevex
 					contours[i] = null;
 				}
 				cadApp.ZoomExtents();
-				commfuncModule.SendMessage(checked((int)cadApp.HWND), 274, 61472, 0);
+				commfuncModule.SendMessage(checked((int)cadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
 				// Removes the last four characters of the name, which are assumed to be the ".dwg"
 				// extension, so SaveAs writes the DXF file beside the drawing.
 				docName = cadDoc.Path + "\\" + cadDoc.Name.Substring(0, checked(cadDoc.Name.Length - 4));

@@ -167,7 +167,7 @@ namespace mibevex
 
 				cadApp = new AcadApplicationClass();
 				cadApp.Visible = true;
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 				PgressBar.Visible = true;
 				totals = 0;
                 // hsCloseIt chooses which conversion routine runs. forMenuItem_Click sets it to
@@ -198,7 +198,7 @@ namespace mibevex
                       cadDoc = cadApp.Documents.Open(Path.ChangeExtension(efilestr[j], ".dxf"),System.Reflection.Missing.Value,System.Reflection.Missing.Value);
                 }
                 } else {
-                    commfuncModule.SendMessage((int)cadApp.HWND, 274, 61536, 0);
+                    commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 }
 				} finally {
                 SC.Close();
@@ -426,11 +426,11 @@ namespace mibevex
                 }
                 cadApp = new AcadApplicationClass();
                 cadApp.Visible = true;
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
                 PgressBar.Visible = true;
                 totals = 0;
                 dwgs2firstcheckdwgs(FolderBrowserDialog1.SelectedPath, fname);
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61536, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 PgressBar.Visible = false;
                 StatusBarPanel1.Text = "   No best, only better";
                 Interaction.MsgBox("共转换CAD图纸文件：" + Conversion.Str(totals) + " 个！", MsgBoxStyle.OkOnly);
@@ -494,7 +494,7 @@ namespace mibevex
             {
                 cadApp = new AcadApplicationClass();
                 cadApp.Visible = true;
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 
                 PgressBar.Visible = true;
                 enums = 0;
@@ -502,18 +502,18 @@ namespace mibevex
                 ellipse2arcs(FolderBrowserDialog1.SelectedPath);
                 PgressBar.Visible = false;
                 StatusBarPanel1.Text = "   No best, only better";
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61472, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                 if (Interaction.MsgBox("共转换CAD图纸文件：" + Conversion.Str(totals) + " 个！" + "\r\n" + "是否打开这些图纸？" , MsgBoxStyle.YesNo) == MsgBoxResult.Yes)
                 {
 
-                    commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
+                    commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
                     for (int j = 0; j <= enums - 1; j++)
                     {
                         cadDoc = cadApp.Documents.Open(Path.ChangeExtension(efilestr[j], ".dxf"), System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                     }
                 }else
                 {
-                   commfuncModule.SendMessage((int)cadApp.HWND, 274, 61536, 0);
+                   commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 }
             }
 		}
@@ -667,12 +667,12 @@ namespace mibevex
                 }
                 cadApp = new AcadApplicationClass();
                 cadApp.Visible = true;
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
                 PgressBar.Visible = true;
                 totals = 0;
                 dwgs2btcheckdwgs(FolderBrowserDialog1.SelectedPath, fname);
                 
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61536, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 PgressBar.Visible = false;
                 StatusBarPanel1.Text = "   No best, only better";
                 Interaction.MsgBox("共转换CAD图纸文件：" + Conversion.Str(totals) + " 个！", MsgBoxStyle.OkOnly);
@@ -751,12 +751,12 @@ namespace mibevex
 
                 cadApp = new AcadApplicationClass();
                 cadApp.Visible = true;
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61488, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
                 PgressBar.Visible = true;
                 totals = 0;
                 addmodelframe2dwgs(FolderBrowserDialog1.SelectedPath, fname, cz);
 
-                commfuncModule.SendMessage((int)cadApp.HWND, 274, 61536, 0);
+                commfuncModule.SendMessage((int)cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
                 PgressBar.Visible = false;
                 StatusBarPanel1.Text = "   No best, only better";
                 Interaction.MsgBox("共转换CAD图纸文件：" + Conversion.Str(totals) + " 个！", MsgBoxStyle.OkOnly);

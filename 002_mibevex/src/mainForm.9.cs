@@ -157,7 +157,7 @@ namespace mibevex
 			}
 
 			// The AutoCAD window is sized by a raw window message before the batch starts.
-			commfuncModule.SendMessage((int)cadApp.HWND,0x0112 ,0xf030 ,0);
+			commfuncModule.SendMessage((int)cadApp.HWND,commfuncModule.WM_SYSCOMMAND ,commfuncModule.SC_MAXIMIZE ,0);
 			// Closes the document AutoCAD opens on start, so only the generated drawings stay
 			// open.
 			cadApp.ActiveDocument.Close(Type.Missing,Type.Missing);
@@ -408,7 +408,7 @@ namespace mibevex
 				cadApp.Visible = true;
 			}
 
-			commfuncModule.SendMessage((int)cadApp.HWND,0x0112 ,0xf030 ,0);
+			commfuncModule.SendMessage((int)cadApp.HWND,commfuncModule.WM_SYSCOMMAND ,commfuncModule.SC_MAXIMIZE ,0);
 			PgressBar.Visible = true;
 			totals=0;
 			// totals and enums are reset before the walk, and linkgap fills them as it goes.
@@ -432,7 +432,7 @@ namespace mibevex
 			}
 			else
 			{
-				commfuncModule.SendMessage((int)cadApp.HWND,0x0112 ,0xf060 ,0);
+				commfuncModule.SendMessage((int)cadApp.HWND,commfuncModule.WM_SYSCOMMAND ,commfuncModule.SC_CLOSE ,0);
 			}
 			strw.Close();
 			}

@@ -282,7 +282,7 @@ namespace mibevex
 			if (acadApp != null)
 			{
 				acadApp.Visible = true;
-				commfuncModule.SendMessage(checked((int)acadApp.HWND), 274, 61488, 0);
+				commfuncModule.SendMessage(checked((int)acadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 			}
 			bool useFromat = true;
 			if (File.Exists(this.listmodelTextBox.Text))
@@ -410,7 +410,7 @@ namespace mibevex
 						{
 							acadApp = new AcadApplicationClass();
 							acadApp.Visible = true;
-							commfuncModule.SendMessage(checked((int)acadApp.HWND), 274, 61488, 0);
+							commfuncModule.SendMessage(checked((int)acadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 						}
 						AcadDocument acadDocument;
 						try
@@ -864,7 +864,7 @@ namespace mibevex
 			}, null, null, false, true);
 			// acadApp must be set here. It is set either at the start or when the first drawing
 			// was opened.
-			commfuncModule.SendMessage(checked((int)acadApp.HWND), 274, 61536, 0);
+			commfuncModule.SendMessage(checked((int)acadApp.HWND), commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
 			try
 			{
 				// The sheet is saved as "<title>.xls" in the save folder. A file of that name is

@@ -494,7 +494,7 @@ namespace mibevex
                         {
                             // Sends WM_SYSCOMMAND/SC_MINIMIZE to the Excel window so the message
                             // box is not hidden behind it.
-                            commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 0x112, 0xF020, 0);
+                            commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                             Interaction.MsgBox("第" +  i + "行有非法数字，请核实！", MsgBoxStyle.OkOnly, null);
                             br.Close();
                             bw.Close();
@@ -509,7 +509,7 @@ namespace mibevex
                     }
                     else
                     {
-                        commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 0x112, 0xF020, 0);
+                        commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                         if (Interaction.MsgBox("零件" + drawingname + "不存在！是否从下一个零件继续进行？", MsgBoxStyle.YesNo, null) == MsgBoxResult.No)
                         {
                             break;
@@ -519,7 +519,7 @@ namespace mibevex
                             myinfo.add("零件不存在：" + drawingname);
                             // SC_RESTORE brings the Excel window back before continuing with the
                             // next row.
-                            commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 0x112, 0xF120, 0);
+                            commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_RESTORE, 0);
                         }
                     }
                 }
@@ -532,7 +532,7 @@ namespace mibevex
                 }
             }
             // Minimizes Excel when the run ends. The workbook is left open.
-            commfuncModule.SendMessage( commfuncModule.xlApp.Hwnd, 0x112,0xF020, 0);
+            commfuncModule.SendMessage( commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND,commfuncModule.SC_MINIMIZE, 0);
             // The folders are saved only after a run, and the constructor reloads them the next
             // time the form opens.
             commfuncModule.writeXml(commfuncModule.configFileName, "partpath", this.partpathTextBox.Text);

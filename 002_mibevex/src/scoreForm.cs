@@ -839,9 +839,8 @@ namespace mibevex
 							this.totalDrawList(text2);
 							num++;
 						}
-						// 274 is WM_SYSCOMMAND and 61488 is SC_MAXIMIZE. Later, 61536 is SC_CLOSE, which
-						// closes Excel after the pass.
-						commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61488, 0);
+						// Excel is maximised for the pass; SC_CLOSE closes it after the pass.
+						commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 						// The part and nest counts come from the collected copies rather than the source
 						// folders. So they depend on the copy step above having succeeded.
 						string[] array2 = Directory.GetFiles("C:\\Documents and Settings\\user\\桌面\\报价数据\\");
@@ -903,7 +902,7 @@ namespace mibevex
 								commfuncModule.xlBook.Close(false, Missing.Value, Missing.Value);
 							}
 						}
-						commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61536, 0);
+						commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
 						this.scoreInfo.add("共完成报价" + Conversions.ToString(this.totals) + "份,工件总数" + Conversions.ToString(this.partTotals) + "件,套料" + Conversions.ToString(this.nestTotals) + "个！");
 						this.totalListTextBox.Text = Conversions.ToString(this.totals);
 						this.parttotalTextBox.Text = Conversions.ToString(this.partTotals);
@@ -975,12 +974,12 @@ namespace mibevex
 			{
 				this.cadApp = new AutoCAD.AcadApplicationClass();
 				this.cadApp.Visible = true;
-				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61488, 0);
+				commfuncModule.SendMessage((int)this.cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 				this.ProgressBar1.Visible = true;
 				this.totals = 0;
 				// This uses the folder shown in dirTextBox, whether typed or chosen in the dialog.
 				this.DrawDwgsNum(this.dirTextBox.Text, this.nameComboBox.Text.Trim());
-				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61536, 0);
+				commfuncModule.SendMessage((int)this.cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
 				this.ProgressBar1.Visible = false;
 				this.StatusBar1.Text = "   No best, only better";
 			}
@@ -1154,11 +1153,11 @@ namespace mibevex
 			{
 				this.cadApp = new AutoCAD.AcadApplicationClass();
 				this.cadApp.Visible = true;
-				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61488, 0);
+				commfuncModule.SendMessage((int)this.cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MAXIMIZE, 0);
 				this.ProgressBar1.Visible = true;
 				this.totals = 0;
 				this.CheckDwgsNum(this.dirTextBox.Text, this.nameComboBox.Text.Trim());
-				commfuncModule.SendMessage((int)this.cadApp.HWND, 274, 61536, 0);
+				commfuncModule.SendMessage((int)this.cadApp.HWND, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_CLOSE, 0);
 				this.ProgressBar1.Visible = false;
 				this.StatusBar1.Text = "   No best, only better";
 			}

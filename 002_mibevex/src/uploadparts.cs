@@ -479,7 +479,7 @@ namespace mibevex
             } else {
                 // When the plan file does not exist, Excel was never started in this run. This
                 // call then uses whatever xlApp holds from an earlier run.
-                commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61472, 0);
+                commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                 Interaction.MsgBox("计划文件" + planExlTextBox.Text + "不存在！", MsgBoxStyle.OkOnly, null);
                 return;
             }
@@ -488,7 +488,7 @@ namespace mibevex
             // Excel is left open.
             if ((N == 0))
 			{
-                commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61472, 0);
+                commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                 Interaction.MsgBox("计划文件不符合规范，无法自动上传！", MsgBoxStyle.OkOnly, null);
                 return;
             }
@@ -518,7 +518,7 @@ namespace mibevex
                     // details are still posted below, with an empty drawing path.
                     if ((drawingsavepath == ""))
 					{
-                        commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61472, 0);
+                        commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
                         m.add("零件图纸不存在：" + vb_info);
 
                         // Answering No stops the whole run. Parts that were already posted stay on
@@ -529,7 +529,7 @@ namespace mibevex
                         }
                         // After the message box, Excel is shown again with the same SendMessage
                         // call but a different command value.
-                        commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61728, 0);
+                        commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_RESTORE, 0);
                     }
                     if (((drawingsavepath != "") & (uploaddrawCheckBox.Checked == true)))
 					{
@@ -595,7 +595,7 @@ namespace mibevex
             }
 
             m.display();
-            commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, 274, 61472, 0);
+            commfuncModule.SendMessage(commfuncModule.xlApp.Hwnd, commfuncModule.WM_SYSCOMMAND, commfuncModule.SC_MINIMIZE, 0);
 
             //保存本次选中的图纸目录
             commfuncModule.writeXml(commfuncModule.configFileName, "drawpath", drawingpathTextBox.Text);
