@@ -440,9 +440,9 @@ namespace mibevex
                 if (ncfile.ToUpper().EndsWith(".NCP"))
                 {
                     // 未转换格式时
-                    using (var sr34 = new StreamReader(ncfile, System.Text.Encoding.Default))
+                    using (var partReader = new StreamReader(ncfile, System.Text.Encoding.Default))
                     {
-                        csline = Strings.Trim(sr34.ReadLine());
+                        csline = Strings.Trim(partReader.ReadLine());
                         if (csline.Trim() != "%")
                         {
                             return false;
@@ -450,7 +450,7 @@ namespace mibevex
                         partNums = 0;
                         do
                         {
-                            csline = Strings.Trim(sr34.ReadLine());
+                            csline = Strings.Trim(partReader.ReadLine());
                             // A file containing no part blocks still returns true, with partNums
                             // left at 0.
                             if (csline.IndexOf("(<Part PartCode=", StringComparison.Ordinal) >= 0)
@@ -476,7 +476,7 @@ namespace mibevex
                                 lp[1] = 0;
                                 do
                                 {
-                                    csline = Strings.Trim(sr34.ReadLine());
+                                    csline = Strings.Trim(partReader.ReadLine());
                                     if (csline.IndexOf("G28", StringComparison.Ordinal) >= 0)
                                     {
                                         ncparts[partNums].setSubNum(Conversions.ToInteger(commfuncModule.FindInteger(csline, "L")));
@@ -542,10 +542,10 @@ namespace mibevex
                                         ct = myLaserCutType.laserOff;
                                     }
                                 }
-                                while (csline.IndexOf("(</Part>)", StringComparison.Ordinal) < 0 && sr34.Peek() != -1);
+                                while (csline.IndexOf("(</Part>)", StringComparison.Ordinal) < 0 && partReader.Peek() != -1);
                             }
-                        } while (sr34.Peek() != -1);
-                        sr34.Close();
+                        } while (partReader.Peek() != -1);
+                        partReader.Close();
                         return true;
                     }
                 }
@@ -568,7 +568,7 @@ namespace mibevex
                     {
                         return false;
                     }
-                    using (var sr35 = new StreamReader(ncfile, System.Text.Encoding.Default))
+                    using (var planReader = new StreamReader(ncfile, System.Text.Encoding.Default))
                     {
                         // Layer "0" already exists in every drawing, so only the other four are
                         // added. Adding a layer that already exists returns that layer.
@@ -581,14 +581,14 @@ namespace mibevex
                         init();
                         do
                         {
-                            csline = Strings.Trim(sr35.ReadLine());
+                            csline = Strings.Trim(planReader.ReadLine());
                             if (csline.IndexOf("(<Plan JobCode=", StringComparison.Ordinal) >= 0)
                             {
                                 {
                                     
                                     do
                                     {
-                                        csline = Strings.Trim(sr35.ReadLine());
+                                        csline = Strings.Trim(planReader.ReadLine());
                        
                                         // G29 gives the sheet size X by Y. A rectangle is drawn
                                         // from 0,0 to that size, with the note text placed below
@@ -648,12 +648,12 @@ namespace mibevex
                                             }
                                         }
                                     }
-                                    while (csline.IndexOf("(</Plan>)", StringComparison.Ordinal) < 0 && sr35.Peek() != -1);
+                                    while (csline.IndexOf("(</Plan>)", StringComparison.Ordinal) < 0 && planReader.Peek() != -1);
                                 }
                             }
                         }
-                        while (sr35.Peek() != -1);
-                        sr35.Close();
+                        while (planReader.Peek() != -1);
+                        planReader.Close();
                         cadDoc.SendCommand("z\re\r");
                         return true;
                     }

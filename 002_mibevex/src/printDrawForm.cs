@@ -628,7 +628,7 @@ namespace mibevex
 			string jITPrintDWGFile = null;
 
 			AutoCAD.AcadTable aTable = null;
-			VB.VariantType VBA;
+			VB.VariantType backgroundPlot;
 			AutoCAD.AcadBlock aBlock = null;
 			AutoCAD.AcadDocument aDoc = null;
 			AutoCAD.AcadEntity aEntity = null;
@@ -670,7 +670,7 @@ namespace mibevex
 						return "";
 					}
 				}
-				VBA = default(VB.VariantType);
+				backgroundPlot = default(VB.VariantType);
 				bool plotVarSaved = false;
 
                 try
@@ -822,7 +822,7 @@ namespace mibevex
 
                         // BACKGROUNDPLOT is saved, forced to 0 so each plot finishes before the
                         // next number is written, and then restored after the plot.
-                        VBA = (VB.VariantType)Conversions.ToInteger(aDoc.GetVariable("BACKGROUNDPLOT"));
+                        backgroundPlot = (VB.VariantType)Conversions.ToInteger(aDoc.GetVariable("BACKGROUNDPLOT"));
 
                         aDoc.SetVariable("BACKGROUNDPLOT", 0);
                         plotVarSaved = true;
@@ -858,14 +858,14 @@ namespace mibevex
                         else {
                             aDoc.Plot.PlotToDevice();
                         }
-                        aDoc.SetVariable("BACKGROUNDPLOT", VBA);
+                        aDoc.SetVariable("BACKGROUNDPLOT", backgroundPlot);
                         plotVarSaved = false;
                     }
                 } catch (Exception ex)
                 {
                     if (plotVarSaved)
                     {
-                        aDoc.SetVariable("BACKGROUNDPLOT", VBA);
+                        aDoc.SetVariable("BACKGROUNDPLOT", backgroundPlot);
                     }
                     aDoc.Close(false);
                     VB.Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
@@ -901,7 +901,7 @@ namespace mibevex
 			string pdwgFile = null;
 
 			AutoCAD.AcadTable aTable = null;
-			VB.VariantType VBA;
+			VB.VariantType backgroundPlot;
 			AutoCAD.AcadBlock aBlock = null;
 			AutoCAD.AcadDocument aDoc = null;
 			AutoCAD.AcadEntity aEntity = null;
@@ -992,7 +992,7 @@ namespace mibevex
                             v = strTel;
                         }
 
-                        VBA = (VB.VariantType)Conversions.ToInteger(aDoc.GetVariable("BACKGROUNDPLOT"));
+                        backgroundPlot = (VB.VariantType)Conversions.ToInteger(aDoc.GetVariable("BACKGROUNDPLOT"));
 
                         aDoc.SetVariable("BACKGROUNDPLOT", 0);
                         aDoc.ActiveLayout.ConfigName = printerComboBox.Text; //选择打印机
@@ -1019,7 +1019,7 @@ namespace mibevex
                             aDoc.ActiveLayout.PlotRotation = AutoCAD.AcPlotRotation.ac0degrees;
                         }
                         aDoc.Plot.PlotToDevice();
-                        aDoc.SetVariable("BACKGROUNDPLOT", VBA);
+                        aDoc.SetVariable("BACKGROUNDPLOT", backgroundPlot);
                     }
                 } catch (Exception ex)
                 {
@@ -1050,7 +1050,7 @@ namespace mibevex
 			string pdwgFile = null;
 
 			AutoCAD.AcadTable aTable = null;
-			VB.VariantType VBA;
+			VB.VariantType backgroundPlot;
 			AutoCAD.AcadBlock aBlock = null;
 			AutoCAD.AcadDocument aDoc = null;
 			AutoCAD.AcadEntity aEntity = null;
@@ -1146,7 +1146,7 @@ namespace mibevex
                             v = strTel;
                         }
 
-                        VBA = (VB.VariantType)Conversions.ToInteger(aDoc.GetVariable("BACKGROUNDPLOT"));
+                        backgroundPlot = (VB.VariantType)Conversions.ToInteger(aDoc.GetVariable("BACKGROUNDPLOT"));
 
                         aDoc.SetVariable("BACKGROUNDPLOT", 0);
                         aDoc.ActiveLayout.ConfigName = printerComboBox.Text; //选择打印机
@@ -1171,7 +1171,7 @@ namespace mibevex
                             aDoc.ActiveLayout.PlotRotation = AutoCAD.AcPlotRotation.ac0degrees;
                         }
                         aDoc.Plot.PlotToDevice();
-                        aDoc.SetVariable("BACKGROUNDPLOT", VBA);
+                        aDoc.SetVariable("BACKGROUNDPLOT", backgroundPlot);
                     }
                 
                 }catch (Exception ex)
