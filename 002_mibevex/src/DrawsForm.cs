@@ -114,7 +114,7 @@ namespace mibevex
 			ii = 3;
 			//开始运算
 			foreach (Excel.Worksheet tmpSheet in ((Excel._Workbook)commfuncModule.xlBook).Worksheets) {
-				commfuncModule.xlSheet = (Excel.Worksheet)tmpSheet;
+				commfuncModule.xlSheet = tmpSheet;
 				for (ic = 0; ic <= (Conversion.Val(modelsCheckedListBox.CheckedItems.Count) - 1); ic++) {
 					// Item text is the model, padding spaces and the set count. The model is taken
 					// as the first space-separated piece and the count as the last, so a model
@@ -141,7 +141,7 @@ namespace mibevex
               ixlSheet.Cells[ii, 9] = commfuncModule.xlSheet.Cells[ir, 9];
               ixlSheet.Cells[ii, 11] = commfuncModule.xlSheet.Cells[ir, 11];
 							//厚度格式化，去除mm字样
-							tx = (string)Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[ir, 10], null, "value", new object[0], null, null, null));
+							tx = Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[ir, 10], null, "value", new object[0], null, null, null));
               // Every "m" is removed, so "10mm" becomes "10". The sort and the grouping below
               // compare these stripped strings.
               ixlSheet.Cells[ii, 10] = tx.Replace("m", "");
