@@ -797,14 +797,27 @@ namespace mibevex
                 {
                     // This fails on the first call, while cadApp is still unset, and whenever the
                     // earlier AutoCAD instance no longer answers. In both cases a new visible
-                    // AutoCAD is started and the open is retried once.
+                    // AutoCAD is started and the open is retried once; a second failure is shown
+                    // and the drawing is left unprinted.
                     document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
                 }
                 catch (Exception)
                 {
-                    cadApp = new AutoCAD.AcadApplicationClass();
-                    cadApp.Visible = true;
-                    document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    try
+                    {
+                        try { cadApp.Visible = true; }
+                        catch (Exception)
+                        {
+                            cadApp = new AutoCAD.AcadApplicationClass();
+                            cadApp.Visible = true;
+                        }
+                        document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    }
+                    catch (Exception openEx)
+                    {
+                        Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+                        return "";
+                    }
                 }
                 try
                 {
@@ -970,9 +983,21 @@ namespace mibevex
                 }
                 catch (Exception)
                 {
-                    cadApp = new AutoCAD.AcadApplicationClass();
-                    cadApp.Visible = true;
-                    document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    try
+                    {
+                        try { cadApp.Visible = true; }
+                        catch (Exception)
+                        {
+                            cadApp = new AutoCAD.AcadApplicationClass();
+                            cadApp.Visible = true;
+                        }
+                        document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    }
+                    catch (Exception openEx)
+                    {
+                        Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+                        return "";
+                    }
                 }
                 try
                 {
@@ -1192,9 +1217,21 @@ namespace mibevex
                 }
                 catch (Exception)
                 {
-                    cadApp = new AutoCAD.AcadApplicationClass();
-                    cadApp.Visible = true;
-                    document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    try
+                    {
+                        try { cadApp.Visible = true; }
+                        catch (Exception)
+                        {
+                            cadApp = new AutoCAD.AcadApplicationClass();
+                            cadApp.Visible = true;
+                        }
+                        document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    }
+                    catch (Exception openEx)
+                    {
+                        Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+                        return "";
+                    }
                 }
                 try
                 {
@@ -1425,9 +1462,21 @@ namespace mibevex
                 }
                 catch (Exception)
                 {
-                    cadApp = new AutoCAD.AcadApplicationClass();
-                    cadApp.Visible = true;
-                    document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    try
+                    {
+                        try { cadApp.Visible = true; }
+                        catch (Exception)
+                        {
+                            cadApp = new AutoCAD.AcadApplicationClass();
+                            cadApp.Visible = true;
+                        }
+                        document = cadApp.Documents.Open(fileName, Missing.Value, Missing.Value);
+                    }
+                    catch (Exception openEx)
+                    {
+                        Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+                        return "";
+                    }
                 }
                 try
                 {

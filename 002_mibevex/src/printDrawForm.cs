@@ -923,9 +923,18 @@ namespace mibevex
 					aDoc = cadApp.Documents.Open(pDwgFileName);
 				}
 				catch (Exception ex) {
-					cadApp = new AutoCAD.AcadApplicationClass();
-					cadApp.Visible = true;
-					aDoc = cadApp.Documents.Open(pDwgFileName);
+					try {
+						try { cadApp.Visible = true; }
+						catch (Exception) {
+							cadApp = new AutoCAD.AcadApplicationClass();
+							cadApp.Visible = true;
+						}
+						aDoc = cadApp.Documents.Open(pDwgFileName);
+					}
+					catch (Exception openEx) {
+						VB.Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+						return "";
+					}
 				}
                 try
                 {
@@ -1072,9 +1081,18 @@ namespace mibevex
 					aDoc = cadApp.Documents.Open(pDwgFileName);
 				}
 				catch (Exception ex) {
-					cadApp = new AutoCAD.AcadApplicationClass();
-					cadApp.Visible = true;
-					aDoc = cadApp.Documents.Open(pDwgFileName);
+					try {
+						try { cadApp.Visible = true; }
+						catch (Exception) {
+							cadApp = new AutoCAD.AcadApplicationClass();
+							cadApp.Visible = true;
+						}
+						aDoc = cadApp.Documents.Open(pDwgFileName);
+					}
+					catch (Exception openEx) {
+						VB.Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+						return "";
+					}
 				}
 
                 try

@@ -448,15 +448,27 @@ namespace mibevex
 				try
 				{
 					// If the held AutoCAD instance is missing or no longer responds, a new visible
-					// instance is started and the open is tried again; a second failure is not
-					// caught here.
+					// instance is started and the open is tried again; a second failure is shown
+					// and the drawing is left unprinted.
 					getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 				}
 				catch (Exception ex)
 				{
-					cadApp = new AutoCAD.AcadApplicationClass();
-					cadApp.Visible = true;
-					getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					try
+					{
+						try { cadApp.Visible = true; }
+						catch (Exception)
+						{
+							cadApp = new AutoCAD.AcadApplicationClass();
+							cadApp.Visible = true;
+						}
+						getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					}
+					catch (Exception openEx)
+					{
+						Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+						return "";
+					}
 				}
 
 				try
@@ -732,9 +744,21 @@ namespace mibevex
 				}
 				catch (Exception ex)
 				{
-					cadApp = new AutoCAD.AcadApplicationClass();
-					cadApp.Visible = true;
-					getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					try
+					{
+						try { cadApp.Visible = true; }
+						catch (Exception)
+						{
+							cadApp = new AutoCAD.AcadApplicationClass();
+							cadApp.Visible = true;
+						}
+						getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					}
+					catch (Exception openEx)
+					{
+						Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+						return "";
+					}
 				}
 
 				try
@@ -985,9 +1009,21 @@ namespace mibevex
 				}
 				catch (Exception ex)
 				{
-					cadApp = new AutoCAD.AcadApplicationClass();
-					cadApp.Visible = true;
-					getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					try
+					{
+						try { cadApp.Visible = true; }
+						catch (Exception)
+						{
+							cadApp = new AutoCAD.AcadApplicationClass();
+							cadApp.Visible = true;
+						}
+						getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					}
+					catch (Exception openEx)
+					{
+						Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+						return "";
+					}
 				}
 
 				try
@@ -1132,9 +1168,21 @@ namespace mibevex
 				}
 				catch (Exception ex)
 				{
-					cadApp = new AutoCAD.AcadApplicationClass();
-					cadApp.Visible = true;
-					getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					try
+					{
+						try { cadApp.Visible = true; }
+						catch (Exception)
+						{
+							cadApp = new AutoCAD.AcadApplicationClass();
+							cadApp.Visible = true;
+						}
+						getdoc = cadApp.Documents.Open(getpath, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+					}
+					catch (Exception openEx)
+					{
+						Interaction.MsgBox(openEx.Message, MsgBoxStyle.OkOnly, null);
+						return "";
+					}
 				}
 
 				try
