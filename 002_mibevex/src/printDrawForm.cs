@@ -570,21 +570,20 @@ namespace mibevex
             // The folder is stored in the config before printing, whether or not any part is
             // found.
             commfuncModule.writeXml(commfuncModule.configFileName, "drawpath", drawdirTextBox.Text);
-            var _with1 = drawnameCheckedListBox;
             short i = default(short);
             short PNO = default(short);
             string donPNO = null;
             string drapath = null;
             string[] partinfo = null;
             string sname = null;
-            for (i = 0; i <= checked((short)(_with1.Items.Count - 1)); i++)
+            for (i = 0; i <= checked((short)(drawnameCheckedListBox.Items.Count - 1)); i++)
             {
                 // The wait cursor is set again on every pass because the not-found message puts
                 // the default back.
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                if (_with1.GetItemChecked(i))
+                if (drawnameCheckedListBox.GetItemChecked(i))
                 {
-                    partinfo = Convert.ToString(_with1.Items[i]).Split(':');
+                    partinfo = Convert.ToString(drawnameCheckedListBox.Items[i]).Split(':');
                     if (RadioButton1.Checked)
                     {
                         // With the first option the copy count is field 0 of the list entry, the
@@ -616,7 +615,7 @@ namespace mibevex
                     {
                         // Printed parts are unchecked, so pressing the button again prints only
                         // the ones that failed.
-                        _with1.SetItemChecked(i, false);
+                        drawnameCheckedListBox.SetItemChecked(i, false);
                     }
                 }
             }
@@ -1264,12 +1263,11 @@ namespace mibevex
 				string[] sFile = null;
 				string[] str = null;
 				int i = 0;
-				var _with2 = ntsfilesCheckedListBox;
-				for (i = 0; i <= checked(_with2.CheckedItems.Count - 1); i++)
+				for (i = 0; i <= checked(ntsfilesCheckedListBox.CheckedItems.Count - 1); i++)
 				{
 					// A nest file is used only if a checked list entry, which holds its bare file
 					// name, equals the file name of its full path.
-					if (string.Equals(System.IO.Path.GetFileName(dFile), Convert.ToString(_with2.CheckedItems[i])))
+					if (string.Equals(System.IO.Path.GetFileName(dFile), Convert.ToString(ntsfilesCheckedListBox.CheckedItems[i])))
 					{
 						yfound = true;
 						break;
@@ -1348,19 +1346,18 @@ namespace mibevex
 
             commfuncModule.writeXml(commfuncModule.configFileName, "drawpath", drawdirTextBox.Text);
 
-            var _with3 = drawnameCheckedListBox;
             short i = default(short);
             short PNO = default(short);
             string donPNO = null;
             string drapath = null;
             string[] partinfo = null;
             string sname = null;
-            for (i = 0; i <= checked((short)(_with3.Items.Count - 1)); i++)
+            for (i = 0; i <= checked((short)(drawnameCheckedListBox.Items.Count - 1)); i++)
 			{
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-				if (_with3.GetItemChecked(i))
+				if (drawnameCheckedListBox.GetItemChecked(i))
 				{
-					partinfo = Convert.ToString(_with3.Items[i]).Split(':');
+					partinfo = Convert.ToString(drawnameCheckedListBox.Items[i]).Split(':');
 					if (RadioButton1.Checked)
 					{
 						PNO = checked((short)Math.Round(Conversion.Val(partinfo[0])));
@@ -1385,7 +1382,7 @@ namespace mibevex
 					}
 					if (!string.IsNullOrEmpty(donPNO))
 					{
-						_with3.SetItemChecked(i, false);
+						drawnameCheckedListBox.SetItemChecked(i, false);
 					}
 				}
 			}
@@ -1398,19 +1395,18 @@ namespace mibevex
 			// The block file inserted by the direct print comes from the "modelfile" config entry.
 			string mfile = commfuncModule.readXml(commfuncModule.configFileName, "modelfile");
 			commfuncModule.writeXml(commfuncModule.configFileName, "drawpath", drawdirTextBox.Text);
-            var _with4 = drawnameCheckedListBox;
             short i = default(short);
             short PNO = default(short);
             string donPNO = null;
             string drapath = null;
             string[] partinfo = null;
             string sname = null;
-            for (i = 0; i <= checked((short)(_with4.Items.Count - 1)); i++)
+            for (i = 0; i <= checked((short)(drawnameCheckedListBox.Items.Count - 1)); i++)
 			{
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-				if (_with4.GetItemChecked(i))
+				if (drawnameCheckedListBox.GetItemChecked(i))
 				{
-					partinfo = Convert.ToString(_with4.Items[i]).Split(':');
+					partinfo = Convert.ToString(drawnameCheckedListBox.Items[i]).Split(':');
 					if (RadioButton1.Checked)
 					{
 						PNO = checked((short)Math.Round(Conversion.Val(partinfo[0])));
@@ -1433,7 +1429,7 @@ namespace mibevex
 					}
 					if (!string.IsNullOrEmpty(donPNO))
 					{
-						_with4.SetItemChecked(i, false);
+						drawnameCheckedListBox.SetItemChecked(i, false);
 					}
 				}
 			}
