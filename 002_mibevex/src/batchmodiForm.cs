@@ -70,7 +70,7 @@ namespace mibevex
 					text = Path.GetFileName(text);
 					// Dropping the last 3 characters removes ".pt". For example, "A12.pt" becomes
 					// "A12", and the TextChanged handler adds the extension back.
-					partnameComboBox.Items.Add(RuntimeHelpers.GetObjectValue(text.Substring(0, checked(text.Length - 3))));
+					partnameComboBox.Items.Add(text.Substring(0, checked(text.Length - 3)));
 				}
 			}
 		}
@@ -411,8 +411,8 @@ namespace mibevex
 				input2.Close();
 				// Str puts a leading space before non-negative numbers, and Trim removes it. The
 				// new-quantity box starts as a copy of the old one.
-				oldcountsTextBox.Text = Strings.Trim(Conversion.Str(RuntimeHelpers.GetObjectValue(num)));
-				newcountsTextBox.Text = Strings.Trim(Conversion.Str(RuntimeHelpers.GetObjectValue(num)));
+				oldcountsTextBox.Text = Strings.Trim(Conversion.Str(num));
+				newcountsTextBox.Text = Strings.Trim(Conversion.Str(num));
 				}
 				finally
 				{

@@ -87,7 +87,7 @@ namespace mibevex
                     {
                         PopRadius = associatedObject.TextHeight;
                     }
-                    cadDoc.ModelSpace.AddCircle(RuntimeHelpers.GetObjectValue(associatedObject.TextPosition), PopRadius);
+                    cadDoc.ModelSpace.AddCircle(associatedObject.TextPosition, PopRadius);
                     // From 10 on the label has two digits, so it moves further left to stay
                     // centred. With radius 3, one digit moves 1 left and two digits move 2 left.
                     // Both move 1.5 down.
@@ -135,7 +135,7 @@ namespace mibevex
                     {
                         // The new circle keeps the old centre and takes radius newD / 2, then it
                         // is coloured green so replacements stand out.
-                        AutoCAD.AcadCircle radius = cadDoc.ModelSpace.AddCircle(RuntimeHelpers.GetObjectValue(circleEnt.Center), newD / 2.0);
+                        AutoCAD.AcadCircle radius = cadDoc.ModelSpace.AddCircle(circleEnt.Center, newD / 2.0);
                         radius.Layer = "临时圆";
                         radius.color = AutoCAD.ACAD_COLOR.acGreen;
                         circleEnt.Delete();

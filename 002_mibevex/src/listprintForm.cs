@@ -695,7 +695,7 @@ namespace mibevex
                         while (row <= rowMax)
                         {
                             partName = Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[row, 2], null, "value", new object[0], null, null, null)));
-                            NewLateBinding.LateCall(commfuncModule.xlSheet.Rows[row, RuntimeHelpers.GetObjectValue(Missing.Value)], null, "select", new object[0], null, null, null, true);
+                            NewLateBinding.LateCall(commfuncModule.xlSheet.Rows[row, Missing.Value], null, "select", new object[0], null, null, null, true);
                             if (!(Operators.CompareString(partName, "小计", false) == 0 | Operators.CompareString(partName, "合计", false) == 0 | Operators.CompareString(partName, "总计", false) == 0 | Operators.CompareString(partName, "", false) == 0))
                             {
                                 // A cell that is not numeric or that falls outside the short

@@ -342,7 +342,7 @@ namespace mibevex
                                 // The view zooms to the text's bounding box; the two corners come
                                 // back as COM variants.
                                 cEnti.GetBoundingBox(out obj1, out obj2);
-                                AcApp.ZoomWindow(RuntimeHelpers.GetObjectValue(obj1), RuntimeHelpers.GetObjectValue(obj2));
+                                AcApp.ZoomWindow(obj1, obj2);
                                 PgressBar.Value= cBlk.Count;
 
                                 Application.DoEvents();
