@@ -620,6 +620,17 @@ namespace mibevex
 			return RetValue;
 		}
 
+		/// <summary>A value for a form post with its separators escaped, so an '&amp;', '=' or '+' stays
+		/// within its field; null gives "".</summary>
+		public static string EncodeFormValue(string value)
+		{
+			if (value == null)
+			{
+				return "";
+			}
+			return value.Replace("%", "%25").Replace("&", "%26").Replace("=", "%3D").Replace("+", "%2B");
+		}
+
 		public static string covertPath(string fnsrc)
 		{
 			string RetValue = "";

@@ -200,10 +200,10 @@ namespace mibevex
 			if (result.IndexOf("上传成功") >0)
 			{
 				postData = "myvbclient=myvbclient";
-				postData=postData + "&filename=" + EncodeField(System.IO.Path.GetFileName(fileTextBox.Text));
+				postData=postData + "&filename=" + commfuncModule.EncodeFormValue(System.IO.Path.GetFileName(fileTextBox.Text));
 				// The registered path assumes the FTP upload lands under download/library with the
 				// same file name as the local one.
-				postData=postData + "&filepath=download/library/" + EncodeField(System.IO.Path.GetFileName(fileTextBox.Text));
+				postData=postData + "&filepath=download/library/" + commfuncModule.EncodeFormValue(System.IO.Path.GetFileName(fileTextBox.Text));
 
                 postData = postData + "&oaname=" + commfuncModule.myOAName;
 
@@ -239,11 +239,6 @@ namespace mibevex
 			{
 				Microsoft.VisualBasic.Interaction.MsgBox("上传资料失败！",MsgBoxStyle.OkOnly);
 			}
-		}
-
-		private static string EncodeField(string value)
-		{
-			return value.Replace("%", "%25").Replace("&", "%26").Replace("+", "%2B").Replace("=", "%3D");
 		}
 	}
 }

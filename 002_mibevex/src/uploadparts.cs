@@ -408,7 +408,7 @@ namespace mibevex
 			{
                 // The trimmed name is sent with its form separators escaped, in the system's default
                 // encoding. The reply is ignored, and the combo box list is not refreshed.
-                string ctstr = "myvbclient=myvbclient&clientname=" + EncodeFormValue((clientsComboBox.Text).Trim()) + "";
+                string ctstr = "myvbclient=myvbclient&clientname=" + commfuncModule.EncodeFormValue((clientsComboBox.Text).Trim()) + "";
                 client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
                 try
                 {
@@ -538,19 +538,19 @@ namespace mibevex
                     }
 
                     //开始上传零件信息
-                    postdata = "myvbclient=myvbclient&drawnum=" + EncodeFormValue(vb_info);
-                    postdata = postdata + "&drawname=" + EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 3], null, "value", new object[0], null, null, null))));
+                    postdata = "myvbclient=myvbclient&drawnum=" + commfuncModule.EncodeFormValue(vb_info);
+                    postdata = postdata + "&drawname=" + commfuncModule.EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 3], null, "value", new object[0], null, null, null))));
                     // Conversions.ToString sends a numeric cell in its default text form, and an
                     // empty cell adds nothing.
-                    postdata = postdata + "&cutlength=" + EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 7], null, "value", new object[0], null, null, null)));
-                    postdata = postdata + "&material=" + EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 9], null, "value", new object[0], null, null, null))));
-                    postdata = postdata + "&height=" + EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 10], null, "value", new object[0], null, null, null)));
-                    postdata = postdata + "&area=" + EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, N], null, "value", new object[0], null, null, null)));
-                    postdata = postdata + "&client=" + EncodeFormValue(clientsComboBox.Text);
+                    postdata = postdata + "&cutlength=" + commfuncModule.EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 7], null, "value", new object[0], null, null, null)));
+                    postdata = postdata + "&material=" + commfuncModule.EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 9], null, "value", new object[0], null, null, null))));
+                    postdata = postdata + "&height=" + commfuncModule.EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, 10], null, "value", new object[0], null, null, null)));
+                    postdata = postdata + "&area=" + commfuncModule.EncodeFormValue(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, N], null, "value", new object[0], null, null, null)));
+                    postdata = postdata + "&client=" + commfuncModule.EncodeFormValue(clientsComboBox.Text);
                     postdata = postdata + "&oaname=" + commfuncModule.myOAName;
                     // When no "备注" header was found within the first 20 columns, T stays 0 and
                     // the remark is sent empty.
-                    postdata = postdata + "&demo=" + (T == 0 ? "" : EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, T], null, "value", new object[0], null, null, null)))));
+                    postdata = postdata + "&demo=" + (T == 0 ? "" : commfuncModule.EncodeFormValue(Strings.Trim(Conversions.ToString(NewLateBinding.LateGet(commfuncModule.xlSheet.Cells[I, T], null, "value", new object[0], null, null, null)))));
                     // DateTime.ToString follows the current culture. Only the spaces are encoded,
                     // so the server receives the date in the local short date and time format.
                     postdata = postdata + "&date=" + DateAndTime.Now.ToString().Replace(" ", "%20");
@@ -560,7 +560,7 @@ namespace mibevex
                     // download path.
                     if ((reStr.IndexOf("上传成功") > 0))
 					{
-                        postdata = postdata + "&drawpath=download/parts/" + EncodeFormValue(Path.GetFileName(drawingsavepath));
+                        postdata = postdata + "&drawpath=download/parts/" + commfuncModule.EncodeFormValue(Path.GetFileName(drawingsavepath));
                     } else {
                         postdata = postdata + "&drawpath=%20";
                     }
@@ -638,15 +638,6 @@ namespace mibevex
 
         // The Excel the last upload opened for its plan; the next upload quits it.
         private static Microsoft.Office.Interop.Excel.Application planXlApp;
-
-        private static string EncodeFormValue(string value)
-        {
-            if (value == null)
-            {
-                return "";
-            }
-            return value.Replace("%", "%25").Replace("&", "%26").Replace("=", "%3D").Replace("+", "%2B");
-        }
 
         private void browserplanBtn_Click(System.Object sender, System.EventArgs e)
         {
