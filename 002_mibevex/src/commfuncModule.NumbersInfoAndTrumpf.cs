@@ -14,7 +14,8 @@ namespace mibevex
     static partial class commfuncModule
     {
         /// <summary>
-        /// Builds an order number "yymmdd-n": e.g. the third number on 5 March 2024 is "240305-3".
+        /// Builds an order number "yymmdd-n": e.g. the third number on 5 March 2024 is "240305-3";
+        /// "" when the server does not answer.
         /// </summary>
         public static string FCDnum()
         {
@@ -40,10 +41,21 @@ namespace mibevex
 
             string b;
             // Query 2 returns the date the server counter belongs to; if it is today, the next
-            // number is the server's count from query 1 plus one.
-            if (Operators.CompareString(getGQnum(2, "no"), a, false) == 0)
+            // number is the server's count from query 1 plus one. A failed query (reported by
+            // getGQnum) gives no number, rather than a new day's count or a count of 0.
+            string day = getGQnum(2, "no");
+            if (day == null)
             {
-                string c = Strings.Trim(Conversion.Str(Conversion.Val(getGQnum(1, "no")) + 1));
+                return "";
+            }
+            if (Operators.CompareString(day, a, false) == 0)
+            {
+                string count = getGQnum(1, "no");
+                if (count == null)
+                {
+                    return "";
+                }
+                string c = Strings.Trim(Conversion.Str(Conversion.Val(count) + 1));
                 a = a + "-" + c;
             }
             else
@@ -61,12 +73,12 @@ namespace mibevex
         
         /// <summary>
         /// Posts to otherotherqnum.asp on the server in the config file; returns the reply text, or
-        /// "" when no server is set or the request fails, after a message box.
+        /// null when no server is set or the request fails, after a message box.
         /// </summary>
         public static string getGQnum(short para, string datestr)
         {
             string functionReturnValue;
-            functionReturnValue = "";
+            functionReturnValue = null;
             var wc = new WebClient();
             
             string mserver = readXml(configFileName, "serverip");

@@ -517,8 +517,8 @@ namespace mibevex
             string[] files;
             Int16 eCount;
             string[] arr;
-            // These values are declared once for the whole walk and not reset per file, so a file
-            // without a table inherits the previous file's values.
+            // These values are emptied for each file, so a file without a table takes none of the
+            // previous file's values.
             string hth = "", drawname = "", gjtm = "", mater = "";
             double k;
             // t stays across files, so a file with no table can reuse the previous file's table
@@ -535,6 +535,7 @@ namespace mibevex
                 if ((filename.ToUpper().EndsWith(".DWG") && (Path.GetFileName(filename).IndexOf("_fc") <= 0)))
                 {
                     cadDoc = null;
+                    hth = drawname = gjtm = mater = "";
                     try
                     {
                         cadDoc = cadApp.Documents.Open(filename);

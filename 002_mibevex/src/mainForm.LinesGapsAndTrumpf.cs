@@ -102,12 +102,10 @@ namespace mibevex
 								}
 							}
 						}
-						// After the break, j still indexes the matching line. Both the current
-						// line and that match are deleted.
+						// The current line is deleted and its match is kept, so one copy stays.
 						if(blFind)
 						{
 							myLine.Delete();
-							tmpSelectionset.Item(j).Delete();
 							blFind=false;
 						}
 					}

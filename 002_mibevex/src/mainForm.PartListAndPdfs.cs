@@ -496,10 +496,11 @@ namespace mibevex
                         // SendCommand returns before the command has run.
                         Thread.Sleep(2000);
                         // The save uses the qsave command and keeps the file's own name and
-                        // format. The document is not closed afterwards.
+                        // format. The document is closed once the save has had its time.
                         cadDoc.SendCommand("qsave\n");
                         Application.DoEvents();
                         Thread.Sleep(2000);
+                        cadDoc.Close(false);
                         // A file is counted as done once the save command is sent, not when CAD
                         // confirms the save.
                         totals = checked((short)(totals + 1));

@@ -196,6 +196,10 @@ namespace mibevex
 			string[] tmparr;
 			
 			foreach(string x in ntsfiles){
+				// Only the files left ticked in the list are counted.
+				if(!ntsfilesCheckedListBox.GetItemChecked(Array.IndexOf(ntsfiles, x))){
+					continue;
+				}
 				multi = x;
 				if(multi.ToUpper().EndsWith(".XML")){
 					partdetails = commfuncModule.readpartsFromXml(multi);
@@ -220,6 +224,8 @@ namespace mibevex
 							// from the file name.
 							files[k] = files[k]+" "+tmps[tmps.Length-1].Substring(0,tmps[tmps.Length-1].Length-4);
 							gotit = true;
+							// Only the first row of the part takes the count.
+							break;
 						}
 					}
 					if(!gotit){

@@ -839,9 +839,9 @@ namespace mibevex
 			}
 		}
 		/// <summary>
-		/// Returns one copy of the selected item. It writes the ledger row first and the stock row
-		/// second, each with its own open and close, so a failure in the second step leaves the
-		/// ledger already updated.
+		/// Returns one copy of the selected item. It writes the selected ledger row first and the
+		/// stock row second, each with its own open and close, so a failure in the second step
+		/// leaves the ledger already updated. A loan already returned changes neither.
 		/// </summary>
 		private void returnBtn_Click(object sender, EventArgs e)
 		{
@@ -859,23 +859,27 @@ namespace mibevex
 					}
 					OdbcCommand updateCommand = this.OdbcUpdateCommand1;
 					// The return time is put into the SQL as text in the current culture's date
-					// format. Only the note and the key are bound as parameters.
+					// format. Only the note and the ledger row's number are bound as parameters.
 					updateCommand.CommandText = string.Concat(new string[]
 					{
 						"UPDATE  流水帐 SET 数量=数量-1,归还时间='",
 						Conversions.ToString(DateTime.Now),
-						"',备注=? WHERE 资料编号=?"
+						"',备注=? WHERE 编号=? and 归还时间 is null"
 					});
 					updateCommand.Parameters.Clear();
 					updateCommand.Parameters.AddWithValue("@note", this.demoTextBox.Text);
-					// The key goes in as a double. A key box holding non-numeric text throws here,
+					// The number goes in as a double. A box holding non-numeric text throws here,
 					// before the connection is opened, so nothing is written.
-					updateCommand.Parameters.AddWithValue("@key", Conversions.ToDouble(this.keyTextBox.Text));
+					updateCommand.Parameters.AddWithValue("@key", Conversions.ToDouble(this.numTextBox.Text));
 					this.OdbcConnection1.Open();
 					// UpdateCommand is the same object as OdbcUpdateCommand1, so this runs the
 					// ledger UPDATE built above.
-					this.OdbcDataAdapter1.UpdateCommand.ExecuteNonQuery();
+					int returned = this.OdbcDataAdapter1.UpdateCommand.ExecuteNonQuery();
 					this.OdbcConnection1.Close();
+					if (returned == 0)
+					{
+						return;
+					}
 					// The same command object is reused for the stock table. Clearing its
 					// parameters first keeps the ledger's note and key from being sent again.
 					this.OdbcUpdateCommand1.CommandText = "UPDATE  入库表 SET 数量=数量+1 WHERE 编号=?";

@@ -279,9 +279,9 @@ namespace mibevex
 					}
 					else if (oraCodes[2].StartsWith("G01"))
 					{
-						// A G01 is held back when the next line is M08 or G40, because the G40
-						// branch writes it merged with G40.
-						if (!(string.Compare(oraCodes[3], "M08", false) == 0 | string.Compare(oraCodes[3], "G40", false) == 0))
+						// A G01 is held back when G40 follows it, directly or after M08, because
+						// the G40 branch writes it merged with G40.
+						if (!(string.Compare(oraCodes[3], "M08", false) == 0 & string.Compare(oraCodes[4], "G40", false) == 0 | string.Compare(oraCodes[3], "G40", false) == 0))
 						{
 							strLine = oraCodes[2] + "\r\n";
 							strLine = strLine.Replace(" ", "");
@@ -313,6 +313,7 @@ namespace mibevex
 			catch (Exception ex)
 			{
 				Interaction.MsgBox( ex.ToString(), MsgBoxStyle.OkOnly,null);
+				dstFile.Close();
 			}
 			srcFile.Close();
 			// Notepad opens the target whether or not the conversion finished.
@@ -333,16 +334,16 @@ namespace mibevex
 			string strAddcode;
 
 			// The add code is built from the speed box and the D-code box. For example, speed 300
-			// and D05 give "F300D05". Both boxes are read before any file check, so text that is
-			// not a number throws here.
-			iN = Conversions.ToInteger(this.speedTextBox.Text);
-			strAddcode = "F" + Strings.Trim(Conversion.Str(iN));
-			// The method returns without a message when the D code does not start with "D" or its
-			// number is above 15. For example, D16 is refused.
-			if (String.Compare(this.DCodeTextBox.Text.Substring(0, 1), "D", false) != 0)
+			// and D05 give "F300D05". Both boxes are read before any file check.
+			// The method returns without a message when the speed or the D code's number is not a
+			// number, the D code does not start with "D" or its number is above 15. For example,
+			// an empty box or D16 is refused.
+			if (!Information.IsNumeric(this.speedTextBox.Text) || !this.DCodeTextBox.Text.StartsWith("D") || !Information.IsNumeric(this.DCodeTextBox.Text.Substring(1)))
 			{
 				return;
 			}
+			iN = Conversions.ToInteger(this.speedTextBox.Text);
+			strAddcode = "F" + Strings.Trim(Conversion.Str(iN));
 			iN = Conversions.ToInteger(this.DCodeTextBox.Text.Substring(1, this.DCodeTextBox.Text.Length - 1));
 			if (iN > 15)
 			{
@@ -525,7 +526,7 @@ namespace mibevex
 					}
 					else if (oraCodes[2].StartsWith("G01"))
 					{
-						if (!(string.Compare(oraCodes[3], "M08", false) == 0 | string.Compare(oraCodes[3], "G40", false) == 0))
+						if (!(string.Compare(oraCodes[3], "M08", false) == 0 & string.Compare(oraCodes[4], "G40", false) == 0 | string.Compare(oraCodes[3], "G40", false) == 0))
 						{
 							strLine = oraCodes[2] + "\r\n";
 							strLine = strLine.Replace(" ", "");
@@ -557,6 +558,7 @@ namespace mibevex
 			catch (Exception ex)
 			{
 				Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
+				dstFile.Close();
 			}
 			srcFile.Close();
 			Interaction.Shell("notepad \"" + dstName + "\"", AppWinStyle.NormalFocus, false, -1);
@@ -745,7 +747,7 @@ namespace mibevex
 					}
 					else if (oraCodes[2].StartsWith("G01"))
 					{
-						if (!(string.Compare(oraCodes[3], "M08", false) == 0 | string.Compare(oraCodes[3], "G40", false) == 0))
+						if (!(string.Compare(oraCodes[3], "M08", false) == 0 & string.Compare(oraCodes[4], "G40", false) == 0 | string.Compare(oraCodes[3], "G40", false) == 0))
 						{
 							strLine = oraCodes[2] + "\r\n";
 							strLine = strLine.Replace(" ", "");
@@ -777,6 +779,7 @@ namespace mibevex
 			catch (Exception ex)
 			{
 				Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
+				dstFile.Close();
 			}
 			srcFile.Close();
 			Interaction.Shell("notepad \"" + dstName + "\"", AppWinStyle.NormalFocus, false, -1);
@@ -1192,7 +1195,7 @@ namespace mibevex
 				{
 					dstFile.Write("(Machine_Number=43)\r\n");
 					dstFile.Write("(Steel X8000.00 Y2000.00)\r\n");
-					dstFile.Write("G92 X0 Y0\r\n");
+					dstFile.Write("G92 U0 V0\r\n");
 				}
 				else if (strLine.IndexOf("N") >= 0)
 				{

@@ -187,10 +187,11 @@ public class AutoCadJobsTests : IDisposable
     }
 
     [Fact]
-    public void ClearLinesDeletesBothCopiesOfADoubledLine()
+    public void ClearLinesKeepsOneCopyOfADoubledLine()
     {
         Click(main, "clearlinesMenuItem_Click", Drawing("dupes.dwg"));
-        Assert.Equal(new[] { "AcDbLine 0 acRed 0,20 50,20", "AcDbLine 0 acRed 0,0 0,20" }, Entities(OpenDoc()).Select(Describe));
+        Assert.Equal(new[] { "AcDbLine 0 acRed 0,0 50,0", "AcDbLine 0 acRed 0,10 50,10", "AcDbLine 0 acRed 0,20 50,20", "AcDbLine 0 acRed 0,0 0,20" },
+            Entities(OpenDoc()).Select(Describe));
     }
 
     [Fact]
@@ -213,6 +214,17 @@ public class AutoCadJobsTests : IDisposable
         var form = new noinfoDrawsForm();
         var said = new[] { "dwgs2jpgs_Click", "dwgsTojpgs2_Click", "dwgs2pdfs_Click" }.SelectMany(h => Click(main, h)).Concat(Click(form, "createBtn_Click"));
         Assert.Equal(Enumerable.Repeat("请升级到最新版的程序！", 4), said);
+    }
+
+    // The folder walk of the PDF job, started behind its version check: each drawing is saved and closed.
+    [Fact]
+    public void PdfBatchClosesEachDrawingItSaves()
+    {
+        Drawing("dupes.dwg");
+        var app = new AcadApplicationClass();
+        typeof(mainForm).GetField("cadApp", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, app);
+        typeof(mainForm).GetMethod("dwgsTopdfs", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { dir, false, false });
+        Assert.Equal(1, app.Documents.Count);   // the host's own empty drawing
     }
 
     [Fact]

@@ -145,13 +145,19 @@ public class CadTemplateJobsTests : IDisposable
     public void BystronicCheckDrawingCarriesTheOldTitleTableIntoTheTemplateTable()
     {
         Config("btmodelfile", Drawing("bt.dwg", Rect("框架", 0, 0, 100, 100), Table("框架", 0, 0, 8, new[] { "合同号" }.Concat(Enumerable.Repeat("", 15)).ToArray())));
-        PartDrawing("w/part.dwg", Rect("框架", 0, 0, 4490, 3175),
+        // The drawing with the old table goes first in the folder's order and one without a table after it.
+        PartDrawing("w/part.dwg");
+        PartDrawing("w/bare.dwg");
+        string[] walk = Directory.GetFiles(W).Select(f => Path.GetFileNameWithoutExtension(f)).ToArray();
+        PartDrawing("w/" + walk[0] + ".dwg", Rect("框架", 0, 0, 4490, 3175),
             Table("框架", 3000, 300, 7, "", "", "", "", "", "", "", "", "H-01", "", "", "", "8mm", "", "", "", "", "Q345", "", "", "底板"));
-        Assert.Equal(new[] { "共转换CAD图纸文件： 1 个！" }, Click(main, "convBTcheckdrawMenuItem_Click", W));
+        PartDrawing("w/" + walk[1] + ".dwg", Rect("框架", 0, 0, 4490, 3175));
+        Assert.Equal(new[] { "共转换CAD图纸文件： 2 个！" }, Click(main, "convBTcheckdrawMenuItem_Click", W));
         // Scale = frame height / 3175 x 1.1, placed (1065, 763) x scale from the frame corner; drawing number, name,
-        // material and size move from the old table to the template's.
+        // material and size move from the old table to the template's, and none of them into the next drawing's.
         Assert.Equal(new[] { Part, "框架 ByLayer Polyline 1171.5,839.3,1281.5,949.3", "框架 ByLayer table 合同号|||||H-01||底板||||Q345||8mm||" },
-            Shown(Path.Combine(W, "part_fc.dwg")));
+            Shown(Path.Combine(W, walk[0] + "_fc.dwg")));
+        Assert.Equal("框架 ByLayer table 合同号|||||||||||||||", Shown(Path.Combine(W, walk[1] + "_fc.dwg")).Last());
     }
 
     [Fact]

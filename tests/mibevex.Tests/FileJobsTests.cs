@@ -69,7 +69,7 @@ public class FileJobsTests : IDisposable
     }
 
     const string Koike = "%\nO0001\nM03\nG91G92X0Y0\nN10G00X100.Y50.\nG41D05F1X5.Y5.\nM17\nG01X100.\nG03X10.Y10.I0J10.\nG40X-5.Y5.\nM18\nF300\nF2\nM02\n%\n";
-    const string Messer = "(PP_NAME=\t  PP_KSExplorer.dll)\n(part 1)\nG91\nG00X100.Y50.\nG41\nM07\nG01X30.Y40.\nG01X100.\nG02X10.Y10.I0.J10.\nG01X10.\nM08\nG40\nG00X-10.Y0.\nG42\nM07\nG01X0.Y-20.\nG01X20.\nG01X5.\nM08\nG40\nM02\n";
+    const string Messer = "(PP_NAME=\t  PP_KSExplorer.dll)\n(part 1)\nG91\nG00X100.Y50.\nG41\nM07\nG01X30.Y40.\nG01X100.\nG02X10.Y10.I0.J10.\nG01X10.\nM08\nG40\nG00X-10.Y0.\nG42\nM07\nG01X0.Y-20.\nG01X20.\nG01X5.\nM08\nG40\nG00X1.Y1.\nM07\nG01X7.\nM08\nM02\n";
     const string KH = "(This ncfile was translated by SteelCal)|(Source file was created by KAP8030!)|";
     const string MH = "(This ncfile was translated by SteelCal)|(Source file was created by OmniWin CADNest!)|(CB)|(KAP   )|(0     ,0        ,0        ,0      )|";
 
@@ -85,11 +85,12 @@ public class FileJobsTests : IDisposable
     [InlineData("Koike2Messer", "k1.nc", "k1.los", KH + "%|(O0001)|(M03)|G91G92X0Y0|N10G00X100.Y50.|G41|X5.Y5.|M07|G01X100.|G03X10.Y10.I0J10.|X-5.Y5.|G40|M08|F300|(F2)|M02|%")]
     [InlineData("Koike2MesserPowder", "k1.nc", "k1.los", KH + "%|(O0001)|(M03)|G91G92X0Y0|N10G00X100.Y50.|G41|X5.Y5.|M09|G01X100.|G03X10.Y10.I0J10.|X-5.Y5.|G40|M10|F300|(F2)|M02|%")]
     [InlineData("Koike2YX44", "k1.nc", "k1.cnc", KH + "(Machine_Number=44)|(Steel X8000.00 Y2000.00)|G91|G00 X100. Y50.|G41|M07| X5. Y5.|G01 X100.|G03 X10. Y10. I0 J10.| X-5. Y5.|M08|G40|M02")]
-    [InlineData("Koike2YX43", "k1.nc", "k1.cnc", KH + "(Machine_Number=43)|(Steel X8000.00 Y2000.00)|G92 X0 Y0|G91|G00 U100. V50.|G41|M07| U5. V5.|G01 U100.|G03 U10. V10. I0 J10.| U-5. V5.|M08|G40|M02")]
+    [InlineData("Koike2YX43", "k1.nc", "k1.cnc", KH + "(Machine_Number=43)|(Steel X8000.00 Y2000.00)|G92 U0 V0|G91|G00 U100. V50.|G41|M07| U5. V5.|G01 U100.|G03 U10. V10. I0 J10.| U-5. V5.|M08|G40|M02")]
     [InlineData("Koike2YX99", "k1.nc", "k1.txt", KH + "G99 X1 Y0 I0 J0|G91|G00 X100. Y50.|G41|M07| X5. Y5.|G01 X100.|G03 X10. Y10. I0 J10.| X-5. Y5.|M08|G40|M02")]
     [InlineData("不转换", "k1.nc", "k1.nc", "%|O0001|M03|G91G92X0Y0|N10G00X100.Y50.|G41D05F1X5.Y5.|M17|G01X100.|G03X10.Y10.I0J10.|G40X-5.Y5.|M18|F300|F2|M02|%")]
-    // The last contour's lead-out and M18 come out too (the window runs on past the last line read).
-    [InlineData("Messer2KoikePlasma", "m1.txt", "m1.nc", MH + "O0001|G91G92X0Y0|N10G00X100.Y50.|M17|G41G01X30.Y40.F1D00|F2|G01X100.|G02X10.Y10.I0.J10.|G40G01X10.|M18|N11G00X-10.Y0.|M17|G42G01X0.Y-20.F1D00|F2|G01X20.|G40G01X5.|M18|M02|%")]
+    // The last contours' lead-out and M18 come out too (the window runs on past the last line read); a cut with no G40
+    // is written before its M18.
+    [InlineData("Messer2KoikePlasma", "m1.txt", "m1.nc", MH + "O0001|G91G92X0Y0|N10G00X100.Y50.|M17|G41G01X30.Y40.F1D00|F2|G01X100.|G02X10.Y10.I0.J10.|G40G01X10.|M18|N11G00X-10.Y0.|M17|G42G01X0.Y-20.F1D00|F2|G01X20.|G40G01X5.|M18|N12G00X1.Y1.|M17|G01X7.|M18|M02|%")]
     public void ProgramTransferConvertsEachDialect(string pattern, string src, string dst, string expected)
     {
         Write("src/k1.nc", Koike.Replace("\n", "\r\n"));
@@ -105,7 +106,7 @@ public class FileJobsTests : IDisposable
     }
 
     [Fact]
-    public void DockProgramsWrittenAfter2011AreRefused()
+    public void DockProgramsWithEmptyBoxesOrWrittenAfter2011AreRefused()
     {
         Write("src/d1.nc", "G21\r\nG91\r\nG99X1Y0I0J0\r\nG00X10.Y10.\r\nM02\r\n");
         transprogram t = Folders(new transprogram(), "nc");
@@ -113,11 +114,24 @@ public class FileJobsTests : IDisposable
         t.pattenComboBox.SelectedItem = "Dock2Koike";
         Assert.Equal(2 * height, t.Height);
         t.cutmodeComboBox.SelectedItem = "Flame";
+        t.ncfileComboBox.Text = "d1.nc";
+        // Dock2Koike empties the speed and D-code boxes; copying so is refused without a word.
+        Assert.Empty(FormJobs.Click(t, "copyBtn_Click"));
         t.speedTextBox.Text = "300";
         t.DCodeTextBox.Text = "D05";
-        t.ncfileComboBox.Text = "d1.nc";
         Assert.Equal(new[] { "文件格式可能有问题！" }, FormJobs.Click(t, "copyBtn_Click"));
         Assert.Empty(Directory.GetFiles(t.dstdirTextBox.Text));
+    }
+
+    [Fact]
+    public void MesserConversionStoppedAtALongLeadInKeepsWhatItWrote()
+    {
+        Write("src/m2.txt", "(PP_NAME=\t  PP_KSExplorer.dll)\r\nG91\r\nG41\r\nM07\r\nG01X300.Y400.\r\nM02\r\n");
+        transprogram t = Folders(new transprogram(), "txt");
+        t.pattenComboBox.SelectedItem = "Messer2KoikePlasma";
+        t.ncfileComboBox.Text = "m2.txt";
+        FormJobs.Click(t, "copyBtn_Click", "No");
+        Assert.Equal(MH + "O0001|G91G92X0Y0", string.Join("|", File.ReadAllLines(Path.Combine(dir, "dst", "m2.nc"))));
     }
 
     [Fact]
@@ -263,27 +277,32 @@ public class FileJobsTests : IDisposable
     }
 
     [Fact]
-    public void PartCountsSumsNestFilesAndNestXml()
+    public void PartCountsSumsTheTickedNestFilesAndNestXml()
     {
         Nts("n1.nts", "E:\\parts\\A1.pt", "E:\\parts\\B2.pt", "E:\\parts\\A1.pt", "E:\\parts\\A1.pt");
         Nts("n2.nts", "E:\\parts\\B2.pt", "E:\\parts\\D4.pt");
         Write("n3.xml", "<?xml version=\"1.0\"?><Nest><PlanParts>"
             + "<PlanPart><Contour idPartSource=\"1\" idPartOrigin=\"a\"/><Contour idPartSource=\"1\" idPartOrigin=\"a\"/></PlanPart>"
             + "<PlanPart><Contour idPartSource=\"1\" idPartOrigin=\"b\"/></PlanPart><PlanPart><Contour idPartSource=\"2\" idPartOrigin=\"c\"/></PlanPart>"
-            + "</PlanParts><Custom/><PlanPart id=\"A1\" idSource=\"1\" NestQuantity=\"10\"/><PlanPart id=\"E5\" idSource=\"2\" NestQuantity=\"3\"/></Nest>");
+            + "<PlanPart><Contour idPartSource=\"3\" idPartOrigin=\"d\"/></PlanPart>"
+            + "</PlanParts><Custom/><PlanPart id=\"A1\" idSource=\"1\" NestQuantity=\"10\"/><PlanPart id=\"E5\" idSource=\"2\" NestQuantity=\"3\"/>"
+            + "<PlanPart id=\"E5\" idSource=\"3\" NestQuantity=\"3\"/></Nest>");
+        Nts("n4.nts", "E:\\parts\\E5.pt");
         commfuncModule.writeXml(commfuncModule.configFileName, "ntspath", dir);
         var preview = new List<string>();
         FormJobs.Job<partcountsForm>("partcountsMenuItem_Click", p =>
         {
-            FormJobs.Click(p, "selectfilesBtn_Click", "\"n1.nts\" \"n2.nts\" \"n3.xml\"");
-            Assert.Equal(new object[] { "n1.nts", "n2.nts", "n3.xml" }, p.ntsfilesCheckedListBox.Items.Cast<object>());
+            FormJobs.Click(p, "selectfilesBtn_Click", "\"n1.nts\" \"n2.nts\" \"n3.xml\" \"n4.nts\"");
+            Assert.Equal(new object[] { "n1.nts", "n2.nts", "n3.xml", "n4.nts" }, p.ntsfilesCheckedListBox.Items.Cast<object>());
+            // An unticked file is left out; a part listed twice in one file takes a later file's count once.
+            p.ntsfilesCheckedListBox.SetItemChecked(1, false);
             p.ntsfilesCheckedListBox.SelectedIndex = 2;
             preview.AddRange(p.partsComboBox.Items.Cast<string>());
             FormJobs.Call(p, "reportBtn_Click");
         });
-        Assert.Equal(new[] { "A1: 2:10", "E5: 1:3" }, preview);
-        Assert.Equal(new[] { "   1：A1----------------------------- 5", "    n1 n3", "", "   2：B2----------------------------- 2", "    n1 n2", "",
-            "   3：D4----------------------------- 1", "    n2", "", "   4：E5----------------------------- 1", "    n3", "" }, File.ReadAllLines("tmp.txt"));
+        Assert.Equal(new[] { "A1: 2:10", "E5: 1:3", "E5: 1:3" }, preview);
+        Assert.Equal(new[] { "   1：A1----------------------------- 5", "    n1 n3", "", "   2：B2----------------------------- 1", "    n1", "",
+            "   3：E5----------------------------- 2", "    n3 n4", "", "   4：E5----------------------------- 1", "    n3", "" }, File.ReadAllLines("tmp.txt"));
     }
 
     [Fact]

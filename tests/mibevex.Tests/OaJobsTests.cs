@@ -141,6 +141,10 @@ public class OaJobsTests : IDisposable
         string[] a = commfuncModule.FCDnum().Split('-'), b = commfuncModule.FCDnum().Split('-');
         Assert.Equal(commfuncModule.FormatDate2Six(DateTime.Today), a[0]);
         Assert.Equal(new[] { a[0], (int.Parse(a[1]) + 1).ToString() }, b);
+        // A server that doesn't answer gives no number, after its message.
+        Server("127.0.0.1:1");
+        Answer();
+        Assert.Equal("", commfuncModule.FCDnum());
     }
 
     [Fact]

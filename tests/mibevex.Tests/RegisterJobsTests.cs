@@ -90,6 +90,8 @@ public class RegisterJobsTests : IDisposable
             // The borrower list starts at grid row 0: one row gives All and its borrower.
             Call(f, "Label10_Click");
             Assert.Equal(new object[] { "All", "赵" + tag }, f.querynameComboBox.Items.Cast<object>());
+            // A second, recent loan of the same document stays out on return of the first.
+            Sql("INSERT INTO 流水帐(资料编号, 名称, 借用人, 数量, 借用时间, 备注) VALUES (?, ?, ?, 1, ?, '借出')", key, "R-" + tag, "钱" + tag, DateTime.Now);
             f.querydrawTextBox.Text = "";
             f.querynameComboBox.Text = "赵" + tag;
             f.queryBtn.PerformClick();
@@ -99,10 +101,14 @@ public class RegisterJobsTests : IDisposable
             Assert.Equal(key.ToString(), f.keyTextBox.Text);
             Answer();
             f.returnBtn.PerformClick();
+            // Returning the same loan again changes nothing.
+            Answer();
+            f.returnBtn.PerformClick();
             f.oldqueryBtn.PerformClick();
             Assert.DoesNotContain("R-" + tag, Column(f.DataSet21.流水帐, "名称"));
         });
         Assert.Equal((short)1, Sql("SELECT 数量 FROM 入库表 WHERE 编号 = ?", key));
+        Assert.Equal((short)1, Sql("SELECT 数量 FROM 流水帐 WHERE 借用人 = ? AND 归还时间 IS NULL", "钱" + tag));
         Assert.Equal("已归还", Sql("SELECT 备注 FROM 流水帐 WHERE 名称 = ? AND 归还时间 IS NOT NULL", "R-" + tag));
     }
 
