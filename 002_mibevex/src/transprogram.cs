@@ -334,16 +334,20 @@ namespace mibevex
 			string strAddcode;
 
 			// The add code is built from the speed box and the D-code box. For example, speed 300
-			// and D05 give "F300D05". Both boxes are read before any file check.
-			// The method returns without a message when the speed or the D code's number is not a
-			// number, the D code does not start with "D" or its number is above 15. For example,
-			// an empty box or D16 is refused.
-			if (!Information.IsNumeric(this.speedTextBox.Text) || !this.DCodeTextBox.Text.StartsWith("D") || !Information.IsNumeric(this.DCodeTextBox.Text.Substring(1)))
+			// and D05 give "F300D05". Both boxes are read before any file check; an empty box or
+			// text that is not a number is refused without a message, as D16 is below.
+			if (!Information.IsNumeric(this.speedTextBox.Text) || !Information.IsNumeric(Strings.Mid(this.DCodeTextBox.Text, 2)))
 			{
 				return;
 			}
 			iN = Conversions.ToInteger(this.speedTextBox.Text);
 			strAddcode = "F" + Strings.Trim(Conversion.Str(iN));
+			// The method returns without a message when the D code does not start with "D" or its
+			// number is above 15. For example, D16 is refused.
+			if (String.Compare(this.DCodeTextBox.Text.Substring(0, 1), "D", false) != 0)
+			{
+				return;
+			}
 			iN = Conversions.ToInteger(this.DCodeTextBox.Text.Substring(1, this.DCodeTextBox.Text.Length - 1));
 			if (iN > 15)
 			{
